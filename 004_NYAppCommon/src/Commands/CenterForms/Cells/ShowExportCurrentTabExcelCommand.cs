@@ -1,0 +1,15 @@
+using LANRIVEX.Common.Bus;
+
+namespace NYAppCommon.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 显示导出Excel当前标签对话框
+    /// </summary>
+    public class ShowExportCurrentTabExcelCommand : Command
+    {
+        /// <summary>
+        /// 获取或设置默认名称
+        /// </summary>
+        public string DefaultName { get; set; }
+    }
+}

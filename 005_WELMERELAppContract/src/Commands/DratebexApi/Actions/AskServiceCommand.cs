@@ -1,0 +1,12 @@
+using NY.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.DratebexApi.Actions
+{
+    /// <summary>
+    /// The handler sets ReturnCommandInfo.
+    /// </summary>
+    public class AskServiceCommand : Command
+    {
+        public CommandInfo ReturnCommandInfo { get; set; }
+    }
+}

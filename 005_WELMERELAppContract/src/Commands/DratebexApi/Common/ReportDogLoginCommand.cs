@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.DratebexApi.Common
+{
+    /// <summary>
+    /// Carries no data; sending the command is the whole report.
+    /// </summary>
+    public class ReportDogLoginCommand : NY.Common.Bus.Command
+    {
+    }
+}

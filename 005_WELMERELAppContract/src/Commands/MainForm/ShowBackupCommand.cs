@@ -1,0 +1,11 @@
+using NY.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.MainForm
+{
+    /// <summary>
+    /// Carries no data; sending it is the request.
+    /// </summary>
+    public class ShowBackupCommand : Command
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using LANRIVEX.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.ProjectManager
+{
+    /// <summary>
+    /// Carries no data.
+    /// </summary>
+    public class ShowProjectAllSettingFormCommand : Command
+    {
+
+    }
+}

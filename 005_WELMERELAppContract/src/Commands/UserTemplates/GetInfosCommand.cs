@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using NY.Common.Bus;
+using WELMEREL.Contract.Entities.UserTables;
+using WELMEREL.Contract.ServicesInterfaces;
+
+namespace WELMEREL.AppContract.Commands.UserTemplates
+{
+    /// <summary>
+    /// 获取所有的单位 Commads
+    /// </summary>
+    public class GetInfosCommand : Command
+    {
+        /// <summary>
+        /// Result list set by the handler; it is null before handling.
+        /// </summary>
+        public List<Info> ReturnData { get; set; }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using NY.Common.Bus;
+using NY.Common.Delegates;
+using WELMEREL.Contract.Entities.UserTables;
+using WELMEREL.Contract.ServicesInterfaces;
+
+namespace WELMEREL.AppContract.Commands.UserTemplates
+{
+    /// <summary>
+    /// "获取用户表单项"的指令
+    /// </summary>
+    [Obsolete("确认是否在用")]
+    public class GetUserLiCommand : Command
+    {
+        /// <summary>
+        /// 用户表单项
+        /// </summary>
+        public class Item
+        {
+            /// <summary>
+            /// 节点ID
+            /// </summary>
+            public string Id { get; set; }
+            /// <summary>
+            ///名称
+            /// </summary>
+            public string Name { get; set; }
+            /// <summary>
+            /// 排序序号
+            /// </summary>
+            public int SortNo { get; set; }
+            /// <summary>
+            /// 获取表内容函数
+            /// </summary>
+            public XFunc<byte[]> GetCellContentFunc { get; set; }
+        }
+
+        /// <summary>
+        /// Id of the user form item to fetch. There is no constructor, so callers must set it
+        /// themselves.
+        /// </summary>
+        public string Id { get; set; }
+
+        /// <summary>
+        /// 返回的表单项
+        /// </summary>
+        public Item ReturnInfo { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using NY.Common.Bus;
+
+namespace WELMEREL.AppContract.Events.CenterForms
+{
+    /// <summary>
+    /// 关闭 Cell 事件
+    /// </summary>
+    public class CloseCellEvent : Event
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using NY.Common.Bus;
+
+namespace WELMEREL.AppContract.Events.UserSession
+{
+    /// <summary>
+    /// Carries no data; subscribers must read the user states again themselves.
+    /// </summary>
+    public class UserStateChangeEvent : Event
+    {
+    }
+}
