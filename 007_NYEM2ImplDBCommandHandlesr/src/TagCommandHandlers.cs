@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using NY.Common.Bus;
-using NY.Common.DB;
-using NY.Common.Delegates;
-using NY.Common.Logging;
-using NY.Common.Utils;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.DB;
+using LANRIVEX.Common.Delegates;
+using LANRIVEX.Common.Logging;
+using LANRIVEX.Common.Utils;
 using WELMEREL.Contract.Commands.Tags;
 using WELMEREL.Contract.Commands.Tags.Queries;
 using WELMEREL.Contract.Entities.Tags;

@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using NY.Common.Bus;
-using NY.Common.DB;
-using NY.Common.Exceptions;
-using NY.Common.Utils;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.DB;
+using LANRIVEX.Common.Exceptions;
+using LANRIVEX.Common.Utils;
 using WELMEREL.Contract.Commands.TemplateEditors;
 using WELMEREL.Contract.Entities.TemplateEditors;
 using NYEM2Impl.DBCommandHandlesr.Utils;

@@ -1,7 +1,7 @@
-using NY.Common.Bus;
-using NY.Common.Extensions;
-using NY.Common.DB;
-using NY.Common.Delegates;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Extensions;
+using LANRIVEX.Common.DB;
+using LANRIVEX.Common.Delegates;
 using WELMEREL.Contract.Commands.UserSettings.Queries;
 using WELMEREL.Contract.Entities.UserSettings;
 using NYEM2Impl.DBCommandHandlesr.Utils;

@@ -1,4 +1,3 @@
-using NY.Common.RecentlyData;
 using BraroRia.Utils;
 using Newtonsoft.Json;
 using AxCELL50Lib;

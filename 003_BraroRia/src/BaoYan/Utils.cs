@@ -1,5 +1,4 @@
-using NY.Common.RecentlyData;
-using NY.Common.Utils;
+using LANRIVEX.Common.Utils;
 using BraroRia.Utils;
 using Newtonsoft.Json;
 using AxCELL50Lib;

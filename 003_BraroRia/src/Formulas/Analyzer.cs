@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NY.Common.Utils;
+using LANRIVEX.Common.Utils;
 
 namespace BraroRia.Formulas
 {

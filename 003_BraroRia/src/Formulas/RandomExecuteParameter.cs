@@ -1,4 +1,4 @@
-using NY.Common.Delegates;
+using LANRIVEX.Common.Delegates;
 
 namespace BraroRia.Formulas
 {

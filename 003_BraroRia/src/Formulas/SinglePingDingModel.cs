@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using LANRIVEX.Cell;
 using LANRIVEX.Cell.Models;
-using NY.Common.Utils;
+using LANRIVEX.Common.Utils;
 using BraroRia.Utils;
-using NY.Common.Delegates;
+using LANRIVEX.Common.Delegates;
 
 namespace BraroRia.Formulas
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using NY.Common.Utils;
+using LANRIVEX.Common.Utils;
 using BraroRia.Utils;
 
 namespace BraroRia.Formulas

@@ -1,5 +1,5 @@
 using System;
-using NY.Common.Utils;
+using LANRIVEX.Common.Utils;
 using BraroRia.Utils;
 
 namespace BraroRia.Formulas

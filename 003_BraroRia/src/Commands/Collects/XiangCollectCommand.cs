@@ -1,8 +1,5 @@
-using NY.Common.Bus;
-using NY.Common.Delegates;
-using NY.Common.Docking;
-using NY.Common.Jian;
-using NY.Common.Recipes;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
 using System.Collections.Generic;
 using AxCELL50Lib;
 using System.Windows.Forms;

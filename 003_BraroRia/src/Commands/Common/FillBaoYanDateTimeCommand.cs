@@ -1,4 +1,4 @@
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using AxCELL50Lib;
 using System.Windows.Forms;
 

@@ -1,9 +1,5 @@
-using NY.Common.Bus;
-using NY.Common.Delegates;
-using NY.Common.Docking;
-using NY.Common.Enumerates;
-using NY.Common.List;
-using NY.Common.RichText;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
 using BraroRia.Formulas;
 using BraroRia.Utils;
 using System;

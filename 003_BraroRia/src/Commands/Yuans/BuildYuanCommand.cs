@@ -1,7 +1,5 @@
-using NY.Common.Bus;
-using NY.Common.Delegates;
-using NY.Common.List;
-using NY.Common.RichText;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
 using BraroRia.Models;
 using BraroRia.Utils;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-using NY.Common.Bus;
-using NY.Common.Models;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Models;
 using System.Collections.Generic;
 
 namespace WELMEREL.AppContract.Commands.AppData

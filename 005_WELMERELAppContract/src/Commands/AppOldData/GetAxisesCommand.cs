@@ -1,4 +1,4 @@
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using System.Collections.Generic;
 
 namespace WELMEREL.AppContract.Commands.AppOldData

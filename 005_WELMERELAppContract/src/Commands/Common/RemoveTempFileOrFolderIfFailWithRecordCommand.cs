@@ -1,11 +1,11 @@
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using System;
 namespace WELMEREL.AppContract.Commands.Common
 {
     /// <summary>
     /// Both the kind of entry and its path are required at construction.
     /// </summary>
-    public class RemoveTempFileOrFolderIfFailWithRecordCommand : NY.Common.Bus.Command
+    public class RemoveTempFileOrFolderIfFailWithRecordCommand : LANRIVEX.Common.Bus.Command
     {
         public enum InfoType
         {

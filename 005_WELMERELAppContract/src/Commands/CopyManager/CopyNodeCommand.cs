@@ -1,5 +1,5 @@
-using NY.Common.Bus;
-using NY.Common.Delegates;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
 using WELMEREL.AppContract.Commands.CopyManager.Models;
 using System.Collections.Generic;
 namespace WELMEREL.AppContract.Commands.CopyManager

@@ -1,5 +1,4 @@
-using NY.Common.Bus;
-using WELMEREL.Contract.Entities.Templates;
+using LANRIVEX.Common.Bus;
 using System.Collections.Generic;
 
 namespace WELMEREL.AppContract.Commands.DratebexPackages

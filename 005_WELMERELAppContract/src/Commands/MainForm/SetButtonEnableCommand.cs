@@ -1,5 +1,5 @@
-using NY.Common.Bus;
-using NY.Common.Delegates;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {

@@ -1,5 +1,5 @@
-using NY.Common.Bus;
-using NY.Common.Models;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.UserSession
 {

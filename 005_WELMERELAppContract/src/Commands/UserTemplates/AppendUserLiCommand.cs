@@ -1,6 +1,5 @@
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using WELMEREL.Contract.Entities.UserTables;
-using WELMEREL.Contract.ServicesInterfaces;
 
 namespace WELMEREL.AppContract.Commands.UserTemplates
 {

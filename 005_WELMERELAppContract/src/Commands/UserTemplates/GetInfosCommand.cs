@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using WELMEREL.Contract.Entities.UserTables;
-using WELMEREL.Contract.ServicesInterfaces;
 
 namespace WELMEREL.AppContract.Commands.UserTemplates
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using WELMEREL.AppContract.Commands.UserTemplates.Models;
-using WELMEREL.Contract.ServicesInterfaces;
 
 namespace WELMEREL.AppContract.Commands.UserTemplates
 {

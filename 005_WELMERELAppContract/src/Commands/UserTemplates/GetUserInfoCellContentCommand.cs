@@ -1,5 +1,4 @@
-using NY.Common.Bus;
-using WELMEREL.Contract.ServicesInterfaces;
+using LANRIVEX.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.UserTemplates
 {

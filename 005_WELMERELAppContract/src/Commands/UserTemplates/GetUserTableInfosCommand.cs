@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using NY.Common.Bus;
-using NY.Common.Delegates;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
 using WELMEREL.Contract.Entities.UserTables;
-using WELMEREL.Contract.ServicesInterfaces;
 
 namespace WELMEREL.AppContract.Commands.UserTemplates
 {

@@ -1,5 +1,5 @@
 using System;
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 
 namespace WELMEREL.AppContract.Events.MainManager
 {

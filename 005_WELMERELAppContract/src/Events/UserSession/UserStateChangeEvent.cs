@@ -1,4 +1,4 @@
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 
 namespace WELMEREL.AppContract.Events.UserSession
 {

@@ -1,4 +1,4 @@
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using WELMEREL.Contract.Entities.Tags;
 using System.Collections.Generic;
 

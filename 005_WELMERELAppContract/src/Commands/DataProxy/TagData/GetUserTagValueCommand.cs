@@ -1,4 +1,4 @@
-using NY.Common.Bus;
+using LANRIVEX.Common.Bus;
 using WELMEREL.AppContract.Commands.UserTemplates;
 
 namespace WELMEREL.AppContract.Commands.DataProxy.TagData

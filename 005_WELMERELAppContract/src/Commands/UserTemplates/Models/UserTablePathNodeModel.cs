@@ -1,4 +1,4 @@
-using NY.Common.Delegates;
+using LANRIVEX.Common.Delegates;
 using WELMEREL.Contract.Entities.UserTables;
 
 namespace WELMEREL.AppContract.Commands.UserTemplates.Models
