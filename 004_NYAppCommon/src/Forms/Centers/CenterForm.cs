@@ -59,7 +59,15 @@ namespace NYAppCommon.Forms.Centers {
         ICommandHandler<ShowCellVarManageCommand>,
         ICommandHandler<ShowRandomSettngCommand>,
         ICommandHandler<ShowMultipleRandomSettingCommand>,
-        ICommandHandler<ShowHglSettingCommand>
+        ICommandHandler<ShowHglSettingCommand>,
+        ICommandHandler<PasteCommand>,
+        ICommandHandler<PasteWhatCommand>,
+        ICommandHandler<ReDoCommand>,
+        ICommandHandler<SelectAllCommand>,
+        ICommandHandler<InsertImageFromFileCommand>,
+        ICommandHandler<InsertDefaultImageCommand>,
+        ICommandHandler<SetCheckBoxCommand>,
+        ICommandHandler<RemoveCheckboxCommand>
     {
         private ICommandSender _commandSender;
         private IEventPublisher _eventPublisher;
@@ -123,9 +131,12 @@ namespace NYAppCommon.Forms.Centers {
         // Tab positions and entries in _openInfoState.Infos stay parallel, because each opened
         // item adds exactly one tab and one entry in the same order. The selected tab index is
         // therefore used directly as the list index. Returns null when the selected tab shows a
-        // web page rather than a table.
+        // web page rather than a table, or when no tab is selected (an open with no items).
         private CenterForm.OpenInfoState.CellInfoModel GetCurrentCellInfo() {
             int tabIndex = TableTab.SelectedIndex;
+            if (tabIndex < 0 || tabIndex >= _openInfoState.Infos.Count) {
+                return null;
+            }
             OpenInfoState.InfoModel info = _openInfoState.Infos[tabIndex];
             return info is OpenInfoState.CellInfoModel ? (OpenInfoState.CellInfoModel) info : null;
         }
@@ -238,7 +249,7 @@ namespace NYAppCommon.Forms.Centers {
                 // The forms are not disposed here. They go back to the pools and CreateCellForm or
                 // CreatePageForm reuses them on a later open, so each pooled form receives fresh
                 // state through OpenData or OpenUrl.
-                foreach (TabPage page in pages) {
+                foreach (TabPage page in pages.Cast<TabPage>().ToList()) {
                     if (page.Tag is CellForm formTag) {
                         CellForm form = formTag;
                         BackCellForm(form);
@@ -348,7 +359,7 @@ namespace NYAppCommon.Forms.Centers {
                 TurnPageByIdAction = new Action<string>(id => {
                     // The id is turned into a tab index through the entry's position in Infos,
                     // which relies on the tab and list order matching.
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -358,7 +369,7 @@ namespace NYAppCommon.Forms.Centers {
                     });
                 }),
                 GetJianSettingFormSizeFunc = new XFunc<FormSizeModel, string>((id) => {
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return null;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -371,7 +382,7 @@ namespace NYAppCommon.Forms.Centers {
                     return null;
                 }),
                 OpenJianSettingFormAction = new XAction<string, FormSizeModel>((id, size) => {
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -381,7 +392,7 @@ namespace NYAppCommon.Forms.Centers {
                     }
                 }),
                 GetCellByIdFunc = new XFunc<AxCell, string>((id) => {
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return null;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -389,7 +400,7 @@ namespace NYAppCommon.Forms.Centers {
                     return info is OpenInfoState.CellInfoModel ? ((OpenInfoState.CellInfoModel)info).CellForm.GetCell() : null;
                 }),
                 GetCellContentByIdFunc = new XFunc<byte[], string>((id) => {
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return null;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -402,7 +413,7 @@ namespace NYAppCommon.Forms.Centers {
                 SetCellContentByIdAction = new XAction<string, byte[]>((id, cellContent) => {
                     // After the content is replaced the cell is flagged modified, the same pair of
                     // steps the byte import handler uses.
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -413,7 +424,7 @@ namespace NYAppCommon.Forms.Centers {
                     }
                 }),
                 OpenCell2ByIdAction = new XAction<string, byte[]>((id, cellContent) => {
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -423,7 +434,7 @@ namespace NYAppCommon.Forms.Centers {
                     }
                 }),
                 CloseCell2ByIdAction = new Action<string>((id) => {
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return;
                     }
                     OpenInfoState.InfoModel info = _openInfoState.Infos.XFind(m => m.Id == id);
@@ -433,7 +444,7 @@ namespace NYAppCommon.Forms.Centers {
                     }
                 }),
                 TurnCellDesignStateAction = new Action<bool>((designState) => {
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return;
                     }
                     foreach (OpenInfoState.InfoModel info in _openInfoState.Infos) {
@@ -449,7 +460,7 @@ namespace NYAppCommon.Forms.Centers {
                     // Switching to the current state is a no-op. The flag is stored before the
                     // forms are updated, so the readonly guards in the command handlers see the
                     // new value at once.
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return;
                     }
                     if (_openInfoState.IsCellReadonly == cellReadonly) {
@@ -466,7 +477,7 @@ namespace NYAppCommon.Forms.Centers {
                 GetCellReadonlyStateFunc = new XFunc<bool>(() => {
                     // Reports false while nothing is open, whatever value IsCellReadonly was last
                     // given.
-                    if (_openInfoState.Infos == null || _openInfoState.Infos.Count <= 0) {
+                    if (_openInfoState?.Infos == null || _openInfoState.Infos.Count <= 0) {
                         return false;
                     }
                     return _openInfoState.IsCellReadonly;
@@ -489,7 +500,7 @@ namespace NYAppCommon.Forms.Centers {
                     _openInfoState = null;
                 }
                 TabControl.TabPageCollection pages = TableTab.TabPages;
-                foreach (TabPage page in pages) {
+                foreach (TabPage page in pages.Cast<TabPage>().ToList()) {
                     if (page.Tag is CellForm formTag) {
                         CellForm cellForm = formTag;
                         BackCellForm(cellForm);
@@ -1115,6 +1126,130 @@ namespace NYAppCommon.Forms.Centers {
                 return;
             }
             info.CellForm.UnDo();
+        }
+
+        void ICommandHandler<ReDoCommand>.Handle(ReDoCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            info.CellForm.ReDo();
+        }
+
+        void ICommandHandler<PasteCommand>.Handle(PasteCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            info.CellForm.Paste();
+        }
+
+        void ICommandHandler<PasteWhatCommand>.Handle(PasteWhatCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            info.CellForm.PasteWhat();
+        }
+
+        void ICommandHandler<SelectAllCommand>.Handle(SelectAllCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            info.CellForm.SelectAllCell();
+        }
+
+        void ICommandHandler<InsertImageFromFileCommand>.Handle(InsertImageFromFileCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            info.CellForm.AddImageFromFile();
+        }
+
+        void ICommandHandler<InsertDefaultImageCommand>.Handle(InsertDefaultImageCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            switch (command.Image) {
+                case InsertDefaultImageCommand.ImageType.Sjx:
+                    info.CellForm.CellAddSjx();
+                    break;
+                case InsertDefaultImageCommand.ImageType.Yx:
+                    info.CellForm.CellAddYx();
+                    break;
+                case InsertDefaultImageCommand.ImageType.Fx:
+                    info.CellForm.CellAddFx();
+                    break;
+            }
+        }
+
+        void ICommandHandler<SetCheckBoxCommand>.Handle(SetCheckBoxCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            AxCell cell = info.CellForm.GetCell();
+            CellUtils.SetCellType(cell, CellUtils.GetSelectedArea(cell), CellType.CheckBox);
+        }
+
+        void ICommandHandler<RemoveCheckboxCommand>.Handle(RemoveCheckboxCommand command) {
+            if (_openInfoState == null) {
+                return;
+            }
+            if (_openInfoState.IsCellReadonly) {
+                return;
+            }
+            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
+            if (info == null) {
+                return;
+            }
+            AxCell cell = info.CellForm.GetCell();
+            CellUtils.SetCellType(cell, CellUtils.GetSelectedArea(cell), CellType.Common);
         }
     }
 }
