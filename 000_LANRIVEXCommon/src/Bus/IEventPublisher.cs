@@ -1,0 +1,10 @@
+namespace LANRIVEX.Common.Bus
+{
+    /// <summary>
+    /// 事件发布者
+    /// </summary>
+    public interface IEventPublisher
+    {
+        void Publish<T>(T @event) where T : Event;
+    }
+}
