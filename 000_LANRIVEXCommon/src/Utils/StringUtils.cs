@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace LANRIVEX.Common.Utils
+{
+    /// <summary>
+    /// 字符串工具
+    /// </summary>
+    public static class StringUtils
+    {
+        /// <summary>
+        /// 在当前焦点控件的光标处输入文本
+        /// </summary>
+        public static void CurosorInsertText(string text)
+        {
+            var keys = new StringBuilder();
+            foreach (char c in text)
+            {
+                // SendKeys 的特殊字符需用花括号转义
+                keys.Append("+^%~(){}[]".IndexOf(c) >= 0 ? "{" + c + "}" : c.ToString());
+            }
+            SendKeys.SendWait(keys.ToString());
+        }
+
+        /// <summary>
+        /// 截取 start 到 end（含）之间的字符，end 小于 start 时返回 null
+        /// </summary>
+        public static string CutByIndex(this string text, int start, int end)
+        {
+            if (text == null || end < start)
+            {
+                return null;
+            }
+            return text.Substring(start, end - start + 1);
+        }
+
+        /// <summary>
+        /// 为 null 或空时返回替代值
+        /// </summary>
+        public static string IfNullOrEmptyThenBecome(string value, string replacement)
+        {
+            return string.IsNullOrEmpty(value) ? replacement : value;
+        }
+
+        public static bool IsNullOrWhiteSpace(string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
+
+        public static string Join<T>(string separator, IEnumerable<T> values)
+        {
+            return string.Join(separator, values);
+        }
+
+        /// <summary>
+        /// 左边 length 个字符，不足时返回整个字符串
+        /// </summary>
+        public static string Left(this string text, int length)
+        {
+            return text == null || text.Length <= length ? text : text.Substring(0, length);
+        }
+
+        public static string Trim(string text)
+        {
+            return text?.Trim();
+        }
+
+        /// <summary>
+        /// 去掉末尾的指定字符串
+        /// </summary>
+        public static string TrimEnd(string text, string suffix)
+        {
+            return text != null && text.EndsWith(suffix) ? text.Substring(0, text.Length - suffix.Length) : text;
+        }
+
+        /// <summary>
+        /// 去掉所有空白字符（含全角空格、换行、制表符）
+        /// </summary>
+        public static string ClearSpaceAndMore(this string text)
+        {
+            return text == null ? null : new string(text.Where(c => !char.IsWhiteSpace(c)).ToArray());
+        }
+
+        /// <summary>
+        /// 清理节点名称：去掉首尾空白和控制字符（换行等）
+        /// </summary>
+        public static string NodeNameClear(this string name)
+        {
+            return name == null ? null : new string(name.Where(c => !char.IsControl(c)).ToArray()).Trim();
+        }
+    }
+}
