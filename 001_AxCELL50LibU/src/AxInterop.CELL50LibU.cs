@@ -1,4 +1,4 @@
-namespace AxCELL50LibU {
+namespace AxCELL50Lib {
     /// <summary>
     /// Each delegate keeps the Windows Forms shape of an object sender plus one event-specific
     /// argument type. Because every argument type is distinct, a handler written for one event

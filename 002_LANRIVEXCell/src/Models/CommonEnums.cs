@@ -203,5 +203,10 @@ namespace LANRIVEX.Cell.Models
         /// 区域
         /// </summary>
         Area=3,
+
+        /// <summary>
+        /// 其他
+        /// </summary>
+        Various=4,
     }
 }

@@ -228,12 +228,12 @@ namespace BraroRia.Formulas
 			{
 				for (int iRow = 0; iRow < row; iRow++)
 				{
-					if (CellUtils.GetCellType(parameters.Cell, iCol, iRow, Sheet) == CellType.Number)
+					if (CellUtils.GetCellType(parameters.Cell, iCol, iRow, Sheet) == CellType.CheckBox)
 					{
 						if (CellUtils.GetCheckStatus(parameters.Cell, iCol, iRow, Sheet) == true)
 						{
 							// A single-point fill over this model's area runs once for every
-							// checked numeric cell in the executing column, so the same area may
+							// checked checkbox cell in the executing column, so the same area may
 							// be refilled several times in one call.
 							if (iCol == parameters.Col)
 							{

@@ -398,7 +398,7 @@ namespace BraroRia.Formulas
 				var varInfos = CellUtils.GetVarInfos(cell);
 				foreach (var varInfo in varInfos)
 				{
-					if (varInfo.Type == LANRIVEX.Cell.Models.VarType.Local)
+					if (varInfo.Type == LANRIVEX.Cell.Models.VarType.Cell)
 					{
 						//行合格率
 						if (varInfo.Name.IndexOf("&合格率[") != -1)

@@ -218,8 +218,8 @@ namespace BraroRia.Handlers
                 var note = linkModel.Note;
                 if (string.IsNullOrEmpty(note))
                     continue;
-                // Cells whose input type is NotAvailable are never written.
-                if (CellUtils.GetInputType(cell, linkModel.Sheet, linkModel.Col, linkModel.Row) == LANRIVEX.Cell.Model.InputType.NotAvailable)
+                // Cells whose input type is NoControl are never written.
+                if (CellUtils.GetInputType(cell, linkModel.Sheet, linkModel.Col, linkModel.Row) == LANRIVEX.Cell.Model.InputType.NoControl)
                     continue;
 
                 // Line breaks and spaces are removed, so a cell holding only whitespace counts as
@@ -660,10 +660,10 @@ namespace BraroRia.Handlers
                         // 组合评定
                         else if (formula is MultiplePingDingModel multiplePingDingModel)
                         {
-                            // Combined evaluation updates stats only for number cells whose check
+                            // Combined evaluation updates stats only for checkbox cells whose check
                             // status is set while editing. Single evaluation updates stats
                             // unconditionally.
-                            if (CellUtils.GetCellType(cell, linkModel.Col, linkModel.Row, linkModel.Sheet) == LANRIVEX.Cell.Models.CellType.Number &&
+                            if (CellUtils.GetCellType(cell, linkModel.Col, linkModel.Row, linkModel.Sheet) == LANRIVEX.Cell.Models.CellType.CheckBox &&
                                 CellUtils.GetCheckStatusInEditing(cell, linkModel.Col, linkModel.Row, linkModel.Sheet))
                             {
                                 SinglePingDingModel.UpdateStatInfo(cell, new LANRIVEX.Cell.Models.CellArea

@@ -1395,7 +1395,7 @@ namespace BraroRia.Handlers
                         // A thin upper border separates a continuation row from the row above.
                         if (rowIndex > 0 && writeItem.SameAsAbove)
                         {
-                            cell.DrawGridLine(unResultArea, GridLineBorderType.Upper, GridLineType.Thin);
+                            cell.DrawGridLine(unResultArea, GridLineBorderType.CellTopBorder, GridLineType.SmallLine);
                         }
                     }
                     else

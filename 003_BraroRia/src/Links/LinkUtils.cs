@@ -28,7 +28,7 @@ namespace BraroRia.Links {
         }
 
         /// <summary>
-        /// Returns null unless the variable at varIndex is a Link-type variable whose name splits
+        /// Returns null unless the variable at varIndex is a String-type variable whose name splits
         /// into exactly three integers.
         /// </summary>
         private static LinkVarInfo GetCellLinkVarInfo(AxCell cell, int varIndex) {
@@ -36,7 +36,7 @@ namespace BraroRia.Links {
             int varTypeOut = 0;
             if (cell.EnumVar(varIndex, ref varNameOut, ref varTypeOut)) {
                 VarType varTypeE = EnumUtils.Parse<VarType>(varTypeOut);
-                if (varTypeE == VarType.Link) {
+                if (varTypeE == VarType.String) {
                     string[] vars = varNameOut.Split(',');
                     if (vars != null && vars.Length == 3) {
                         int col, row, sheet;

@@ -1077,10 +1077,8 @@ namespace NYAppCommon.Forms.Centers {
                         }
                     }
                     byte[] mergeBytes = CellUtils.MergeCell(bytes);
-                    // The PDF export of the merged tables goes through the AxCELL50LibU cell type
-                    // and CelluUtils, not the AxCell type used for the Excel export.
-                    using (AxCELL50LibU.AxCell cell = LANRIVEX.Cell.CelluUtils.CreateCell(mergeBytes)) {
-                        LANRIVEX.Cell.CelluUtils.ExportPdf(cell, filePath, !command.SigleColor);
+                    using (AxCELL50Lib.AxCell cell = LANRIVEX.Cell.CellUtils.CreateCell(mergeBytes)) {
+                        LANRIVEX.Cell.CellUtils.ExportPdf(cell, filePath, !command.SigleColor);
                     }
                     if (File.Exists(filePath)) {
                         ComputerUtils.OpenFolderAndSelectFile(filePath);
