@@ -232,10 +232,9 @@ namespace BraroRia.Formulas
 					{
 						if (CellUtils.GetCheckStatus(parameters.Cell, iCol, iRow, Sheet) == true)
 						{
-							// A single-point fill over this model's area runs once for every
-							// checked numeric cell in the executing column, so the same area may
-							// be refilled several times in one call.
-							if (iCol == parameters.Col)
+							// Only the executing link cell's own check decides, as in the stats
+							// update (UpdateRandomStatInfoCommand).
+							if (iCol == parameters.Col && iRow == parameters.Row)
 							{
 								new SinglePingDingModel
 								{

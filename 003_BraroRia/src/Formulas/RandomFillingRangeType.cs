@@ -1,6 +1,5 @@
 using AxCELL50Lib;
 using System.Windows.Forms;
-using BraroRia.Properties;
 
 namespace BraroRia.Formulas
 {

@@ -806,10 +806,10 @@ namespace BraroRia.Formulas
 			// widened range otherwise; the result is read by index, one per position.
 			var randomResult = CommonUtils.CreateRandomNumber(positions.Count, passNumber,
 				precision,
-				minValue: allowMinValue,
-				maxValue: allowMaxValue,
-				finalMinValue: finalMinValue,
-				finalMaxValue: finalMaxValue);
+				allowMinValue,
+				allowMaxValue,
+				finalMinValue,
+				finalMaxValue);
 
 			//将随机数填入单元格
 			for (int iPos = 0; iPos < positions.Count; iPos++)

@@ -304,9 +304,7 @@ namespace BraroRia.Handlers
 
             var sheetCount = cell.GetTotalSheets();
 
-            // The upper bound is inclusive, so the loop runs once more than the total sheet count
-            // reports.
-            for (var sheet = 0; sheet <= sheetCount; sheet++)
+            for (var sheet = 0; sheet < sheetCount; sheet++)
             {
                 var colCount = cell.GetCols(sheet);
                 var rowCount = cell.GetRows(sheet);

@@ -3,7 +3,7 @@ namespace BraroRia.Handlers
     using System.Collections.Generic;
     using System.Linq;
     using LANRIVEX.Cell.Models;
-    using CellVars;
+    using static CellVars;
     using Commands.Jians;
     using Commands.Others;
     using LANRIVEX.Common.Bus;

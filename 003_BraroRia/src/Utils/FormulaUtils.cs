@@ -131,10 +131,9 @@ namespace BraroRia.Utils
                                 values.Add(f);
                             }
                         }
-                        // Jumps to the end of a merged range, so a merged block is read only once,
-                        // from its top-left cell.
+                        // Jumps to the end column of a merged range; the covered cells of a merged
+                        // block are empty, so the block is read only once, from its top-left cell.
                         var endCp = CellUtils.GetMergeRangeEndPosition(cell, sheet, col, row);
-                        row = endCp.Row;
                         col = endCp.Col;
                     }
                 }

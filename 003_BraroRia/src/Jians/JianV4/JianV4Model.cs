@@ -1,5 +1,6 @@
 namespace BraroRia.Jians.JianV4 {
     using AxCELL50Lib;
+    using BraroRia.Jians.JianUnity;
     using LANRIVEX.Cell.Models;
     using Newtonsoft.Json;
     using System.Collections.Generic;

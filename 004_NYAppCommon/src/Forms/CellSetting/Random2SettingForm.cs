@@ -9,7 +9,6 @@ using BraroRia.Formulas;
 using LANRIVEX.Cell;
 using LANRIVEX.Common.Exceptions;
 using LANRIVEX.Common.Utils;
-using BraroRia.CellExtensions;
 
 namespace NYAppCommon.Forms.CellSetting
 {

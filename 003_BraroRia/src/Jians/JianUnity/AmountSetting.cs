@@ -1,4 +1,4 @@
-namespace BraroRia.Jians.JianV4 {
+namespace BraroRia.Jians.JianUnity {
     /// <summary>
     /// Which fields count depends on Type; fields that do not apply to the current Type are left
     /// null.
