@@ -53,6 +53,13 @@ namespace BraroRia.Jians.JianUnity {
         }
 
         /// <summary>
+        /// 保存检验批：按 v41 写入，此后 <see cref="GetJian"/> 读到的就是它
+        /// </summary>
+        public static void SaveJian(AxCell cell, Jian jian) {
+            cell.DefineStringVar(CellVars.GlobalVars.JIAN_SETTING_DATA_V41, JsonConvert.SerializeObject(jian));
+        }
+
+        /// <summary>
         /// 解析检验批容量：各部位以逗号、分号、顿号、加号或换行分开，例如 "梁20m³，板30m²" 得到
         /// 梁→(20, m³)、板→(30, m²)；没有部位名的 "100m³" 的部位为空字符串。没有可解析的数量时返回 null
         /// </summary>

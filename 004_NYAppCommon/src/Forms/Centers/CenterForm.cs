@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using AxCELL50Lib;
 using LANRIVEX.Cell;
+using LANRIVEX.Cell.Models;
 using LANRIVEX.Common;
 using LANRIVEX.Common.Bus;
 using LANRIVEX.Common.Delegates;
@@ -1232,7 +1233,9 @@ namespace NYAppCommon.Forms.Centers {
                 return;
             }
             AxCell cell = info.CellForm.GetCell();
-            CellUtils.SetCellType(cell, CellUtils.GetSelectedArea(cell), CellType.CheckBox);
+            foreach (CellPosition position in CellUtils.GetCellPositions(cell, CellUtils.GetSelectedArea(cell))) {
+                cell.SetCellType(position.Col, position.Row, position.Sheet, (int) CellType.CheckBox);
+            }
         }
 
         void ICommandHandler<RemoveCheckboxCommand>.Handle(RemoveCheckboxCommand command) {
@@ -1247,7 +1250,9 @@ namespace NYAppCommon.Forms.Centers {
                 return;
             }
             AxCell cell = info.CellForm.GetCell();
-            CellUtils.SetCellType(cell, CellUtils.GetSelectedArea(cell), CellType.Common);
+            foreach (CellPosition position in CellUtils.GetCellPositions(cell, CellUtils.GetSelectedArea(cell))) {
+                cell.SetCellType(position.Col, position.Row, position.Sheet, (int) CellType.Common);
+            }
         }
     }
 }

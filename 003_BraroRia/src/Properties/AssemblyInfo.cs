@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// 检验批设置窗口（NYAppCommon）读写检验批模型
+[assembly: InternalsVisibleTo("NYAppCommon")]
