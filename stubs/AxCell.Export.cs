@@ -115,7 +115,42 @@ namespace AxCELL50Lib
                 return _file == null ? null : new FontResolverInfo("cell-font", isBold, isItalic);
             }
 
-            public byte[] GetFont(string faceName) => File.ReadAllBytes(_file);
+            public byte[] GetFont(string faceName)
+            {
+                var data = File.ReadAllBytes(_file);
+                return data.Length > 12 && data[0] == 't' && data[1] == 't' && data[2] == 'c' && data[3] == 'f' ? FirstFontOfCollection(data) : data;
+            }
+
+            private static uint U32(byte[] d, int i) => (uint)(d[i] << 24 | d[i + 1] << 16 | d[i + 2] << 8 | d[i + 3]);
+
+            private static void PutU32(byte[] d, int i, uint v)
+            {
+                d[i] = (byte)(v >> 24);
+                d[i + 1] = (byte)(v >> 16);
+                d[i + 2] = (byte)(v >> 8);
+                d[i + 3] = (byte)v;
+            }
+
+            /// <summary>
+            /// 从字体集合（.ttc）中取出第一个字体，拼成独立的字体文件
+            /// </summary>
+            private static byte[] FirstFontOfCollection(byte[] ttc)
+            {
+                int start = (int)U32(ttc, 12);
+                int tables = ttc[start + 4] << 8 | ttc[start + 5];
+                int headLength = 12 + 16 * tables, length = headLength;
+                for (int i = 0; i < tables; i++) length += ((int)U32(ttc, start + 12 + 16 * i + 12) + 3) & ~3;
+                var font = new byte[length];
+                Array.Copy(ttc, start, font, 0, headLength);
+                for (int i = 0, at = headLength; i < tables; i++)
+                {
+                    int record = 12 + 16 * i, size = (int)U32(font, record + 12);
+                    Array.Copy(ttc, (int)U32(font, record + 8), font, at, size);
+                    PutU32(font, record + 8, (uint)at);
+                    at += (size + 3) & ~3;
+                }
+                return font;
+            }
         }
 
         /// <summary>

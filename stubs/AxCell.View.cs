@@ -10,7 +10,7 @@ namespace AxCELL50Lib
     public partial class AxCell
     {
         internal const int ColW = 80, RowH = 24;
-        private const int HeadW = 40, HeadH = 22, TabH = 24;
+        private const int HeadW = 40, HeadH = 22, TabH = 24, GridTop = TabH + HeadH;
 
         private TextBox _editor;
         private bool _editing;
@@ -39,7 +39,7 @@ namespace AxCELL50Lib
                 return;
             }
             var s = Sheet(_curSheet);
-            if (s != null) AutoScrollMinSize = new Size(HeadW + s.Cols * ColW + ColW, HeadH + s.Rows * RowH + RowH + TabH);
+            if (s != null) AutoScrollMinSize = new Size(HeadW + s.Cols * ColW + ColW, GridTop + s.Rows * RowH + RowH);
             Invalidate();
         }
 
@@ -126,7 +126,7 @@ namespace AxCELL50Lib
             var s = Sheet(_curSheet);
             if (s == null) return;
             var g = e.Graphics;
-            float ox = AutoScrollPosition.X + HeadW, oy = AutoScrollPosition.Y + HeadH;
+            float ox = AutoScrollPosition.X + HeadW, oy = AutoScrollPosition.Y + GridTop;
             int c1 = Math.Max(1, (int)(-AutoScrollPosition.X / ColW)), r1 = Math.Max(1, (int)(-AutoScrollPosition.Y / RowH));
             int c2 = c1 + ClientSize.Width / ColW + 1, r2 = r1 + ClientSize.Height / RowH + 1;
             PaintSheet(g, _curSheet, ox, oy, c1, r1, c2, r2, true, Color.LightGray);
@@ -142,11 +142,11 @@ namespace AxCELL50Lib
             // 行号、列标
             using (var head = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
             {
-                g.FillRectangle(SystemBrushes.Control, 0, 0, ClientSize.Width, HeadH);
+                g.FillRectangle(SystemBrushes.Control, 0, 0, ClientSize.Width, GridTop);
                 g.FillRectangle(SystemBrushes.Control, 0, 0, HeadW, ClientSize.Height);
                 for (int c = c1; c <= c2; c++)
                 {
-                    var r = new RectangleF(ox + (c - 1) * ColW, 0, ColW, HeadH);
+                    var r = new RectangleF(ox + (c - 1) * ColW, TabH, ColW, HeadH);
                     g.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width, r.Height);
                     g.DrawString(ColumnName(c), Font, Brushes.Black, r, head);
                 }
@@ -156,10 +156,9 @@ namespace AxCELL50Lib
                     g.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width, r.Height);
                     g.DrawString(row.ToString(), Font, Brushes.Black, r, head);
                 }
-                g.FillRectangle(SystemBrushes.Control, 0, 0, HeadW, HeadH);
+                g.FillRectangle(SystemBrushes.Control, 0, 0, HeadW, GridTop);
 
                 // 表页标签
-                g.FillRectangle(SystemBrushes.Control, 0, ClientSize.Height - TabH, ClientSize.Width, TabH);
                 for (int i = 0; i < _sheets.Count; i++)
                 {
                     var r = TabRect(i);
@@ -177,7 +176,7 @@ namespace AxCELL50Lib
             return name;
         }
 
-        private Rectangle TabRect(int index) => new Rectangle(HeadW + index * 90, ClientSize.Height - TabH, 90, TabH - 1);
+        private Rectangle TabRect(int index) => new Rectangle(HeadW + index * 90, 0, 90, TabH - 1);
 
         #endregion
 
@@ -189,8 +188,8 @@ namespace AxCELL50Lib
         private bool HitCell(Point p, out int col, out int row)
         {
             col = (p.X - AutoScrollPosition.X - HeadW) / ColW + 1;
-            row = (p.Y - AutoScrollPosition.Y - HeadH) / RowH + 1;
-            if (p.X < HeadW || p.Y < HeadH || p.Y >= ClientSize.Height - TabH) return false;
+            row = (p.Y - AutoScrollPosition.Y - GridTop) / RowH + 1;
+            if (p.X < HeadW || p.Y < GridTop) return false;
             int c = 0, d = 0;
             GetMergeRange(col, row, _curSheet, ref col, ref row, ref c, ref d);
             return true;
@@ -219,7 +218,7 @@ namespace AxCELL50Lib
             if (!IsHandleCreated || InvokeRequired) return;
             int x = (_curCol - 1) * ColW, y = (_curRow - 1) * RowH;
             int sx = -AutoScrollPosition.X, sy = -AutoScrollPosition.Y;
-            int w = ClientSize.Width - HeadW - ColW, h = ClientSize.Height - HeadH - TabH - RowH;
+            int w = ClientSize.Width - HeadW - ColW, h = ClientSize.Height - GridTop - RowH;
             if (x < sx) sx = x; else if (x > sx + w) sx = x - w;
             if (y < sy) sy = y; else if (y > sy + h) sy = y - h;
             AutoScrollPosition = new Point(Math.Max(0, sx), Math.Max(0, sy));
@@ -321,7 +320,7 @@ namespace AxCELL50Lib
             _editRow = b1;
             _editSheet = _curSheet;
             _editing = true;
-            _editor.Bounds = new Rectangle(AutoScrollPosition.X + HeadW + (a1 - 1) * ColW, AutoScrollPosition.Y + HeadH + (b1 - 1) * RowH, (a2 - a1 + 1) * ColW + 1, (b2 - b1 + 1) * RowH + 1);
+            _editor.Bounds = new Rectangle(AutoScrollPosition.X + HeadW + (a1 - 1) * ColW, AutoScrollPosition.Y + GridTop + (b1 - 1) * RowH, (a2 - a1 + 1) * ColW + 1, (b2 - b1 + 1) * RowH + 1);
             _editor.Text = first ?? GetCellString(a1, b1, _curSheet);
             _editor.Visible = true;
             _editor.Focus();
