@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Logging;
+
+namespace NYEM2
+{
+    /// <summary>
+    /// 程序入口
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(CreateMainForm());
+        }
+
+        /// <summary>
+        /// 组装程序: 创建总线、日志工厂和主窗口
+        /// </summary>
+        public static MainForm CreateMainForm()
+        {
+            var logFactory = new FileLogFactory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "NYEM2.log"));
+            var bus = new CommandBus(logFactory);
+            return new MainForm(bus, logFactory);
+        }
+    }
+}
