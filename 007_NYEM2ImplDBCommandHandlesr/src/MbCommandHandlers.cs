@@ -7,7 +7,6 @@ using LANRIVEX.Common.Logging;
 using LANRIVEX.Common.Utils;
 using WELMEREL.Contract.Commands.Mbs;
 using WELMEREL.Contract.Entities.Mbs;
-using WELMEREL.Contract.Events.Mbs;
 using NYEM2Impl.DBCommandHandlesr.Utils;
 
 namespace NYEM2Impl.DBCommandHandlesr

@@ -330,15 +330,15 @@ namespace NYEM2Impl.DBCommandHandlesr
                             // Sort numbers of nested attachments are always 1, and the old "no"
                             // field is ignored at this depth, so siblings keep only their read
                             // order.
-                            subInfos.Add(new SubInfo { Id = newId, InfoId = infoId, FilePath = p.filePath, Name = p.name, SortNo = 1, SubInfoType = SubInfoType.文件 });
+                            subInfos.Add(new SubInfo { Id = newId, InfoId = infoId, FilePath = p.filePath, Name = p.name, SortNo = 1, SubInfoType = SubInfoType.File });
                             subInfoCellContents.Add(new SubInfoCellContent { Id = newId, CellContent = p.content });
                             break;
                         case "yuan":
-                            subInfos.Add(new SubInfo { Id = newId, InfoId = infoId, FilePath = string.Empty, Name = p.name, SortNo = 1, SubInfoType = SubInfoType.原文 });
+                            subInfos.Add(new SubInfo { Id = newId, InfoId = infoId, FilePath = string.Empty, Name = p.name, SortNo = 1, SubInfoType = SubInfoType.Yuan });
                             subInfoCellContents.Add(new SubInfoCellContent { Id = newId, CellContent = p.content });
                             break;
                         default:
-                            subInfos.Add(new SubInfo { Id = newId, InfoId = infoId, FilePath = string.Empty, Name = p.name, SortNo = 1, SubInfoType = SubInfoType.工序节点 });
+                            subInfos.Add(new SubInfo { Id = newId, InfoId = infoId, FilePath = string.Empty, Name = p.name, SortNo = 1, SubInfoType = SubInfoType.Shi });
                             subInfoCellContents.Add(new SubInfoCellContent { Id = newId, CellContent = p.content });
                             break;
                     }
@@ -367,12 +367,12 @@ namespace NYEM2Impl.DBCommandHandlesr
                             // An attachment directly under a node is attached to that node's new
                             // id, parentNewId. Its own descendants are then attached to the
                             // attachment's new id, newId.
-                            subInfos.Add(new SubInfo { Id = newId, InfoId = parentNewId, FilePath = p.filePath, Name = p.name, SortNo = sortNo, SubInfoType = SubInfoType.文件 });
+                            subInfos.Add(new SubInfo { Id = newId, InfoId = parentNewId, FilePath = p.filePath, Name = p.name, SortNo = sortNo, SubInfoType = SubInfoType.File });
                             subInfoCellContents.Add(new SubInfoCellContent { Id = newId, CellContent = p.content });
                             ReTurnSubData(paths, p.id, newId, ref subInfos, ref subInfoCellContents);
                             break;
                         case "yuan":
-                            subInfos.Add(new SubInfo { Id = newId, InfoId = parentNewId, FilePath = string.Empty, Name = p.name, SortNo = sortNo, SubInfoType = SubInfoType.原文 });
+                            subInfos.Add(new SubInfo { Id = newId, InfoId = parentNewId, FilePath = string.Empty, Name = p.name, SortNo = sortNo, SubInfoType = SubInfoType.Yuan });
                             subInfoCellContents.Add(new SubInfoCellContent { Id = newId, CellContent = p.content });
                             ReTurnSubData(paths, p.id, newId, ref subInfos, ref subInfoCellContents);
                             break;
@@ -384,40 +384,40 @@ namespace NYEM2Impl.DBCommandHandlesr
                             switch (p.type?.ToLower())
                             {
                                 case "folder":
-                                    fbfxType = InfoType.文件夹;
+                                    fbfxType = InfoType.Folder;
                                     break;
                                 case "jian":
-                                    fbfxType = InfoType.项目;
+                                    fbfxType = InfoType.Jian;
                                     break;
                                 case "shi":
-                                    fbfxType = InfoType.卷;
+                                    fbfxType = InfoType.Shi;
                                     break;
                                 case "li":
-                                    fbfxType = InfoType.卷;
+                                    fbfxType = InfoType.Shi;
                                     break;
                                 case "bu":
-                                    fbfxType = InfoType.分部;
+                                    fbfxType = InfoType.Bu;
                                     break;
                                 case "zi":
-                                    fbfxType = InfoType.对象;
+                                    fbfxType = InfoType.Zi;
                                     break;
                                 case "xiang":
-                                    fbfxType = InfoType.组合;
+                                    fbfxType = InfoType.Xiang;
                                     break;
                                 case "other":
-                                    fbfxType = InfoType.卷;
+                                    fbfxType = InfoType.Shi;
                                     break;
                                 case "zlkz":
-                                    fbfxType = InfoType.质量控制;
+                                    fbfxType = InfoType.Zlkz;
                                     break;
                                 case "aqgn":
-                                    fbfxType = InfoType.安全功能;
+                                    fbfxType = InfoType.Aqgn;
                                     break;
                                 case "ggys":
-                                    fbfxType = InfoType.隐蔽工程验收;
+                                    fbfxType = InfoType.Ggys;
                                     break;
                                 default:
-                                    fbfxType = InfoType.卷;
+                                    fbfxType = InfoType.Shi;
                                     break;
                             }
                             // The old jianNo value is carried over as FbfxId without any change.
@@ -456,40 +456,40 @@ namespace NYEM2Impl.DBCommandHandlesr
                     switch (p.type?.ToLower())
                     {
                         case "folder":
-                            fbfxType = InfoType.文件夹;
+                            fbfxType = InfoType.Folder;
                             break;
                         case "jian":
-                            fbfxType = InfoType.项目;
+                            fbfxType = InfoType.Jian;
                             break;
                         case "shi":
-                            fbfxType = InfoType.卷;
+                            fbfxType = InfoType.Shi;
                             break;
                         case "li":
-                            fbfxType = InfoType.卷;
+                            fbfxType = InfoType.Shi;
                             break;
                         case "bu":
-                            fbfxType = InfoType.分部;
+                            fbfxType = InfoType.Bu;
                             break;
                         case "zi":
-                            fbfxType = InfoType.对象;
+                            fbfxType = InfoType.Zi;
                             break;
                         case "xiang":
-                            fbfxType = InfoType.组合;
+                            fbfxType = InfoType.Xiang;
                             break;
                         case "other":
-                            fbfxType = InfoType.卷;
+                            fbfxType = InfoType.Shi;
                             break;
                         case "zlkz":
-                            fbfxType = InfoType.质量控制;
+                            fbfxType = InfoType.Zlkz;
                             break;
                         case "aqgn":
-                            fbfxType = InfoType.安全功能;
+                            fbfxType = InfoType.Aqgn;
                             break;
                         case "ggys":
-                            fbfxType = InfoType.隐蔽工程验收;
+                            fbfxType = InfoType.Ggys;
                             break;
                         default:
-                            fbfxType = InfoType.卷;
+                            fbfxType = InfoType.Shi;
                             break;
                     }
                     infos.Add(new Info { Id = newId, FbfxId = fbfxId, InfoType = fbfxType, MbUri = string.Empty, Name = p.name, ParentId = string.Empty, SortNo = sortNo });
@@ -661,7 +661,7 @@ CREATE TABLE [fbfxPart] (
                             insertCommand.ExecuteNonQuery();
                         }
                         //迁移资源文件
-                        foreach (SubInfo si in subInfos.FindAll(m => m.SubInfoType == SubInfoType.文件 && !string.IsNullOrEmpty(m.FilePath)))
+                        foreach (SubInfo si in subInfos.FindAll(m => m.SubInfoType == SubInfoType.File && !string.IsNullOrEmpty(m.FilePath)))
                         {
                             // The stored FilePath is taken as relative to the command's user-data
                             // folder on the source side and relative to the resource folder on the

@@ -83,15 +83,15 @@ namespace NYEM2Impl.DBCommandHandlesr
             switch (tagType)
             {
                 case 0:
-                    return TagType.Combine;
+                    return TagType.None;
                 case 1:
                 case 2:
                 case 5:
-                    return TagType.Sentence;
+                    return TagType.Link;
                 case 3:
-                    return TagType.Token;
+                    return TagType.Area;
                 case 4:
-                    return TagType.Flag;
+                    return TagType.Formula;
                 default:
                     // An unknown code throws, which aborts the whole list being read in QueryTags,
                     // not just that row.

@@ -27,5 +27,64 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
             // not fit throws OverflowException.
             return (T)Convert.ChangeType(obj, typeof(T));
         }
+
+        /// <summary>
+        /// 按列名取值,DBNull 返回 null
+        /// </summary>
+        private static object GetValue(IDataReader reader, string name)
+        {
+            object obj = reader[name];
+            return obj == DBNull.Value ? null : obj;
+        }
+
+        /// <summary>
+        /// 按列名读取字符串
+        /// </summary>
+        public static string GetString(this IDataReader reader, string name)
+        {
+            return GetValue(reader, name)?.ToString();
+        }
+
+        /// <summary>
+        /// 按列名读取二进制内容
+        /// </summary>
+        public static byte[] GetBytes(this IDataReader reader, string name)
+        {
+            return (byte[])GetValue(reader, name);
+        }
+
+        /// <summary>
+        /// 按列名读取布尔值
+        /// </summary>
+        public static bool GetBoolean(this IDataReader reader, string name)
+        {
+            return Convert.ToBoolean(GetValue(reader, name));
+        }
+
+        /// <summary>
+        /// 按列名读取整数
+        /// </summary>
+        public static int GetInt2(this IDataReader reader, string name)
+        {
+            return Convert.ToInt32(GetValue(reader, name));
+        }
+
+        /// <summary>
+        /// 按列名读取可空整数
+        /// </summary>
+        public static int? GetInt2Nullable(this IDataReader reader, string name)
+        {
+            object obj = GetValue(reader, name);
+            return obj == null ? (int?)null : Convert.ToInt32(obj);
+        }
+
+        /// <summary>
+        /// 按列名读取可空时间
+        /// </summary>
+        public static DateTime? GetDateTimeNullable(this IDataReader reader, string name)
+        {
+            object obj = GetValue(reader, name);
+            return obj == null ? (DateTime?)null : Convert.ToDateTime(obj);
+        }
     }
 }
