@@ -1,0 +1,11 @@
+-- 用户表单(UserLies_47),liv2 表结构同 CheckUpgradeTable1Command
+CREATE TABLE [liv2] (
+  [Id] NVARCHAR(50) NOT NULL COLLATE NOCASE, 
+  [MbUri] NVARCHAR NOT NULL COLLATE NOCASE,   
+  [DrateBexLiId] INTEGER NULL, 
+  [Name] NVARCHAR(100) NOT NULL COLLATE NOCASE, 
+  [SortNo] INTEGER NOT NULL, 
+  CONSTRAINT [] PRIMARY KEY ([Id]));
+CREATE INDEX [ix_liv2_MbUri] ON [liv2] ([MbUri] COLLATE NOCASE ASC);
+CREATE INDEX [IX_liv2_DrateBexLiId] ON [liv2] ([DrateBexLiId]);
+CREATE TABLE [LiCellContent] ([Id] NVARCHAR(50) NOT NULL COLLATE NOCASE PRIMARY KEY, [CellContent] BLOB);
