@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Linq.Expressions;
+using LANRIVEX.Common.Delegates;
 
 namespace NYEM2Impl.DBCommandHandlesr.Utils
 {
@@ -26,6 +28,22 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
             // Convert.ChangeType turns SQLite's long COUNT(*) result into int; a value that does
             // not fit throws OverflowException.
             return (T)Convert.ChangeType(obj, typeof(T));
+        }
+
+        /// <summary>
+        /// 获取对象列表
+        /// </summary>
+        public static List<T> GetList<T>(this SQLiteCommand cmd, XFunc<T, IDataReader> readerMapping)
+        {
+            return DbUtils2.GetList(cmd, readerMapping);
+        }
+
+        /// <summary>
+        /// 获取第一个对象
+        /// </summary>
+        public static T GetSigle<T>(this SQLiteCommand cmd, XFunc<T, IDataReader> readerMapping)
+        {
+            return DbUtils2.GetSigle(cmd, readerMapping);
         }
 
         /// <summary>
