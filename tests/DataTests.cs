@@ -130,7 +130,7 @@ namespace NYEM2.Tests
             Exec(db, OldPwd, insertPath, "r", new byte[] { 1 }, "检验批", "jian", "2", "", "J1", null);
             Exec(db, OldPwd, insertPath, "y", new byte[] { 2 }, "原始记录", "yuan", "1", "r", null, null);
             Exec(db, OldPwd, insertPath, "f", null, "附件", "otherfile", "3", "r", null, "f.txt");
-            Exec(db, OldPwd, "INSERT INTO [baseInfoItem] ([PNote],[PContent]) VALUES('t1',@p0),('t1',@p1)", "x", "y");
+            Exec(db, OldPwd, "INSERT INTO [baseInfoItem] ([PNote],[PContent]) VALUES(@p0,@p1),(@p0,@p2)", "t1", "x", "y");
             var version = new GetDbVersionCommand { DbPath = db };
             _bus.Send(version);
             Assert.Equal(0, version.ReturnValue);
@@ -165,8 +165,10 @@ namespace NYEM2.Tests
         public void Template_InfosByParentAndUriCellReadAndUpdate()
         {
             string db = NewDb("Mb");
-            Exec(db, Pwd, "INSERT INTO [Info] ([Id],[ParentId],[Name],[SortNo],[InfoType],[InfoUri]) VALUES('m1',NULL,'根',1,1,'SYS:a'),('m2','m1','表',1,2,'SYS:a/b');" +
-                "INSERT INTO [InfoCell] ([InfoId],[Content]) VALUES('m2',@p0)", new byte[] { 1 });
+            string insertInfo = "INSERT INTO [Info] ([Id],[ParentId],[Name],[SortNo],[InfoType],[InfoUri]) VALUES(@p0,@p1,@p2,@p3,@p4,@p5)";
+            Exec(db, Pwd, insertInfo, "m1", null, "根", 1, 1, "SYS:a");
+            Exec(db, Pwd, insertInfo, "m2", "m1", "表", 1, 2, "SYS:a/b");
+            Exec(db, Pwd, "INSERT INTO [InfoCell] ([InfoId],[Content]) VALUES(@p0,@p1)", "m2", new byte[] { 1 });
             var children = new Mbs.QueryInfoByParentCommand(db, "m1");
             _bus.Send(children);
             Assert.Equal("m2", children.ReturnList.Single().Id);
@@ -222,7 +224,7 @@ namespace NYEM2.Tests
         public void TemplateEditor_AddUpdateQueryAndMissingParent()
         {
             string db = NewDb("TemplateEditor");
-            Exec(db, Pwd, "INSERT INTO [Templet] ([Id],[Name],[Type],[No]) VALUES('root','根','folder','1')");
+            Exec(db, Pwd, "INSERT INTO [Templet] ([Id],[Name],[Type],[No]) VALUES(@p0,@p1,@p2,@p3)", "root", "根", "folder", "1");
             var add = new Te.AddCommand { DbFilePath = db, ParentId = "root", Name = "检验批", InfoType = WELMEREL.Contract.Entities.TemplateEditors.InfoType.jian, SortNo = 3, Content = new byte[] { 1 } };
             _bus.Send(add);
             _bus.Send(new Te.UpdateCommand(db, add.ReturnInfo.Id, "施工记录", WELMEREL.Contract.Entities.TemplateEditors.InfoType.shi, "J2", "F1"));
