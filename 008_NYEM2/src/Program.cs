@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 using LANRIVEX.Common.Bus;
@@ -26,6 +27,8 @@ namespace NYEM2
         {
             var logFactory = new FileLogFactory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "NYEM2.log"));
             var bus = new CommandBus(logFactory);
+            var settings = ConfigurationManager.AppSettings;
+            DataStores.Register(bus, logFactory, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings["DataFolder"]), settings["DbPassword"], settings["DbOldPassword"]);
             return new MainForm(bus, logFactory);
         }
     }
