@@ -228,7 +228,7 @@ namespace BraroRia.Formulas
 			{
 				for (int iRow = 0; iRow < row; iRow++)
 				{
-					if (CellUtils.GetCellType(parameters.Cell, iCol, iRow, Sheet) == CellType.Number)
+					if (CellUtils.GetCellType(parameters.Cell, iCol, iRow, Sheet) == CellType.CheckBox)
 					{
 						if (CellUtils.GetCheckStatus(parameters.Cell, iCol, iRow, Sheet) == true)
 						{
