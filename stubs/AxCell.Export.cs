@@ -40,6 +40,7 @@ namespace AxCELL50Lib
                     var x = (sheet.GetRow(row - 1) ?? sheet.CreateRow(row - 1)).CreateCell(col - 1);
                     if (c.Number.HasValue) x.SetCellValue(c.Number.Value);
                     else x.SetCellValue(c.Text);
+                    if (c.Formula != null) x.SetCellFormula(c.Formula);
                 }
                 foreach (var m in s.Merges) sheet.AddMergedRegion(new CellRangeAddress(m[1] - 1, m[3] - 1, m[0] - 1, m[2] - 1));
             }
@@ -65,7 +66,7 @@ namespace AxCELL50Lib
                     if (row == null) continue;
                     foreach (var x in row.Cells)
                     {
-                        var d = new CellData();
+                        var d = new CellData { Formula = x.CellType == CellType.Formula ? x.CellFormula : null };
                         var type = x.CellType == CellType.Formula ? x.CachedFormulaResultType : x.CellType;
                         if (type == CellType.Numeric && !DateUtil.IsCellDateFormatted(x)) d.Number = x.NumericCellValue;
                         else if (type == CellType.String) d.Text = x.StringCellValue;

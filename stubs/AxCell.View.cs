@@ -83,6 +83,7 @@ namespace AxCELL50Lib
                         using (var b = new SolidBrush(Color.FromArgb(c.BackColor))) g.FillRectangle(b, r);
                     g.DrawRectangle(linePen, r.X, r.Y, r.Width, r.Height);
                     if (c == null) continue;
+                    PaintPicture(g, c, r);
                     var text = GetCellString(col, row, sheet);
                     var tr = RectangleF.Inflate(r, -3, -1);
                     if (c.CellType == 4)
@@ -199,7 +200,7 @@ namespace AxCELL50Lib
         private bool CanEdit(int col, int row)
         {
             var input = GetCellInput(col, row, _curSheet);
-            return !WorkbookReadonly && input != 1 && input != 5;
+            return !WorkbookReadonly && input != 1 && input != 5 && !GetCellLocked(col, row, _curSheet);
         }
 
         private void SetCurrent(int col, int row)

@@ -16,7 +16,7 @@ namespace AxCELL50Lib
     /// </summary>
     public partial class AxCell : UserControl
     {
-        internal class CellData
+        internal partial class CellData
         {
             public string Text;
             public double? Number;
@@ -672,6 +672,7 @@ namespace AxCELL50Lib
                 w.Write(c.Checked);
                 w.Write(c.Borders != null);
                 if (c.Borders != null) foreach (var i in c.Borders) w.Write(i);
+                WriteEditParts(w, c);
             }
         }
 
@@ -696,6 +697,7 @@ namespace AxCELL50Lib
                 c.CornerMark = r.ReadBoolean();
                 c.Checked = r.ReadBoolean();
                 if (r.ReadBoolean()) c.Borders = new[] { r.ReadInt32(), r.ReadInt32(), r.ReadInt32(), r.ReadInt32() };
+                ReadEditParts(r, c);
                 s.Cells[key] = c;
             }
             return s;
