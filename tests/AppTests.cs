@@ -33,6 +33,7 @@ namespace NYEM2.Tests
         private readonly CenterForm _center;
         private readonly List<byte[]> _saved = new List<byte[]>();
         private OpenInfoCommand _open;
+        private Timer _dialogTimer;
 
         public AppTests()
         {
@@ -55,6 +56,7 @@ namespace NYEM2.Tests
 
         public void Dispose()
         {
+            _dialogTimer?.Dispose();
             _center.Close();
             _center.Dispose();
             Directory.Delete(_dir, true);
@@ -111,11 +113,11 @@ namespace NYEM2.Tests
         /// <summary>
         /// 依次对接下来出现的模态窗口（对话框、消息框、文件对话框）执行各动作
         /// </summary>
-        private static void Dialogs(params Action<Form>[] acts)
+        private void Dialogs(params Action<Form>[] acts)
         {
             var queue = new Queue<Action<Form>>(acts);
             Form last = null;
-            var timer = new Timer { Interval = 100 };
+            var timer = _dialogTimer = new Timer { Interval = 100 };
             timer.Tick += (o, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != last && f.Visible);
@@ -342,6 +344,20 @@ namespace NYEM2.Tests
             Assert.Equal("e1", LinkUtils.GetCellLinkModel(cell, 4, 9, 0)?.Note);
             _bus.Send(new ClearSelectCellsLinkCommand());
             Assert.Null(LinkUtils.GetCellLinkModel(cell, 4, 9, 0)?.Note);
+
+            // 设计状态下表格下方的链接栏：选择链接对话框只接受末级节点
+            _open.ReturnHandler.TurnCellDesignStateAction(true);
+            Select(5, 9);
+            Dialogs(f =>
+            {
+                var tree = All(f).OfType<TreeView>().Single();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                All(f).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+            });
+            Find<Button>(CellFormOf(), "CellLinkSetReLinkButton").PerformClick();
+            Assert.Equal("e1", LinkUtils.GetCellLinkModel(cell, 5, 9, 0)?.Note);
+            Find<Button>(CellFormOf(), "CellLinkSetClearAllButton").PerformClick();
+            Assert.Empty(LinkUtils.GetCellLinkModels(cell));
         }
 
         [Fact]
