@@ -29,6 +29,7 @@ namespace NYEM2
             var bus = new CommandBus(logFactory);
             var settings = ConfigurationManager.AppSettings;
             DataStores.Register(bus, logFactory, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings["DataFolder"]), settings["DbPassword"], settings["DbOldPassword"]);
+            BraroRiaHandlers.Register(bus);
             return new MainForm(bus, logFactory);
         }
     }
