@@ -2,6 +2,7 @@ using BraroRia.Handlers;
 using BraroRia.Models;
 using LANRIVEX.Common.Bus;
 using WELMEREL.Contract.Commands.Tags.Queries;
+using WELMEREL.Contract.Entities.Tags;
 
 namespace NYEM2
 {
@@ -24,20 +25,23 @@ namespace NYEM2
             {
                 var command = new GetTagCommand { Id = code };
                 bus.Send(command);
-                var tag = command.ReturnInfo;
-                if (tag == null)
-                {
-                    return null;
-                }
-                return new LinkNodeModel
-                {
-                    Id = tag.Id,
-                    ParentId = tag.ParentId,
-                    Name = tag.Name,
-                    Type = (LinkNodeType)(int)tag.Type,
-                    Data = tag.Data
-                };
+                return command.ReturnInfo == null ? null : ToLinkNode(command.ReturnInfo);
             }));
+        }
+
+        /// <summary>
+        /// 标签转为链接节点; 两者的类型编号相同
+        /// </summary>
+        public static LinkNodeModel ToLinkNode(TagInfo tag)
+        {
+            return new LinkNodeModel
+            {
+                Id = tag.Id,
+                ParentId = tag.ParentId,
+                Name = tag.Name,
+                Type = (LinkNodeType)(int)tag.Type,
+                Data = tag.Data
+            };
         }
     }
 }

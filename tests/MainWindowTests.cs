@@ -1,0 +1,55 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AxCELL50Lib;
+using NYEM2;
+using WELMEREL.Contract.Commands.Projects.Queries;
+using Xunit;
+
+namespace NYEM2.Tests
+{
+    public class MainWindowTests
+    {
+        private static T Find<T>(Control parent) where T : Control
+        {
+            return parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        [Fact]
+        public void NewProjectWithTwoTablesOpensTabsAndMenuCommandAndSaveReachTheFile()
+        {
+            string dbPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db");
+            using (MainForm form = Program.CreateMainForm())
+            {
+                form.Show();
+                form.NewProject(dbPath);
+                form.AddTable("表一");
+                form.AddTable("表二");
+                TabControl tab = Find<TabControl>(form);
+                Assert.Equal(new[] { "表一", "表二" }, tab.TabPages.Cast<TabPage>().Select(p => p.Text));
+
+                AxCell cell = Find<AxCell>(tab.SelectedTab);
+                cell.SetCellString(1, 1, 0, "保留");
+                cell.SetCellString(1, 2, 0, "删除");
+                cell.SelectRange(1, 2, 1, 2);
+                var edit = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().First(m => m.Text == "编辑(&E)");
+                edit.DropDownItems.Cast<ToolStripItem>().First(m => m.Text == "删除选中单元格中的内容").PerformClick();
+                Assert.Equal(string.Empty, cell.GetCellString(1, 2, 0));
+
+                var file = (ToolStripMenuItem)form.MainMenuStrip.Items[0];
+                file.DropDownItems.Cast<ToolStripItem>().First(m => m.Text == "保存").PerformClick();
+                var query = new QueryInfosCommand { DbPath = dbPath };
+                var bus = form.Bus;
+                bus.Send(query);
+                var content = new GetInfoCellContentCommand { DbPath = dbPath, Id = query.ReturnList.First(i => i.Name == "表一").Id };
+                bus.Send(content);
+                using (var saved = new AxCell())
+                {
+                    saved.SetContent(content.ReturnContent);
+                    Assert.Equal("保留", saved.GetCellString(1, 1, 0));
+                    Assert.Equal(string.Empty, saved.GetCellString(1, 2, 0));
+                }
+            }
+        }
+    }
+}
