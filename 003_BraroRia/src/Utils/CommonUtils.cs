@@ -77,7 +77,7 @@ namespace BraroRia.Utils
                 // Random.Next has an exclusive upper bound, hence the +1 so that dMax itself can
                 // be drawn. Example: dMin 3.26, dMax 4 at scale 100 picks an integer from 326 to
                 // 400 and divides it by 100.
-                v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Floor(dMin * scale)), Convert.ToInt32(Math.Floor(dMax * scale)) + 1) * 1.0 / scale;
+                v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Round(dMin * scale)), Convert.ToInt32(Math.Floor(dMax * scale)) + 1) * 1.0 / scale;
                 // Clamps the result into [minValue, maxValue]. The clamp is needed when the chosen
                 // side is empty, for example when dMax lies below dMin.
                 if (v >= maxValue)
@@ -89,7 +89,7 @@ namespace BraroRia.Utils
             {
                 // The passing value is drawn from the whole fitting range, bounds included. When
                 // the two bounds are equal, the result is always that bound.
-                v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Floor(fittingMinValue * scale)), Convert.ToInt32(Math.Floor(fittingMaxValue * scale)) + 1) * 1.0 / scale;
+                v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Round(fittingMinValue * scale)), Convert.ToInt32(Math.Floor(fittingMaxValue * scale)) + 1) * 1.0 / scale;
             }
             return v;
         }
@@ -138,7 +138,7 @@ namespace BraroRia.Utils
                         dMin = minValue;
                         dMax = fittingMinValue - 1.0 / scale;
                     }
-                    v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Floor(dMin * scale)), Convert.ToInt32(Math.Floor(dMax * scale)) + 1) * 1.0 / scale;
+                    v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Round(dMin * scale)), Convert.ToInt32(Math.Floor(dMax * scale)) + 1) * 1.0 / scale;
                     if (v >= maxValue)
                         v = maxValue;
                     if (v < minValue)
@@ -146,7 +146,7 @@ namespace BraroRia.Utils
                 }
                 else
                 {
-                    v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Floor(fittingMinValue * scale)), Convert.ToInt32(Math.Floor(fittingMaxValue * scale)) + 1) * 1.0 / scale;
+                    v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Round(fittingMinValue * scale)), Convert.ToInt32(Math.Floor(fittingMaxValue * scale)) + 1) * 1.0 / scale;
                 }
                 vs.Add(v);
             }
