@@ -24,9 +24,8 @@ namespace NYAppCommon.Commands.CenterForms.Cells
             RandomFillingRange = randomFillingRange;
             RandomDecimalDigits = randomDecimalDigits;
             RandomLess2DecimalDigits = randomLess2DecimalDigits;
-            // The pass rate range is half-open, [start, end), so the end value itself is never
-            // part of it. For example, 90 and 100 allow 90 to 99. If start is not below end, the
-            // range is empty.
+            // The pass rate range includes both ends, as the handler draws it: 90 and 100 allow
+            // 90 to 100.
             RandomPassPercentStart = randomPassPercentStart;
             RandomPassPercentEnd = randomPassPercentEnd;
             PassRateDecimalDigits = passRateDecimalDigits;
