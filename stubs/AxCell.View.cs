@@ -340,9 +340,18 @@ namespace AxCELL50Lib
                 return;
             }
             _editing = false;
+            var focused = _editor.Focused;
             _editor.Visible = false;
+            // 焦点回到表格：Mono 的容器总把焦点转给它记下的活动控件（隐藏的编辑框），移出再放回以清除该记录
+            Controls.Remove(_editor);
+            Controls.Add(_editor);
+            if (focused) Focus();
             if (!commit) return;
-            if (_editor.Text != GetCellString(_editCol, _editRow, _editSheet)) SetCellString(_editCol, _editRow, _editSheet, _editor.Text);
+            if (_editor.Text != GetCellString(_editCol, _editRow, _editSheet))
+            {
+                SaveUndo();
+                SetCellString(_editCol, _editRow, _editSheet, _editor.Text);
+            }
             EditFinish?.Invoke(this, new _DCell2000Events_EditFinishEvent());
         }
 

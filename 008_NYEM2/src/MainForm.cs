@@ -138,6 +138,8 @@ namespace NYEM2
 
             MainMenuStrip = _menu;
             Controls.Add(_menu);
+            // 退出前把打开的表格写回工程文件
+            FormClosing += (s, e) => Run(() => _bus.Send(new SaveCellIfOpenCommand()));
         }
 
         #region 工程文件
@@ -270,15 +272,24 @@ namespace NYEM2
             {
                 action();
             }
-            catch (BizException ex)
-            {
-                MessageBox.Show(this, ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
             catch (Exception ex)
             {
-                _log.Error(ex);
-                MessageBox.Show(this, ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowException(ex);
             }
+        }
+
+        /// <summary>
+        /// 提示异常: 业务异常只提示其消息, 其他异常记录日志后提示
+        /// </summary>
+        public void ShowException(Exception ex)
+        {
+            if (ex is BizException)
+            {
+                MessageBox.Show(this, ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            _log.Error(ex);
+            MessageBox.Show(this, ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         #endregion

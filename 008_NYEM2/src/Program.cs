@@ -17,7 +17,10 @@ namespace NYEM2
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(CreateMainForm());
+            MainForm mainForm = CreateMainForm();
+            // 窗口事件中未处理的异常(如设置窗口中的业务提示)交给主窗口提示, 不结束程序
+            Application.ThreadException += (s, e) => mainForm.ShowException(e.Exception);
+            Application.Run(mainForm);
         }
 
         /// <summary>

@@ -15,6 +15,17 @@ namespace LANRIVEX.Common.Utils
         /// </summary>
         public static void CurosorInsertText(string text)
         {
+            // Mono 的 SendKeys 只发给活动窗体本身（没有窗口管理器时也没有活动窗体），光标所在的文本框由活动控件链找到，直接插入
+            Control control = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().FirstOrDefault(m => m.TopLevel);
+            while (control is ContainerControl container && container.ActiveControl != null)
+            {
+                control = container.ActiveControl;
+            }
+            if (control is TextBoxBase box && box.Visible)
+            {
+                box.SelectedText = text;
+                return;
+            }
             var keys = new StringBuilder();
             foreach (char c in text)
             {
