@@ -51,5 +51,28 @@ namespace NYEM2.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ClosingTheMainWindowWritesTheOpenTableBack()
+        {
+            string dbPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db");
+            MainForm form = Program.CreateMainForm();
+            form.Show();
+            form.NewProject(dbPath);
+            form.AddTable("表一");
+            Find<AxCell>(form).SetCellString(1, 1, 0, "退出前");
+            var bus = form.Bus;
+            form.Close();
+
+            var query = new QueryInfosCommand { DbPath = dbPath };
+            bus.Send(query);
+            var content = new GetInfoCellContentCommand { DbPath = dbPath, Id = query.ReturnList.Single().Id };
+            bus.Send(content);
+            using (var saved = new AxCell())
+            {
+                saved.SetContent(content.ReturnContent);
+                Assert.Equal("退出前", saved.GetCellString(1, 1, 0));
+            }
+        }
     }
 }

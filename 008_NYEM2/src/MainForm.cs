@@ -41,6 +41,8 @@ namespace NYEM2
         private readonly ILog _log;
         private readonly MenuStrip _menu = new MenuStrip();
         private readonly CenterForm _centerForm;
+        private readonly ToolStripMenuItem _designItem = new ToolStripMenuItem("设计状态") { CheckOnClick = true };
+        private OpenInfoCommand.ReturnHandlerModel _returnHandler;
 
         /// <summary>
         /// 当前打开的工程文件
@@ -135,6 +137,9 @@ namespace NYEM2
             AddCommandItem(settingMenu, "显示生成随机数的设置对话框", () => new ShowRandomSettngCommand());
             AddCommandItem(settingMenu, "显示生成随机数之范围选择对话框", () => new ShowMultipleRandomSettingCommand());
             AddCommandItem(settingMenu, "显示合格率公式设置窗口", () => new ShowHglSettingCommand());
+            // 设计状态下表格下方显示链接栏, 可为单元格设置链接(检测公式等)
+            _designItem.CheckedChanged += (s, e) => _returnHandler?.TurnCellDesignStateAction?.Invoke(_designItem.Checked);
+            settingMenu.DropDownItems.Add(_designItem);
 
             MainMenuStrip = _menu;
             Controls.Add(_menu);
@@ -175,7 +180,9 @@ namespace NYEM2
                     SaveAction = cell => _bus.Send(new UpdateInfoCellContentCommand { DbPath = dbPath, Id = id, CellContent = cell.GetContent() })
                 });
             }
-            _bus.Send(new OpenInfoCommand { Infos = infos });
+            var open = new OpenInfoCommand { Infos = infos, IsCellDesign = _designItem.Checked };
+            _bus.Send(open);
+            _returnHandler = open.ReturnHandler;
             DbPath = dbPath;
             Text = "工程质量资料 - " + Path.GetFileNameWithoutExtension(dbPath);
         }
