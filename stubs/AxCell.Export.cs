@@ -208,27 +208,36 @@ namespace AxCELL50Lib
         public void PrintPreview(bool colour)
         {
             EndEdit(true);
-            using (var doc = new PrintDocument())
+            using (var doc = CreatePrintDocument(new PrinterSettings(), 0, _sheets.Count - 1, colour))
             using (var dialog = new PrintPreviewDialog { Document = doc, Width = 900, Height = 700 })
             {
-                doc.DefaultPageSettings.Landscape = _landscape;
-                doc.DefaultPageSettings.Margins = new Margins(_margin, _margin, _margin, _margin);
-                int page = 0;
-                doc.BeginPrint += (o, e) => page = 0;
-                doc.PrintPage += (o, e) =>
-                {
-                    var b = e.MarginBounds;
-                    var scale = PageScale(page, b.Width, b.Height);
-                    var state = e.Graphics.Save();
-                    e.Graphics.TranslateTransform(b.X, b.Y);
-                    e.Graphics.ScaleTransform(scale, scale);
-                    var s = _sheets[page];
-                    PaintSheet(e.Graphics, page, 0, 0, 1, 1, s.Cols, s.Rows, colour, Color.Black);
-                    e.Graphics.Restore(state);
-                    e.HasMorePages = ++page < _sheets.Count;
-                };
                 dialog.ShowDialog(this);
             }
+        }
+
+        /// <summary>
+        /// 打印文档：表页 from 到 to 各一页，画法与界面相同；打印与打印预览共用
+        /// </summary>
+        private PrintDocument CreatePrintDocument(PrinterSettings settings, int from, int to, bool colour)
+        {
+            var doc = new PrintDocument { PrinterSettings = settings };
+            doc.DefaultPageSettings.Landscape = _landscape;
+            doc.DefaultPageSettings.Margins = new Margins(_margin, _margin, _margin, _margin);
+            int page = from;
+            doc.BeginPrint += (o, e) => page = from;
+            doc.PrintPage += (o, e) =>
+            {
+                var b = e.MarginBounds;
+                var scale = PageScale(page, b.Width, b.Height);
+                var state = e.Graphics.Save();
+                e.Graphics.TranslateTransform(b.X, b.Y);
+                e.Graphics.ScaleTransform(scale, scale);
+                var s = _sheets[page];
+                PaintSheet(e.Graphics, page, 0, 0, 1, 1, s.Cols, s.Rows, colour, Color.Black);
+                e.Graphics.Restore(state);
+                e.HasMorePages = ++page <= to;
+            };
+            return doc;
         }
 
         #endregion
