@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AxCELL50Lib;
+using LANRIVEX.Common.Bus;
 using NYEM2;
 using WELMEREL.Contract.Commands.Projects.Queries;
 using Xunit;
@@ -13,6 +14,20 @@ namespace NYEM2.Tests
         private static T Find<T>(Control parent) where T : Control
         {
             return parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        /// <summary>
+        /// 从工程文件读回指定表格的内容
+        /// </summary>
+        private static AxCell SavedTable(CommandBus bus, string dbPath, string name)
+        {
+            var query = new QueryInfosCommand { DbPath = dbPath };
+            bus.Send(query);
+            var content = new GetInfoCellContentCommand { DbPath = dbPath, Id = query.ReturnList.Single(i => i.Name == name).Id };
+            bus.Send(content);
+            var saved = new AxCell();
+            saved.SetContent(content.ReturnContent);
+            return saved;
         }
 
         [Fact]
@@ -38,14 +53,8 @@ namespace NYEM2.Tests
 
                 var file = (ToolStripMenuItem)form.MainMenuStrip.Items[0];
                 file.DropDownItems.Cast<ToolStripItem>().First(m => m.Text == "保存").PerformClick();
-                var query = new QueryInfosCommand { DbPath = dbPath };
-                var bus = form.Bus;
-                bus.Send(query);
-                var content = new GetInfoCellContentCommand { DbPath = dbPath, Id = query.ReturnList.First(i => i.Name == "表一").Id };
-                bus.Send(content);
-                using (var saved = new AxCell())
+                using (AxCell saved = SavedTable(form.Bus, dbPath, "表一"))
                 {
-                    saved.SetContent(content.ReturnContent);
                     Assert.Equal("保留", saved.GetCellString(1, 1, 0));
                     Assert.Equal(string.Empty, saved.GetCellString(1, 2, 0));
                 }
@@ -64,13 +73,8 @@ namespace NYEM2.Tests
             var bus = form.Bus;
             form.Close();
 
-            var query = new QueryInfosCommand { DbPath = dbPath };
-            bus.Send(query);
-            var content = new GetInfoCellContentCommand { DbPath = dbPath, Id = query.ReturnList.Single().Id };
-            bus.Send(content);
-            using (var saved = new AxCell())
+            using (AxCell saved = SavedTable(bus, dbPath, "表一"))
             {
-                saved.SetContent(content.ReturnContent);
                 Assert.Equal("退出前", saved.GetCellString(1, 1, 0));
             }
         }
