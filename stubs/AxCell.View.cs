@@ -204,12 +204,7 @@ namespace AxCELL50Lib
 
         private void SetCurrent(int col, int row)
         {
-            _curCol = Math.Max(1, col);
-            _curRow = Math.Max(1, row);
-            _selCol1 = _selCol2 = _curCol;
-            _selRow1 = _selRow2 = _curRow;
-            ScrollToCurrent();
-            ReDraw();
+            MoveToCell(col, row);
             AllowMove?.Invoke(this, new _DCell2000Events_AllowMoveEvent());
             SelChanged?.Invoke(this, new _DCell2000Events_SelChangedEvent());
         }
