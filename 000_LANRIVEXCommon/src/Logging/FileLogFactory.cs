@@ -14,6 +14,7 @@ namespace LANRIVEX.Common.Logging
         public FileLogFactory(string filePath)
         {
             _filePath = filePath;
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath)));
         }
 
         public ILog Create<T>()
@@ -25,8 +26,6 @@ namespace LANRIVEX.Common.Logging
         {
             lock (_lock)
             {
-                var folder = Path.GetDirectoryName(Path.GetFullPath(_filePath));
-                Directory.CreateDirectory(folder);
                 File.AppendAllText(_filePath, $"{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff} {level} {name} {text}{Environment.NewLine}");
             }
         }
