@@ -308,7 +308,8 @@ namespace NYEM2.Tests
                 Dialogs(FileName(pdfAll));
                 _bus.Send(new ShowExportPdfCommand());
                 Assert.True(new FileInfo(pdfAll).Length > 0);
-                System.Threading.Thread.Sleep(300);
+                for (var i = 0; i < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 4); i++)
+                    System.Threading.Thread.Sleep(100);
                 Assert.Equal(4, File.ReadAllLines(opened).Length);
             }
             finally
