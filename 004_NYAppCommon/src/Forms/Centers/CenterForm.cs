@@ -1222,23 +1222,17 @@ namespace NYAppCommon.Forms.Centers {
         }
 
         void ICommandHandler<SetCheckBoxCommand>.Handle(SetCheckBoxCommand command) {
-            if (_openInfoState == null) {
-                return;
-            }
-            if (_openInfoState.IsCellReadonly) {
-                return;
-            }
-            OpenInfoState.CellInfoModel info = GetCurrentCellInfo();
-            if (info == null) {
-                return;
-            }
-            AxCell cell = info.CellForm.GetCell();
-            foreach (CellPosition position in CellUtils.GetCellPositions(cell, CellUtils.GetSelectedArea(cell))) {
-                cell.SetCellType(position.Col, position.Row, position.Sheet, (int) CellType.CheckBox);
-            }
+            SetSelectedCellType(CellType.CheckBox);
         }
 
         void ICommandHandler<RemoveCheckboxCommand>.Handle(RemoveCheckboxCommand command) {
+            SetSelectedCellType(CellType.Common);
+        }
+
+        /// <summary>
+        /// 将当前单据选中区域的单元格设为指定类型（只读时不处理）
+        /// </summary>
+        private void SetSelectedCellType(CellType type) {
             if (_openInfoState == null) {
                 return;
             }
@@ -1251,7 +1245,7 @@ namespace NYAppCommon.Forms.Centers {
             }
             AxCell cell = info.CellForm.GetCell();
             foreach (CellPosition position in CellUtils.GetCellPositions(cell, CellUtils.GetSelectedArea(cell))) {
-                cell.SetCellType(position.Col, position.Row, position.Sheet, (int) CellType.Common);
+                cell.SetCellType(position.Col, position.Row, position.Sheet, (int) type);
             }
         }
     }
