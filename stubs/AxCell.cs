@@ -316,11 +316,11 @@ namespace AxCELL50Lib
         public int GetCellDateStyle(int col, int row, int sheet) => Get(col, row, sheet)?.DateStyle ?? 0;
 
         /// <summary>
-        /// 单元格图片：image 为图片序号（0 为不合格标记），-1 清除；其余参数为显示方式，替身不区分
+        /// 单元格图片：image 为图片序号（0 为不合格标记），-1 清除（连同右上角标记）；其余参数为显示方式，替身不区分
         /// </summary>
         public void SetCellImage(int col, int row, int sheet, int image, int style, int hAlign, int vAlign)
         {
-            Set(col, row, sheet, c => c.Image = image);
+            Set(col, row, sheet, c => { c.Image = image; c.CornerMark &= image >= 0; });
         }
 
         /// <summary>

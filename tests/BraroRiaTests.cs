@@ -444,6 +444,16 @@ namespace NYEM2.Tests
         [Fact]
         public void BuildYuan_DefaultRegion_RecordsFromLot()
         {
+            var yuan = BuildDefaultRegionYuan();
+            Assert.All(new[] { 2, 3, 4 }, row => Assert.Equal(new[] { "1", "轴线位置" }, new[] { S(yuan, 1, row), S(yuan, 2, row) }));
+            Assert.Equal(new[] { "A轴", "B轴", "C轴" }, new[] { 2, 3, 4 }.Select(row => S(yuan, 3, row)).OrderBy(s => s));
+            var results = new[] { 2, 3, 4 }.Select(row => (value: int.Parse(S(yuan, 4, row)), mark: yuan.GetCellCornerMark(4, row, 0))).ToList();
+            Assert.Equal(2, results.Count(r => r.value >= 0 && r.value <= 8 && !r.mark));
+            Assert.Single(results, r => (r.value < 0 || r.value > 8) && r.value >= -2 && r.value <= 12 && r.mark);
+        }
+
+        AxCell BuildDefaultRegionYuan()
+        {
             var info = new AxCell();
             SaveJian(info, "100", new Project
             {
@@ -465,13 +475,7 @@ namespace NYEM2.Tests
                 CapacityAndPartes = new Dictionary<string, string[]> { [""] = new[] { "A轴", "B 轴", "C轴" } },
             };
             Bus().Send(command);
-
-            var yuan = CellUtils.CreateCell(command.ReturnCellContent);
-            Assert.All(new[] { 2, 3, 4 }, row => Assert.Equal(new[] { "1", "轴线位置" }, new[] { S(yuan, 1, row), S(yuan, 2, row) }));
-            Assert.Equal(new[] { "A轴", "B轴", "C轴" }, new[] { 2, 3, 4 }.Select(row => S(yuan, 3, row)).OrderBy(s => s));
-            var results = new[] { 2, 3, 4 }.Select(row => (value: int.Parse(S(yuan, 4, row)), mark: yuan.GetCellCornerMark(4, row, 0))).ToList();
-            Assert.Equal(2, results.Count(r => r.value >= 0 && r.value <= 8 && !r.mark));
-            Assert.Single(results, r => (r.value < 0 || r.value > 8) && r.value >= -2 && r.value <= 12 && r.mark);
+            return CellUtils.CreateCell(command.ReturnCellContent);
         }
 
         [Fact]
@@ -491,6 +495,10 @@ namespace NYEM2.Tests
             Bus().Send(new ClearYuanCheckSituationCommand { Cell = cell });
             Assert.All(new[] { 0, 1 }, sheet => Assert.Equal(new[] { "x", "", "", "" }, Enumerable.Range(1, 4).Select(c => S(cell, c, 2, sheet))));
             Assert.Equal(-1, cell.GetCellImageIndex(3, 2, 1));
+
+            var yuan = BuildDefaultRegionYuan();
+            Bus().Send(new ClearYuanCheckSituationCommand { Cell = yuan });
+            Assert.All(new[] { 2, 3, 4 }, row => Assert.Equal(("", false), (S(yuan, 4, row), yuan.GetCellCornerMark(4, row, 0))));
         }
 
         [Fact]

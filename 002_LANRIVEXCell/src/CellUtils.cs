@@ -94,7 +94,6 @@ namespace LANRIVEX.Cell
         public static void DeleteImage(this AxCell cell, CellPosition position)
         {
             cell.SetCellImage(position.Col, position.Row, position.Sheet, -1, 0, 0, 0);
-            cell.SetCellCornerMark(position.Col, position.Row, position.Sheet, false);
         }
 
         public static void DrawGridLine(this AxCell cell, CellArea area, GridLineBorderType borderType, GridLineType lineType)
