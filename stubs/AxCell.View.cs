@@ -272,6 +272,11 @@ namespace AxCELL50Lib
             return (keyData & Keys.KeyCode) is Keys.Up or Keys.Down or Keys.Left or Keys.Right or Keys.Enter or Keys.Tab || base.IsInputKey(keyData);
         }
 
+        /// <summary>
+        /// 输入的字符都归表格（开始编辑），不作为窗体的菜单助记键
+        /// </summary>
+        protected override bool IsInputChar(char charCode) => !char.IsControl(charCode) || base.IsInputChar(charCode);
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);

@@ -57,7 +57,11 @@ namespace NYEM2.Tests
         public void Dispose()
         {
             _dialogTimer?.Dispose();
-            _center.Close();
+            // 设置窗口不是模态的，关闭测试中打开的所有窗口
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.TopLevel).ToList())
+            {
+                form.Close();
+            }
             _center.Dispose();
             Directory.Delete(_dir, true);
         }
@@ -226,6 +230,10 @@ namespace NYEM2.Tests
             Assert.Equal("x", cell.GetCellString(2, 1, 0));
             _bus.Send(new ClearAllCommand());
             Assert.Equal("", cell.GetCellString(2, 1, 0));
+            // 清除整张表，不只是选择区；一次撤销全部恢复
+            Assert.Equal("", cell.GetCellString(4, 4, 0));
+            _bus.Send(new UnDoCommand());
+            Assert.Equal(new[] { "x", "二" }, new[] { cell.GetCellString(2, 1, 0), cell.GetCellString(4, 4, 0) });
 
             _bus.Send(new SetCheckBoxCommand());
             Assert.Equal(CellType.CheckBox, CellUtils.GetCellType(cell, 2, 1, 0));
@@ -238,6 +246,21 @@ namespace NYEM2.Tests
             Assert.False(cell.GetCellLocked(2, 1, 0));
             // 其他表不受影响
             Assert.Equal("一", Cell("t1").GetCellString(1, 1, 0));
+        }
+
+        [Fact]
+        public void SpecialChar_StartsEditingTheSelectedCell_ThenGoesInAtTheCaret()
+        {
+            var cell = Select(5, 5);
+            cell.Select();
+            foreach (var c in new[] { "℃", "±" })
+            {
+                Dialogs(f => All(f).OfType<Button>().Single(b => b.Text == c).PerformClick());
+                _bus.Send(new ShowInsertSpecialCharCommand());
+            }
+            Assert.Equal("℃±", cell.GetEditText(5, 5, 0));
+            cell.SaveEdit();
+            Assert.Equal("℃±", cell.GetCellString(5, 5, 0));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace LANRIVEX.Common.Utils
@@ -10,29 +11,32 @@ namespace LANRIVEX.Common.Utils
     /// </summary>
     public static class StringUtils
     {
+        private const int WM_CHAR = 0x0102;
+
         /// <summary>
         /// 在当前焦点控件的光标处输入文本
         /// </summary>
         public static void CurosorInsertText(string text)
         {
-            // Mono 的 SendKeys 只发给活动窗体本身（没有窗口管理器时也没有活动窗体），光标所在的文本框由活动控件链找到，直接插入
-            Control control = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().FirstOrDefault(m => m.TopLevel);
-            while (control is ContainerControl container && container.ActiveControl != null)
-            {
-                control = container.ActiveControl;
-            }
-            if (control is TextBoxBase box && box.Visible)
-            {
-                box.SelectedText = text;
-                return;
-            }
-            var keys = new StringBuilder();
             foreach (char c in text)
             {
-                // SendKeys 的特殊字符需用花括号转义
-                keys.Append("+^%~(){}[]".IndexOf(c) >= 0 ? "{" + c + "}" : c.ToString());
+                // 焦点控件由活动控件链找到（Mono 的 SendKeys 只发给活动窗体本身，没有窗口管理器时也没有活动窗体，且打不出非 ASCII 字符）
+                Control control = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().FirstOrDefault(m => m.TopLevel);
+                while (control is ContainerControl container && container.ActiveControl != null)
+                {
+                    control = container.ActiveControl;
+                }
+                if (control is TextBoxBase box && box.Visible)
+                {
+                    box.SelectedText = c.ToString();
+                }
+                else if (control != null)
+                {
+                    // 其他控件（如表格）：把字符消息交给它自己的窗口过程，如同键盘输入
+                    object[] message = { Message.Create(control.Handle, WM_CHAR, (IntPtr)c, IntPtr.Zero) };
+                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, message);
+                }
             }
-            SendKeys.SendWait(keys.ToString());
         }
 
         /// <summary>

@@ -118,7 +118,7 @@ namespace LANRIVEX.Cell.Forms
                 Item(menu, "格式刷", FormatPainter),
                 Item(menu, "锁定/解锁", SetLockOrUnlock),
                 Group(menu, "清除", Item(true, "文字", ClearCellText), Item(true, "图片", ClearCellImage), Item(true, "公式", ClearCellFormula),
-                    Item(true, "格式", ClearCellFormat), Item(true, "全部", ClearCellAll)),
+                    Item(true, "格式", ClearCellFormat), Item(true, "全部", () => Clear(15, true))),
                 Group(menu, "插入图片", Item(true, "来自文件", AddImageFromFile), Item(true, "截取屏幕", AddImageFromCutScreen)),
                 Group(menu, "图形", Item(true, "三角形", CellAddSjx), Item(true, "圆形", CellAddYx), Item(true, "方形", CellAddFx),
                     Item(true, "正斜线", CellAddZxx), Item(true, "反斜线", CellAddFxx)),
@@ -309,9 +309,17 @@ namespace LANRIVEX.Cell.Forms
             Clear(8, true);
         }
 
+        /// <summary>
+        /// 清除整个表格（每一页）的内容及格式，一次撤销可恢复
+        /// </summary>
         public void ClearCellAll()
         {
-            Clear(15, true);
+            _cell.SaveUndo();
+            for (int sheet = 0; sheet < _cell.GetTotalSheets(); sheet++)
+            {
+                _cell.ClearRange(1, 1, _cell.GetCols(sheet) - 1, _cell.GetRows(sheet) - 1, sheet, 15);
+            }
+            OnCellFormatChanged?.Invoke(this, _cell);
         }
 
         /// <summary>
