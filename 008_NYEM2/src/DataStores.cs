@@ -87,7 +87,7 @@ namespace NYEM2
         }
 
         /// <summary>
-        /// 读取链接树(Schemas/Tags.txt,每行:Id、ParentId、Name、Category、Type,以 Tab 分隔,# 开头为注释)
+        /// 读取链接树(Schemas/Tags.txt,每行:Id、ParentId、Name、Category、Type、Data(公式节点的公式文字,可省略),以 Tab 分隔,# 开头为注释)
         /// </summary>
         private static List<TagInfo> ReadTagInfos()
         {
@@ -102,7 +102,8 @@ namespace NYEM2
                     ParentId = items[1].Length == 0 ? null : items[1],
                     Name = items[2],
                     Category = (TagCategory)int.Parse(items[3]),
-                    Type = (TagType)int.Parse(items[4])
+                    Type = (TagType)int.Parse(items[4]),
+                    Data = items.Length > 5 ? items[5] : null
                 });
             }
             return list;
