@@ -314,12 +314,13 @@ namespace LANRIVEX.Cell.Forms
         /// </summary>
         public void ClearCellAll()
         {
-            _cell.SaveUndo();
-            for (int sheet = 0; sheet < _cell.GetTotalSheets(); sheet++)
+            Edit(_ =>
             {
-                _cell.ClearRange(1, 1, _cell.GetCols(sheet) - 1, _cell.GetRows(sheet) - 1, sheet, 15);
-            }
-            OnCellFormatChanged?.Invoke(this, _cell);
+                for (int sheet = 0; sheet < _cell.GetTotalSheets(); sheet++)
+                {
+                    _cell.ClearRange(1, 1, _cell.GetCols(sheet) - 1, _cell.GetRows(sheet) - 1, sheet, 15);
+                }
+            }, true);
         }
 
         /// <summary>
