@@ -227,6 +227,10 @@ namespace NYEM2.Tests
             Assert.Equal(6, values.Count(v => v.value >= 1 && v.value <= 2 && v.image == -1));
             Assert.Equal(4, values.Count(v => v.value > 2 && v.value <= 3 && v.image == 0));
             Assert.Equal(new[] { "60%", "10", "60%" }, new[] { S(cell, 8, 2), S(cell, 8, 3), S(cell, 8, 4) });
+
+            // 不显示不合格标记时，平均合格率仍按数值与允许范围统计
+            Bus().Send(new FillRandomCommand(cell, RandomFillingRangeType.All, () => 60, 2, 2, 0, null, false));
+            Assert.Equal("60%", S(cell, 8, 4));
         }
 
         /// <summary>
@@ -348,6 +352,8 @@ namespace NYEM2.Tests
             cell.DefineAreaVar(CellVars.BuZiCollectionVars.AREAVAR_XIANG, 2, 2, 2, 3, 0);
             cell.DefineAreaVar(CellVars.BuZiCollectionVars.AREAVAR_ZI, 3, 2, 3, 3, 0);
             cell.DefineAreaVar(CellVars.BuZiCollectionVars.AREAVAR_JIAN_AMOUNT, 4, 2, 4, 3, 0);
+            cell.DefineAreaVar(CellVars.BuZiCollectionVars.AREAVAR_XIANG_AMOUNT, 5, 2, 5, 3, 0);
+            Put(cell, 5, 2, "7");
             Link(cell, 1, 5, "e6020502");
             Link(cell, 2, 5, "e6020501");
             Bus().Send(new BuZiCollectCommand
@@ -359,7 +365,7 @@ namespace NYEM2.Tests
             });
             Assert.Equal(2, cell.GetTotalSheets());
             Assert.Equal(new[] { "2", "模板", "混凝土结构", "2" }, new[] { S(cell, 1, 3), S(cell, 2, 3), S(cell, 3, 3), S(cell, 4, 3) });
-            Assert.Equal(new[] { "3", "混凝土" }, new[] { S(cell, 1, 2, 1), S(cell, 2, 2, 1) });
+            Assert.Equal(new[] { "3", "混凝土", "", "" }, new[] { S(cell, 1, 2, 1), S(cell, 2, 2, 1), S(cell, 5, 2, 0), S(cell, 5, 2, 1) });
             Assert.All(new[] { 0, 1 }, sheet => Assert.Equal(new[] { "3", "/" }, new[] { S(cell, 1, 5, sheet), S(cell, 2, 5, sheet) }));
         }
 
@@ -436,6 +442,14 @@ namespace NYEM2.Tests
             cell.SetCellString(5, 3, 0, "共10点，合格9点，合格率");
             bus.Send(new JianV4CellChangeCommand { Cell = cell, ChangePosition = P(5, 3), BuildRandom = true, CheckRecordFormatContent = format });
             Assert.Equal("90%", S(cell, 6, 3));
+            cell.SetCellString(5, 3, 0, "共14点，合格1点，合格率");
+            bus.Send(new JianV4CellChangeCommand { Cell = cell, ChangePosition = P(5, 3), BuildRandom = true, CheckRecordFormatContent = format });
+            Assert.Equal("7%", S(cell, 6, 3));
+
+            // 容量 500 抽查 20 点，合格率 55%：合格 11 点
+            cell.SetCellString(2, 1, 0, "500");
+            bus.Send(new JianV4CellChangeCommand { Cell = cell, ChangePosition = P(2, 1), BuildRandom = true, GetPassPercentFunc = () => 55, CheckRecordFormatContent = format });
+            Assert.Equal("55%", S(cell, 6, 3));
         }
 
         /// <summary>
@@ -450,9 +464,13 @@ namespace NYEM2.Tests
             var results = new[] { 2, 3, 4 }.Select(row => (value: int.Parse(S(yuan, 4, row)), mark: yuan.GetCellCornerMark(4, row, 0))).ToList();
             Assert.Equal(2, results.Count(r => r.value >= 0 && r.value <= 8 && !r.mark));
             Assert.Single(results, r => (r.value < 0 || r.value > 8) && r.value >= -2 && r.value <= 12 && r.mark);
+
+            // 没有部位轴线时同样生成，部位留空
+            yuan = BuildDefaultRegionYuan(false);
+            Assert.Equal(new[] { "轴线位置", "" }, new[] { S(yuan, 2, 2), S(yuan, 3, 2) });
         }
 
-        AxCell BuildDefaultRegionYuan()
+        AxCell BuildDefaultRegionYuan(bool withParts = true)
         {
             var info = new AxCell();
             SaveJian(info, "100", new Project
@@ -468,11 +486,13 @@ namespace NYEM2.Tests
             template.DefineAreaVar("验收项目[]", 2, 2, 2, 4, 0);
             template.DefineAreaVar("验收部位[]", 3, 2, 3, 4, 0);
             template.DefineAreaVar("验收情况记录[]", 4, 2, 4, 4, 0);
+            // 分部工程名称：命令没有分部分项路径时留空
+            CellUtils.DefineCellVar(template, "分部工程名称[]", P(5, 1));
             var command = new BuildYuanCommand
             {
                 Cell = new AxCell(), ProjectInfoCellContent = info.GetContent(), YuanCellContent = template.GetContent(), YuanName = "其他原始记录",
                 AutoFillRandom = true, JianCheckRecordFormatContent = "共{总数}点，合格{合格数}点",
-                CapacityAndPartes = new Dictionary<string, string[]> { [""] = new[] { "A轴", "B 轴", "C轴" } },
+                CapacityAndPartes = withParts ? new Dictionary<string, string[]> { [""] = new[] { "A轴", "B 轴", "C轴" } } : null,
             };
             Bus().Send(command);
             return CellUtils.CreateCell(command.ReturnCellContent);
@@ -605,6 +625,21 @@ namespace NYEM2.Tests
             Assert.Equal(new[] { 10d, 20, 30, 40, 50 }, FormulaUtils.GetCellNumberList(cell, 1, 1, 3, 2));
         }
 
+        /// <summary>
+        /// 表页复制到原表页之前：复制的是原表页，其后各页的链接随页后移
+        /// </summary>
+        [Fact]
+        public void CopySheet_BeforeItsSource()
+        {
+            var cell = new AxCell();
+            cell.InsertSheet(1, 1);
+            cell.SetCellString(1, 1, 1, "乙");
+            LinkUtils.SetLinkModel(cell, new CellPosition { Col = 1, Row = 1, Sheet = 1 }, "a101", null);
+            CommonUtils.CopySheet(cell, 1, 0);
+            Assert.Equal(new[] { "乙", "", "乙" }, new[] { S(cell, 1, 1, 0), S(cell, 1, 1, 1), S(cell, 1, 1, 2) });
+            Assert.Equal(new[] { 0, 2 }, LinkUtils.GetLinkPositions(cell, "a101").Select(p => p.Sheet).OrderBy(s => s));
+        }
+
         [Fact]
         public void JianCheckResultUtils_NumbersFromRecord()
         {
@@ -614,6 +649,8 @@ namespace NYEM2.Tests
             Assert.Equal(93, percent);
             JianCheckResultUtils.GetNumberFromContent(format, "抽查10点", out total, out _, out _, out _);
             Assert.Null(total);
+            JianCheckResultUtils.GetNumberFromContent("第1组共{总数}点，合格{合格数}点", "第1组共10点，合格9点", out total, out pass, out _, out _);
+            Assert.Equal(new double?[] { 10, 9 }, new[] { total, pass });
             Assert.Equal("共{总数}点，合格{合格数}点，合格率{合格率}", JianCheckResultUtils.GetCheckRecordFromOldContent(format, "共10点，合格9点，合格率90%"));
         }
     }

@@ -130,6 +130,7 @@ namespace NYEM2.Tests
             Exec(db, OldPwd, insertPath, "r", new byte[] { 1 }, "检验批", "jian", "2", "", "J1", null);
             Exec(db, OldPwd, insertPath, "y", new byte[] { 2 }, "原始记录", "yuan", "1", "r", null, null);
             Exec(db, OldPwd, insertPath, "f", null, "附件", "otherfile", "3", "r", null, "f.txt");
+            Exec(db, OldPwd, insertPath, "c", new byte[] { 3 }, "附件下的记录", "yuan", "", "f", null, null);
             Exec(db, OldPwd, "INSERT INTO [baseInfoItem] ([PNote],[PContent]) VALUES(@p0,@p1),(@p0,@p2)", "t1", "x", "y");
             var version = new GetDbVersionCommand { DbPath = db };
             _bus.Send(version);
@@ -146,7 +147,7 @@ namespace NYEM2.Tests
             Assert.Equal("J1", info.FbfxId);
             var subInfos = new QuerySubInfosByInfoCommand { DbPath = db, InfoId = info.Id };
             _bus.Send(subInfos);
-            Assert.Equal("Yuan,File", string.Join(",", subInfos.ReturnSubInfos.OrderBy(m => m.SortNo).Select(m => m.SubInfoType)));
+            Assert.Equal("Yuan,Yuan,File", string.Join(",", subInfos.ReturnSubInfos.OrderBy(m => m.SortNo).Select(m => m.SubInfoType)));
             Assert.True(File.Exists(Path.Combine(_folder, "old", "f.txt")));
             var tag = new GetTagValueCommand { DbPath = db, TagId = "t1" };
             _bus.Send(tag);

@@ -365,16 +365,15 @@ namespace NYEM2Impl.DBCommandHandlesr
                     {
                         case "otherfile":
                             // An attachment directly under a node is attached to that node's new
-                            // id, parentNewId. Its own descendants are then attached to the
-                            // attachment's new id, newId.
+                            // id, parentNewId. Its own descendants are attached to the same node.
                             subInfos.Add(new SubInfo { Id = newId, InfoId = parentNewId, FilePath = p.filePath, Name = p.name, SortNo = sortNo, SubInfoType = SubInfoType.File });
                             subInfoCellContents.Add(new SubInfoCellContent { Id = newId, CellContent = p.content });
-                            ReTurnSubData(paths, p.id, newId, ref subInfos, ref subInfoCellContents);
+                            ReTurnSubData(paths, p.id, parentNewId, ref subInfos, ref subInfoCellContents);
                             break;
                         case "yuan":
                             subInfos.Add(new SubInfo { Id = newId, InfoId = parentNewId, FilePath = string.Empty, Name = p.name, SortNo = sortNo, SubInfoType = SubInfoType.Yuan });
                             subInfoCellContents.Add(new SubInfoCellContent { Id = newId, CellContent = p.content });
-                            ReTurnSubData(paths, p.id, newId, ref subInfos, ref subInfoCellContents);
+                            ReTurnSubData(paths, p.id, parentNewId, ref subInfos, ref subInfoCellContents);
                             break;
                         default:
                             InfoType fbfxType;

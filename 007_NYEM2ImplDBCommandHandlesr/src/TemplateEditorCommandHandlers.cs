@@ -219,7 +219,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 cmd.Parameters.Add(new SQLiteParameter("@Content", param.Content));
                 cmd.Parameters.Add(new SQLiteParameter("@FenXiangId", param.FenXiangId));
                 cmd.Parameters.Add(new SQLiteParameter("@Name", param.Name));
-                cmd.Parameters.Add(new SQLiteParameter("@Type", param.Type));
+                cmd.Parameters.Add(new SQLiteParameter("@Type", param.Type.ToString()));
                 cmd.Parameters.Add(new SQLiteParameter("@JianBu", param.JianBu));
                 cmd.Parameters.Add(new SQLiteParameter("@No", param.No));
                 cmd.Parameters.Add(new SQLiteParameter("@JianNo", param.JianNo));

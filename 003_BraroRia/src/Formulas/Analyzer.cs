@@ -44,15 +44,19 @@ namespace BraroRia.Formulas
 
 			foreach (var type in FormulaModelTypes)
 			{
-				// Matching is by prefix of the class name minus its "Model" suffix, so the first
-				// type whose prefix fits wins; "TestCount" also prefixes "TestCountConclusion",
-				// and the chosen model's Analyze may then return null.
+				// Matching is by prefix of the class name minus its "Model" suffix; "TestCount"
+				// also prefixes "TestCountConclusion", so a type whose Analyze returns null is
+				// passed over and the next matching type is tried.
 				if (text.StartsWith(StringUtils.TrimEnd(type.Name, "Model"), StringComparison.OrdinalIgnoreCase))
 				{
 					var methodInfo = typeof(IModelAnalyze<FormulaModelBase>).GetMethod(nameof(IModelAnalyze<FormulaModelBase>.Analyze));
 					// Each attempt creates a fresh instance only to call Analyze on it; the parsed
 					// model is a separate new object.
-					return methodInfo.Invoke(Activator.CreateInstance(type), new object[] { text }) as FormulaModelBase;
+					var model = methodInfo.Invoke(Activator.CreateInstance(type), new object[] { text }) as FormulaModelBase;
+					if (model != null)
+					{
+						return model;
+					}
 				}
 			}
 

@@ -307,8 +307,7 @@ namespace BraroRia.Formulas
 				var pos = list[iPos];
 				XAction changeNormal = new XAction(() =>
 				{
-					// Image index -1 clears the marker and index 0 sets it; UpdateAveratePassRate
-					// relies on index 0 meaning failing.
+					// Image index -1 clears the marker and index 0 sets it.
 					cell.SetCellImage(pos.Col, pos.Row, pos.Sheet, -1, 2, 2, 2);
 				});
 
@@ -448,6 +447,7 @@ namespace BraroRia.Formulas
 			if (averateCell != null)
 			{
 				var positions = new List<CellPosition>();
+				var allowRanges = new List<double[]>();//每个位置的允许范围 {最小值, 最大值}
 
 				var linkModels = Links.LinkUtils.GetCellLinkModels(cell);
 				foreach (var linkInfo in linkModels)
@@ -459,6 +459,7 @@ namespace BraroRia.Formulas
 					foreach (var formula in linkInfo.Formula)
 					{
 						CellArea area = null;
+						double[] allowRange = null;
 						var model = Analyzer.AnalyzeModel(formula);
 						if (model != null)
 						{
@@ -466,6 +467,7 @@ namespace BraroRia.Formulas
 							if (model is SinglePingDingModel)
 							{
 								var pingdingModel = (SinglePingDingModel)model;
+								allowRange = new[] { pingdingModel.AllowMinValue, pingdingModel.AllowMaxValue };
 								area = new CellArea
 								{
 									Sheet = pingdingModel.Sheet,
@@ -478,6 +480,7 @@ namespace BraroRia.Formulas
 							else if (model is MultiplePingDingModel)
 							{
 								var pingdingModel = (MultiplePingDingModel)model;
+								allowRange = new[] { pingdingModel.AllowMinValue, pingdingModel.AllowMaxValue };
 								area = new CellArea
 								{
 									Sheet = pingdingModel.Sheet,
@@ -496,6 +499,7 @@ namespace BraroRia.Formulas
 								// Overlapping or repeated areas are not de-duplicated, so a cell
 								// listed twice is counted twice.
 								positions.AddRange(cellPositions);
+								allowRanges.AddRange(cellPositions.Select(_ => allowRange));
 							}
 						}
 					}
@@ -504,17 +508,17 @@ namespace BraroRia.Formulas
 				//计算合格率
 				int numberTotal = 0;//数量
 				int passNumberTotal = 0;//合格数
-				foreach (var pos in positions)
+				for (int iPos = 0; iPos < positions.Count; iPos++)
 				{
+					var pos = positions[iPos];
 					var text = CellUtils.GetCellString(cell, pos);
 					double number;
 					if (!string.IsNullOrEmpty(text) && double.TryParse(text, out number))
 					{
 						numberTotal += 1;
-						// Pass status comes from the cell marker set by UpdateRandomCellStyle
-						// rather than from comparing the value, so the styling must be current
-						// before this runs.
-						if (cell.GetCellImageIndex(pos.Col, pos.Row, pos.Sheet) != 0)
+						// Pass status compares the value with its area's allowed range, as
+						// UpdateStatInfo does, so it holds whether or not failing cells are marked.
+						if (number >= allowRanges[iPos][0] && number <= allowRanges[iPos][1])
 						{
 							passNumberTotal += 1;
 						}

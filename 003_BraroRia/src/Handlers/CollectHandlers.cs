@@ -108,7 +108,7 @@ public class CollectHandlers :
 
         // The template cells are cleared before any copy is made. This way each copied page starts
         // blank and no stale values from an earlier run carry over.
-        string?[] areaVars = [CellVars.BuZiCollectionVars.AREAVAR_CHECK_RESULT, CellVars.BuZiCollectionVars.AREAVAR_JIAN_AMOUNT, CellVars.BuZiCollectionVars.AREAVAR_XIANG, CellVars.BuZiCollectionVars.AREAVAR_ZI, CellVars.BuZiCollectionVars.AREAVAR_XH, "合格率[]", "合格率不带百分号[]"];
+        string?[] areaVars = [CellVars.BuZiCollectionVars.AREAVAR_CHECK_RESULT, CellVars.BuZiCollectionVars.AREAVAR_JIAN_AMOUNT, CellVars.BuZiCollectionVars.AREAVAR_XIANG_AMOUNT, CellVars.BuZiCollectionVars.AREAVAR_XIANG, CellVars.BuZiCollectionVars.AREAVAR_ZI, CellVars.BuZiCollectionVars.AREAVAR_XH, "合格率[]", "合格率不带百分号[]"];
         foreach (var t in areaVars) {
             List<CellPosition> positions = cell.GetCellPositions(cell.GetAreaVarArea(t));
             foreach (CellPosition p in positions) {

@@ -394,10 +394,10 @@ namespace BraroRia.Handlers
                                     // pass and 1 fails.
                                     passValue = Convert.ToInt32(Math.Ceiling(getPassPercentFunc() * 1D * calculateInt / 100));
                                     notPassValue = calculateInt - passValue;
-                                    // Rounding happens before the ceiling, so the shown rate
-                                    // follows the rounded ratio. Example: 3 of 7 gives 0.4286,
+                                    // The ratio is rounded to two places first, so the shown
+                                    // rate follows the rounded ratio. Example: 3 of 7 gives 0.4286,
                                     // rounded to 0.43, written as 43%.
-                                    passPercent = calculateInt == 0 ? 0 : Convert.ToInt32(Math.Ceiling(Math.Round(passValue / calculateInt, 2) * 100D));
+                                    passPercent = calculateInt == 0 ? 0 : Convert.ToInt32(Math.Round(Math.Round(passValue / calculateInt, 2) * 100D));
                                 }
 
                                 resultText = string.Format("{0}%", passPercent);
@@ -516,7 +516,7 @@ namespace BraroRia.Handlers
                                 {
                                     passValue = Convert.ToInt32(Math.Ceiling(getPassPercentFunc() * 1D * calculateInt / 100));
                                     notPassValue = calculateInt - passValue;
-                                    passPercent = calculateInt == 0 ? 0 : Convert.ToInt32(Math.Ceiling(Math.Round(passValue / calculateInt, 2) * 100D));
+                                    passPercent = calculateInt == 0 ? 0 : Convert.ToInt32(Math.Round(Math.Round(passValue / calculateInt, 2) * 100D));
                                 }
 
                                 resultText = string.Format("{0}%", passPercent);
@@ -685,7 +685,7 @@ namespace BraroRia.Handlers
                         // is still rounded up to a whole number.
                         passValue = Convert.ToInt32(Math.Ceiling(amount * getPassPercentFunc() / 100));
                         notPassValue = amount - passValue;
-                        passPercent = amount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(Math.Round(passValue / amount, 2) * 100D));
+                        passPercent = amount == 0 ? 0 : Convert.ToInt32(Math.Round(Math.Round(passValue / amount, 2) * 100D));
                     }
 
                     resultText = string.Format("{0}%", passPercent);
@@ -728,7 +728,7 @@ namespace BraroRia.Handlers
             {
                 // Uses the same rounding as when building. A zero total shows 0% and avoids
                 // dividing by zero.
-                var value= total.GetValueOrDefault() == 0 ? 0 : Math.Ceiling(Math.Round(pass.Value / total.Value, 2) * 100D);
+                var value= total.GetValueOrDefault() == 0 ? 0 : Math.Round(Math.Round(pass.Value / total.Value, 2) * 100D);
                 CellUtils.SetCellString(cell, project.ResultPosition, string.Format("{0}%", value));
             }
             else if (percent.HasValue)

@@ -463,7 +463,7 @@ namespace BraroRia.Handlers
                     // This dictionary is rebuilt for each project from the shuffled input, so the
                     // axes handed out to one project do not use up those of the next.
                     var partAxises = new Dictionary<string, List<string>>();
-                    foreach (var partAxis in inputPartAxises)
+                    foreach (var partAxis in inputPartAxises ?? new Dictionary<string, string[]>())
                     {
                         if (partAxis.Value?.Length > 0)
                         {
@@ -683,9 +683,9 @@ namespace BraroRia.Handlers
             protected virtual string BuZiName => _infoBuZiName;
 
             /// <summary>
-            /// Throws when the path is null, unlike ZiName and XiangName, which return null.
+            /// Returns null when the path is null, as ZiName and XiangName do.
             /// </summary>
-            protected virtual string BuName => _fbfxPath.FirstOrDefault();
+            protected virtual string BuName => _fbfxPath?.FirstOrDefault();
 
             protected virtual string ZiName => _fbfxPath?.Length >= 2 ? _fbfxPath[1] : null;
 
@@ -2018,8 +2018,8 @@ namespace BraroRia.Handlers
                                                           Row   = _bhCellPositions[itemEnvironment.CurrentPageRowIndex].Row
                                                   };
                     // The number column shows the 1-based project index, and continuation rows are
-                    // left blank.
-                    var content = writeItem.SameAsAbove ? string.Empty : (writeItem.ProjectIndex+1).ToString();
+                    // left blank, except on the first row of a page.
+                    var content = itemEnvironment.CurrentPageRowIndex > 0 && writeItem.SameAsAbove ? string.Empty : (writeItem.ProjectIndex+1).ToString();
                     CellUtils.SetCellString(itemEnvironment.Cell, bhCellPosition, content);
                 }
             }

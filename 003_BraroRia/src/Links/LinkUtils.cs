@@ -426,10 +426,15 @@ namespace BraroRia.Links {
                     throw new InvalidOperationException("save cell file not existst");
                 }
 
-                int endSheetIndex = cell.GetTotalSheets() - 1;
-                LinkUtils.MoveSheetVarBack(cell, 0, endSheetIndex);
-                cell.InsertSheetFromFile(tempFile, 0, 1, 0);
-                LinkUtils.CopySheetVar(fromCell, 0, cell, 0);
+                try {
+                    int endSheetIndex = cell.GetTotalSheets() - 1;
+                    LinkUtils.MoveSheetVarBack(cell, 0, endSheetIndex);
+                    cell.InsertSheetFromFile(tempFile, 0, 1, 0);
+                    LinkUtils.CopySheetVar(fromCell, 0, cell, 0);
+                }
+                finally {
+                    File.Delete(tempFile);
+                }
             }
         }
 

@@ -195,8 +195,14 @@ namespace BraroRia.Utils
         /// <param name="toSheet"></param>
         public static void CopySheet(AxCell cell, int fromSheet, int toSheet)
         {
-            // 插入目标工作表
+            // 插入目标工作表，其后各页的区域关联随之后移一页
+            LinkUtils.MoveSheetVarBack(cell, toSheet, cell.GetTotalSheets() - 1);
             cell.InsertSheet(toSheet, 1);
+            // 原工作表在目标位置或其后时，插入后也后移了一页
+            if (fromSheet >= toSheet)
+            {
+                fromSheet++;
+            }
 
             // 拷贝原始数据
             cell.CopySheet(toSheet, fromSheet);

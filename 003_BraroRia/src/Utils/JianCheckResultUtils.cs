@@ -118,13 +118,14 @@ namespace BraroRia.Utils
             if (tagList == null || tagList.Count == 0)
                 return;
             // The text before the first '{' must begin the content. Otherwise every output stays
-            // null.
+            // null. It is then skipped, so a digit in it is not read as a value.
             if (checkRecordFormat.IndexOf('{') != -1)
             {
                 var index = checkRecordFormat.IndexOf('{');
                 var header = checkRecordFormat.Substring(0, index);
                 if (!content.StartsWith(header))
                     return;
+                content = content.Substring(header.Length);
             }
             var remainingText = content;
             foreach (var tag in tagList)

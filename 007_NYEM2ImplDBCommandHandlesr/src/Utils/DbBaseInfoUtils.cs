@@ -19,7 +19,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         {
             // Both the type and the name are compared with NOCASE, so "BaseInfo" and "baseinfo"
             // count as the same table.
-            var cmd = new SQLiteCommand("SELECT COUNT(*) FROM [sqlite_master] WHERE type='table' COLLATE NOCASE and name=@tableName COLLATE NOCASE;", conn);
+            using var cmd = new SQLiteCommand("SELECT COUNT(*) FROM [sqlite_master] WHERE type='table' COLLATE NOCASE and name=@tableName COLLATE NOCASE;", conn);
             cmd.Parameters.AddWithValue("@tableName", tableName ?? string.Empty);
             int i = cmd.ExecuteScalarAs<int>();
             return i > 0;
@@ -101,7 +101,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
             // Update first and insert only when no row matched, so a name never gets a second row.
             if (CheckTableExistst(conn, _baseInfoTableName))
             {
-                var cmd1 = transaction != null ?
+                using var cmd1 = transaction != null ?
                     new SQLiteCommand(sql1, conn, transaction)
                     : new SQLiteCommand(sql1, conn);
                 cmd1.Parameters.AddWithValue("@fieldName", fieldName ?? string.Empty);
@@ -110,7 +110,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
                 // would reject a duplicate insert anyway.
                 if (cmd1.ExecuteNonQuery() == 0)
                 {
-                    var cmd2 = transaction != null ?
+                    using var cmd2 = transaction != null ?
                     new SQLiteCommand(sql2, conn, transaction)
                     : new SQLiteCommand(sql2, conn);
                     cmd2.Parameters.AddWithValue("@fieldName", fieldName ?? string.Empty);
@@ -123,7 +123,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
                 // Create and insert run as one command text, so the first value is written
                 // together with the table; the same transaction, if given, covers both.
                 var sql = $"CREATE TABLE [{_baseInfoTableName}] ([Name] NVARCHAR COLLATE NOCASE,[Value] NVARCHAR COLLATE NOCASE, CONSTRAINT [] PRIMARY KEY ([Name]));" + sql2;
-                var cmd = transaction != null ?
+                using var cmd = transaction != null ?
                     new SQLiteCommand(sql, conn, transaction)
                     : new SQLiteCommand(sql, conn);
                 cmd.Parameters.AddWithValue("@fieldName", fieldName ?? string.Empty);
@@ -143,7 +143,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
             // Reading never creates the table; a database without it just yields null.
             if (CheckTableExistst(conn, _baseInfoTableName))
             {
-                var cmd = new SQLiteCommand($"SELECT [Value] FROM [{_baseInfoTableName}] WHERE [Name]=@fieldName", conn);
+                using var cmd = new SQLiteCommand($"SELECT [Value] FROM [{_baseInfoTableName}] WHERE [Name]=@fieldName", conn);
                 cmd.Parameters.AddWithValue("@fieldName", fieldName ?? string.Empty);
                 // A missing row and a NULL value both come back as null.
                 return cmd.ExecuteScalarAs<string>();
