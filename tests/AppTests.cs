@@ -434,5 +434,46 @@ namespace NYEM2.Tests
             Assert.Equal("200", cell.GetCellString(3, 11, 0));
             Assert.Equal("13", cell.GetCellString(4, 11, 0));
         }
+
+        [Fact]
+        public void RandomSettings_AutoFillByColumn_WithNoSelectedPosition_AsksForOne()
+        {
+            _bus.Send(new ShowRandomSettngCommand());
+            _bus.Send(new ShowMultipleRandomSettingCommand());
+            Application.DoEvents();
+            var cell = Cell();
+            foreach (var form in CellFormOf().OwnedForms)
+            {
+                cell.SelectRange(2, 5, 4, 5);
+                Find<Button>(form, "AddRandomButton").PerformClick();
+                Find<CheckBox>(form, "AutoSetCheckBox").Checked = true;
+                // 选择区中没有任何单元格位置
+                cell.SelectRange(0, 0, 0, 0);
+                foreach (var name in new[] { "SetCheckNumberCellLinkLabel", "SetPassNumberCellLinkLabel", "SetPassRateCellLinkLabel" })
+                {
+                    var e = Assert.Throws<System.Reflection.TargetInvocationException>(() => Click(Find<LinkLabel>(form, name)));
+                    Assert.Equal("请先选中表格位置", Assert.IsType<BizException>(e.InnerException).Message);
+                }
+            }
+        }
+
+        [Fact]
+        public void MultipleRandomSetting_RemovingTheOnlyArea_LeavesNoSettingToDelete()
+        {
+            _bus.Send(new ShowMultipleRandomSettingCommand());
+            Application.DoEvents();
+            var form = CellFormOf().OwnedForms.OfType<Random2SettingForm>().Single();
+            Cell().SelectRange(2, 5, 4, 5);
+            Find<Button>(form, "AddRandomButton").PerformClick();
+            Select(6, 5);
+            Click(Find<LinkLabel>(form, "AddSettingLinkLabel"));
+            var settings = Find<DataGridView>(form, "GridView2");
+            Assert.Equal(1, settings.RowCount);
+            Click(Find<LinkLabel>(form, "RemoveRandomLinkLabel"));
+            // 区域删除后，下方不再显示它的评定；此时删除评定什么也不做
+            settings.SelectAll();
+            Click(Find<LinkLabel>(form, "DeleteSettingLinkLabel"));
+            Assert.Equal(0, settings.RowCount);
+        }
     }
 }

@@ -592,8 +592,11 @@ namespace NYAppCommon.Forms.CellSetting
             if (temp.Count > 0)
             {
                 // The grid is unbound before items are removed, so it never renders a list that is
-                // changing. It is left unbound when no areas remain.
+                // changing. It is left unbound when no areas remain. GridView2 is cleared because
+                // its rows may belong to a removed area; rebinding GridView1 raises CellEnter, which
+                // binds it to the current area's settings again.
                 GridView1.DataSource = null;
+                GridView2.DataSource = null;
                 foreach (var t in temp)
                 {
                     _randomItems.Remove(t);
@@ -634,6 +637,8 @@ namespace NYAppCommon.Forms.CellSetting
             // holds that cell.
             if (AutoSetCheckBox.Checked)
             {
+                if (postions.Count == 0)
+                    throw new BizException("请先选中表格位置");
                 var col = postions[0].Col;
                 var sheet = postions[0].Sheet;
                 foreach (var item in _randomItems)
@@ -679,6 +684,8 @@ namespace NYAppCommon.Forms.CellSetting
             }
             if (AutoSetCheckBox.Checked)
             {
+                if (postions.Count == 0)
+                    throw new BizException("请先选中表格位置");
                 var col = postions[0].Col;
                 var sheet = postions[0].Sheet;
                 foreach (var item in _randomItems)
@@ -721,6 +728,8 @@ namespace NYAppCommon.Forms.CellSetting
             }
             if (AutoSetCheckBox.Checked)
             {
+                if (postions.Count == 0)
+                    throw new BizException("请先选中表格位置");
                 var col = postions[0].Col;
                 var sheet = postions[0].Sheet;
                 foreach (var item in _randomItems)

@@ -905,6 +905,7 @@ namespace NYAppCommon.Forms.CellSetting
             // column 10 on its StartRow.
             if (AutoSetCheckBox.Checked)
             {
+                if (cellPositions.Count == 0) { throw new BizException("请先选中表格位置"); }
                 var checkNumberCol = cellPositions[0].Col;
                 // The role cell's sheet comes from the spreadsheet selection and can differ from
                 // the area's sheet; the grid then shows a page prefix for it.
@@ -963,6 +964,7 @@ namespace NYAppCommon.Forms.CellSetting
             }
             if (AutoSetCheckBox.Checked)
             {
+                if (cellPositions.Count == 0) { throw new BizException("请先选中表格位置"); }
                 var passNumbeCol = cellPositions[0].Col;
                 var sheet = cellPositions[0].Sheet;
                 //默认根据列自动设置
@@ -1015,6 +1017,7 @@ namespace NYAppCommon.Forms.CellSetting
             }
             if (AutoSetCheckBox.Checked)
             {
+                if (cellPositions.Count == 0) { throw new BizException("请先选中表格位置"); }
                 var passRateCol = cellPositions[0].Col;
                 var sheet = cellPositions[0].Sheet;
                 //默认根据列自动设置
