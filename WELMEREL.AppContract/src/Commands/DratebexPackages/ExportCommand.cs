@@ -89,7 +89,7 @@ namespace WELMEREL.AppContract.Commands.DratebexPackages
         /// <summary>
         /// 生成的资料包全名
         /// </summary>
-        public string OutputPakcageFileName { get; set; }
+        public string OutputPackageFileName { get; set; }
 
         /// <summary>
         /// 方案

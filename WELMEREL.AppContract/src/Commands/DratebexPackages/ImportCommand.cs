@@ -12,7 +12,7 @@ namespace WELMEREL.AppContract.Commands.DratebexPackages
         /// <summary>
         /// 导入资料包文件全名
         /// </summary>
-        public string InputPakcageFileName { get; set; }
+        public string InputPackageFileName { get; set; }
 
         /// <summary>
         /// 方案

@@ -6,6 +6,6 @@ namespace WELMEREL.AppContract.Commands.MainForm
         /// <summary>
         /// Gives the project path that the export starts with.
         /// </summary>
-        public string DefulatIncludeProjectPath { get; set; }
+        public string DefaultIncludeProjectPath { get; set; }
     }
 }
