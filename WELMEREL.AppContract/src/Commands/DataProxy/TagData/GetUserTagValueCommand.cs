@@ -11,7 +11,7 @@ namespace WELMEREL.AppContract.Commands.DataProxy.TagData
         /// <summary>
         /// 用户标签ID（可能是对应旧标签ID是不是V标签ID，兼容）
         /// </summary>
-        public string TagId1 { get; set; }
+        public string TagId { get; set; }
 
         /// <summary>
         /// 返回值
