@@ -56,13 +56,13 @@ namespace WELMEREL.AppContract.Commands.RelationManager
         /// <summary>
         /// 将工料机关系内部使用的TableMode类型转成公共的Contract.Entities.Project.InfoType表示
         /// </summary>
-        /// <param name="infoType"></param>
+        /// <param name="tableType"></param>
         /// <returns></returns>
         /// <exception cref="ArgumentOutOfRangeException"></exception>
-        public static InfoType ToInfoType(TableType infoType)
+        public static InfoType ToInfoType(TableType tableType)
         {
             // Reverse of FromInfoType; the two switches must list the same names to round-trip.
-            switch (infoType)
+            switch (tableType)
             {
                 // Folder maps to InfoType.Folder.
                 case TableType.Folder:
@@ -85,7 +85,7 @@ namespace WELMEREL.AppContract.Commands.RelationManager
                     return InfoType.Ggys;
             }
             // Reached for any TableType value with no case above.
-            throw new ArgumentOutOfRangeException("infoType");
+            throw new ArgumentOutOfRangeException("tableType");
         }
 
         #region Internal
