@@ -291,8 +291,8 @@ namespace NYEM2.Tests
             _bus.Send(new Settings.Settings.SaveSettingCommand { Key = "k1", Value = "3" });
             var settings = new Settings.Queries.QuerySettingsCommand();
             _bus.Send(settings);
-            Assert.Equal("3", settings.ReturnDate["k1"]);
-            Assert.Equal(2, settings.ReturnDate.Count);
+            Assert.Equal("3", settings.ReturnData["k1"]);
+            Assert.Equal(2, settings.ReturnData.Count);
             _bus.Send(new Settings.TagValues.SetTagValueCommand { TagId = "t", Content = "a" });
             _bus.Send(new Settings.TagValues.SetTagValueCommand { TagId = "t", Content = "b" });
             var values = new Settings.Queries.QueryTagValuesCommand();

@@ -283,8 +283,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                     dic.Add(item.Key, item.Value);
                 }
 
-                // ReturnDate is the command's own property name for this dictionary.
-                command.ReturnDate = dic;
+                command.ReturnData = dic;
             }
         }
 

@@ -11,6 +11,6 @@ namespace WELMEREL.Contract.Commands.UserSettings.Queries
         /// <summary>
         /// Filled with the stored settings as key and value pairs.
         /// </summary>
-        public Dictionary<string, string> ReturnDate { get; set; }
+        public Dictionary<string, string> ReturnData { get; set; }
     }
 }
