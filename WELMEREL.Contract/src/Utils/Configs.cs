@@ -38,6 +38,6 @@ namespace WELMEREL.Contract.Utils
         /// <summary>
         /// 用户模板的报验单行程ID
         /// </summary>
-        public const string USER_TEMPALTE_BYD_ID = "2";
+        public const string USER_TEMPLATE_BYD_ID = "2";
     }
 }
