@@ -33,7 +33,7 @@ namespace LANRIVEX.Cell.Models
         /// <summary>
         /// 左上角位置
         /// </summary>
-        public CellPosition GetFistPosition()
+        public CellPosition GetFirstPosition()
         {
             return new CellPosition { Sheet = Sheet, Col = StartCol, Row = StartRow };
         }

@@ -127,7 +127,7 @@ namespace NYAppCommon.Forms.CellSetting
                 var a = CellUtils.GetAreaVarArea(_cell, v.Name);
                 if (a != null)
                 {
-                    CellUtils.Goto(_cell, a.GetFistPosition());
+                    CellUtils.Goto(_cell, a.GetFirstPosition());
                     CellUtils.SelectRange(_cell, a);
                 }
             }

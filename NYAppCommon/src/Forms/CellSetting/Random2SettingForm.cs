@@ -423,7 +423,7 @@ namespace NYAppCommon.Forms.CellSetting
             {
                 // Clicking any column other than the three role columns jumps to the area's first
                 // cell and selects the whole area.
-                CellUtils.Goto(_cell, model.RandomArea.GetFistPosition());
+                CellUtils.Goto(_cell, model.RandomArea.GetFirstPosition());
                 CellUtils.SelectRange(_cell, model.RandomArea);
             }
 

@@ -502,7 +502,7 @@ namespace NYAppCommon.Forms.CellSetting
             else if (e.ColumnIndex == row.Cells[GridView_RandomArea.Name].ColumnIndex)
             {
                 var randomArea = randomItem.RandomArea;
-                CellUtils.Goto(_cell,randomArea.GetFistPosition());
+                CellUtils.Goto(_cell,randomArea.GetFirstPosition());
                 CellUtils.SelectRange(_cell, randomArea);
                 GridView1.Focus();
             }           
