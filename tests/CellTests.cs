@@ -53,7 +53,7 @@ namespace NYEM2.Tests
                 cell.MergeCells(P(2, 2), P(3, 3));
                 var positions = cell.GetCellPositions(new CellArea { StartCol = 1, StartRow = 2, EndCol = 3, EndRow = 3 });
                 Assert.Equal(3, positions.Count);
-                Assert.True(P(2, 2).EqualPosition(cell.GetMergeRangePostion(P(3, 3))));
+                Assert.True(P(2, 2).EqualPosition(cell.GetMergeRangePosition(P(3, 3))));
                 Assert.True(P(3, 3).EqualPosition(cell.GetMergeRangeEndPosition(0, 2, 2)));
                 Assert.True(P(4, 4).EqualPosition(cell.GetMergeRangeEndPosition(0, 4, 4)));
 
@@ -135,8 +135,8 @@ namespace NYEM2.Tests
         public void AreaRules()
         {
             var area = new CellArea { Sheet = 0, StartCol = 2, StartRow = 2, EndCol = 4, EndRow = 5 };
-            Assert.True(CellUtils.CheckAreaIncludePostion(area, P(4, 5)));
-            Assert.False(CellUtils.CheckAreaIncludePostion(area, P(4, 5, 1)));
+            Assert.True(CellUtils.CheckAreaIncludePosition(area, P(4, 5)));
+            Assert.False(CellUtils.CheckAreaIncludePosition(area, P(4, 5, 1)));
             Assert.True(CellUtils.CheckAreaOverlap(area, new CellArea { StartCol = 4, StartRow = 5, EndCol = 6, EndRow = 6 }));
             Assert.False(CellUtils.CheckAreaOverlap(area, new CellArea { StartCol = 5, StartRow = 1, EndCol = 6, EndRow = 6 }));
             Assert.Equal("AA", 27.GetExcelColumnName());

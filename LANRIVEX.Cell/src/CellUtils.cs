@@ -170,7 +170,7 @@ namespace LANRIVEX.Cell
             var added = new HashSet<(int, int)>();
             foreach (var each in AreaUtils.Walk(area))
             {
-                var position = cell.GetMergeRangePostion(each);
+                var position = cell.GetMergeRangePosition(each);
                 if (added.Add((position.Col, position.Row)))
                 {
                     result.Add(position);
@@ -226,7 +226,7 @@ namespace LANRIVEX.Cell
                     throw new ArgumentOutOfRangeException(nameof(direction));
             }
 
-            return cell.GetMergeRangePostion(next);
+            return cell.GetMergeRangePosition(next);
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace LANRIVEX.Cell
         /// <summary>
         /// 单元格所在合并块的左上角
         /// </summary>
-        public static CellPosition GetMergeRangePostion(this AxCell cell, CellPosition position)
+        public static CellPosition GetMergeRangePosition(this AxCell cell, CellPosition position)
         {
             return cell.GetMergeRangePosition(position, MergeRangePositionDirection.TopLeft);
         }
@@ -272,7 +272,7 @@ namespace LANRIVEX.Cell
             return new CellArea { Sheet = position.Sheet, StartCol = col1, StartRow = row1, EndCol = col2, EndRow = row2 };
         }
 
-        public static bool CheckAreaIncludePostion(CellArea area, CellPosition position)
+        public static bool CheckAreaIncludePosition(CellArea area, CellPosition position)
         {
             return area.Sheet == position.Sheet
                    && position.Col >= area.StartCol && position.Col <= area.EndCol
@@ -334,7 +334,7 @@ namespace LANRIVEX.Cell
         public static void SelectRange(AxCell cell, CellPosition position)
         {
             var end = cell.GetMergeRangePosition(position, MergeRangePositionDirection.BottomRight);
-            var begin = cell.GetMergeRangePostion(position);
+            var begin = cell.GetMergeRangePosition(position);
             cell.SelectRange(begin.Col, begin.Row, end.Col, end.Row);
         }
 

@@ -767,7 +767,7 @@ namespace BraroRia.Formulas
 							}
 							break;
 						case RandomFillingRangeType.SelectedCells:
-							if (CellUtils.CheckAreaIncludePostion(area, new CellPosition() { Sheet = currentSheet, Col = iCol, Row = iRow }))
+							if (CellUtils.CheckAreaIncludePosition(area, new CellPosition() { Sheet = currentSheet, Col = iCol, Row = iRow }))
 							{
 								addIn = true;
 							}

@@ -187,7 +187,7 @@ namespace BraroRia.Handlers
                     case BuildRange.Selected:
                         // The selected area is only fetched in Selected mode, so this is the only
                         // branch that may read it.
-                        if (project.RecordPosition != null && CellUtils.CheckAreaIncludePostion(selectedArea, project.RecordPosition))
+                        if (project.RecordPosition != null && CellUtils.CheckAreaIncludePosition(selectedArea, project.RecordPosition))
                         {
                             pass = true;
                         }

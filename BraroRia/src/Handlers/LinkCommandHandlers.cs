@@ -270,7 +270,7 @@ namespace BraroRia.Handlers
                             continue;
                         }
 
-                        if (CellUtils.CheckAreaIncludePostion(areaVar.Value, new CellPosition { Sheet = sheet, Col = col, Row = row }))
+                        if (CellUtils.CheckAreaIncludePosition(areaVar.Value, new CellPosition { Sheet = sheet, Col = col, Row = row }))
                         {
                             areaVarNamesNeededToBeClear.Add(areaVar);
                         }

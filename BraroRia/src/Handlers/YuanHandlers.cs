@@ -296,7 +296,7 @@ namespace BraroRia.Handlers
                     var amountEndPosition = cell.GetMergeRangeEndPosition(checkAmountPosition.Sheet,
                                                                           checkAmountPosition.Col,
                                                                           checkAmountPosition.Row);
-                    checkRecordPosition = cell.GetMergeRangePostion(new CellPosition
+                    checkRecordPosition = cell.GetMergeRangePosition(new CellPosition
                                                                     {
                                                                             Row   = amountEndPosition.Row,
                                                                             Col   = amountEndPosition.Col + 1,

@@ -643,7 +643,7 @@ namespace NYAppCommon.Forms.CellSetting
                 var sheet = postions[0].Sheet;
                 foreach (var item in _randomItems)
                 {
-                    var mergePosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
+                    var mergePosition = CellUtils.GetMergeRangePosition(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
                     ClearPostionIfExists(mergePosition);
                     item.CheckNumberCellPosition = mergePosition;
                 }
@@ -690,7 +690,7 @@ namespace NYAppCommon.Forms.CellSetting
                 var sheet = postions[0].Sheet;
                 foreach (var item in _randomItems)
                 {
-                    var mergePosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
+                    var mergePosition = CellUtils.GetMergeRangePosition(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
                     ClearPostionIfExists(mergePosition);
                     item.PassNumberCellPosition = mergePosition;
                 }
@@ -734,7 +734,7 @@ namespace NYAppCommon.Forms.CellSetting
                 var sheet = postions[0].Sheet;
                 foreach (var item in _randomItems)
                 {
-                    var mergePosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
+                    var mergePosition = CellUtils.GetMergeRangePosition(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
                     ClearPostionIfExists(mergePosition);
                     item.PassRateCellPosition = mergePosition;
                 }

@@ -913,7 +913,7 @@ namespace NYAppCommon.Forms.CellSetting
                 //默认根据列自动设置
                 foreach (var randomItem in _randomItems)
                 {
-                    var checkNumberCellPosition = CellUtils.GetMergeRangePostion(_cell,new CellPosition()
+                    var checkNumberCellPosition = CellUtils.GetMergeRangePosition(_cell,new CellPosition()
                     {
                         Sheet = sheet,
                         Col=checkNumberCol,
@@ -970,7 +970,7 @@ namespace NYAppCommon.Forms.CellSetting
                 //默认根据列自动设置
                 foreach (var randomItem in _randomItems)
                 {
-                    var passNumberCellPosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition()
+                    var passNumberCellPosition = CellUtils.GetMergeRangePosition(_cell, new CellPosition()
                     {
                         Sheet = sheet,
                         Col = passNumbeCol,
@@ -1023,7 +1023,7 @@ namespace NYAppCommon.Forms.CellSetting
                 //默认根据列自动设置
                 foreach (var randomItem in _randomItems)
                 {
-                    var passRateCellPosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition()
+                    var passRateCellPosition = CellUtils.GetMergeRangePosition(_cell, new CellPosition()
                     {
                         Sheet = sheet,
                         Col = passRateCol,
