@@ -32,7 +32,7 @@ namespace LANRIVEX.Cell.Forms
         /// </summary>
         private object _formatBrush;
 
-        public event Action<EditFormV2, AxCell> OnCellOpend;
+        public event Action<EditFormV2, AxCell> OnCellOpened;
         public event Action<EditFormV2, AxCell> OnCellFormatChanged;
         public event Action<EditFormV2, AxCell, int> OnCellSheetDeleted;
         public event Action<EditFormV2, AxCell, int, int?> OnCellSheetAdded;
@@ -76,7 +76,7 @@ namespace LANRIVEX.Cell.Forms
             _cell.ContentLoaded += (o, e) =>
             {
                 _cell.ClearUndo();
-                OnCellOpend?.Invoke(this, _cell);
+                OnCellOpened?.Invoke(this, _cell);
             };
             _cell.SheetChanged += (o, e) => OnCellSheetChanged?.Invoke(this, _cell, e);
             _cell.SelChanged += (o, e) => OnCellSelectChanged?.Invoke(this, _cell, e);
@@ -369,7 +369,7 @@ namespace LANRIVEX.Cell.Forms
         {
             if (_cell.Undo())
             {
-                OnCellOpend?.Invoke(this, _cell);
+                OnCellOpened?.Invoke(this, _cell);
             }
         }
 
@@ -377,7 +377,7 @@ namespace LANRIVEX.Cell.Forms
         {
             if (_cell.Redo())
             {
-                OnCellOpend?.Invoke(this, _cell);
+                OnCellOpened?.Invoke(this, _cell);
             }
         }
 

@@ -117,7 +117,7 @@ namespace NYAppCommon.Forms.Centers
             // This starts editable; OpenData resets it according to the read-only flag.
             _cellForm.AllowEditSheet = true;
 
-            _cellForm.OnCellOpend += _cellForm_OnCellOpend;
+            _cellForm.OnCellOpened += _cellForm_OnCellOpend;
             _cellForm.OnCellFormatChanged += _cellForm_OnCellFormatChanged;
             _cellForm.OnCellSheetDeleted += _cellForm_OnCellSheetDeleted;
             _cellForm.OnCellSheetAdded += _cellForm_OnCellSheetAdded;
