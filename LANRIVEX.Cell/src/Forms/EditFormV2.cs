@@ -181,7 +181,7 @@ namespace LANRIVEX.Cell.Forms
         }
 
         /// <summary>
-        /// 行号、列标。替身表格总是显示它们，不能隐藏
+        /// 行号、列标。表格总是显示它们，不能隐藏
         /// </summary>
         public void SetColRowNumberVisible(bool visible)
         {
