@@ -140,8 +140,8 @@ namespace NYEM2Impl.DBCommandHandlesr
 
                 var cmd = new SQLiteCommand(sqlStr, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                // ReturnInfo is whatever GetSigle yields when no row has the given Id.
-                command.ReturnInfo = DbUtils2.GetSigle(cmd, m => MappingFbfxInfo(m));
+                // ReturnInfo is whatever GetSingle yields when no row has the given Id.
+                command.ReturnInfo = DbUtils2.GetSingle(cmd, m => MappingFbfxInfo(m));
             }
         }
 

@@ -118,7 +118,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var cmd = new SQLiteCommand(sqlStr, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@uri", command.InfoUri));
                 // Null when no cell matches, because of the null-conditional on a missing row.
-                command.ReturnCellContent = DbUtils2.GetSigle(cmd, m => MappingInfoCell(m))?.Content;
+                command.ReturnCellContent = DbUtils2.GetSingle(cmd, m => MappingInfoCell(m))?.Content;
             }
         }
 
@@ -129,7 +129,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var sqlStr = "SELECT * FROM [InfoCell] WHERE [InfoId]=@id LIMIT 1";
                 var cmd = new SQLiteCommand(sqlStr, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.InfoId));
-                command.ReturnCellContent = DbUtils2.GetSigle(cmd, m => MappingInfoCell(m))?.Content;
+                command.ReturnCellContent = DbUtils2.GetSingle(cmd, m => MappingInfoCell(m))?.Content;
             }
         }
 
@@ -181,7 +181,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var sqlStr = "SELECT * FROM Info where InfoUri=@uri LIMIT 1";
                 var cmd = new SQLiteCommand(sqlStr, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@uri", command.InfoUri));
-                command.ReturnInfo = DbUtils2.GetSigle(cmd, m => MappingInfo(m)); ;
+                command.ReturnInfo = DbUtils2.GetSingle(cmd, m => MappingInfo(m)); ;
             }
         }
 

@@ -766,7 +766,7 @@ CREATE TABLE [fbfxPart] (
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
                 // The result is null when no row has this id, and also when the row's content is
                 // null.
-                command.ReturnContent = DbUtils2.GetSigle(cmd, m => MappingInfoCellContent(m))?.CellContent;
+                command.ReturnContent = DbUtils2.GetSingle(cmd, m => MappingInfoCellContent(m))?.CellContent;
             }
         }
 
@@ -806,7 +806,7 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM SubInfo where Id=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                command.ReturnInfo = DbUtils2.GetSigle(cmd, m => MappingSubInfo(m));
+                command.ReturnInfo = DbUtils2.GetSingle(cmd, m => MappingSubInfo(m));
             }
         }
 
@@ -822,7 +822,7 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM SubInfoCellContent where Id=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                SubInfoCellContent subcontent = DbUtils2.GetSigle(cmd, m => MappingSubInfoCellContent(m));
+                SubInfoCellContent subcontent = DbUtils2.GetSingle(cmd, m => MappingSubInfoCellContent(m));
                 command.ReturnContent = subcontent?.CellContent;
             }
         }
@@ -839,7 +839,7 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM TagValue where TagId=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.TagId));
-                TagValue value = DbUtils2.GetSigle(cmd, m => MappingTagValue(m));
+                TagValue value = DbUtils2.GetSingle(cmd, m => MappingTagValue(m));
                 // A missing tag and a tag with null content both return null.
                 command.ReturnValue = value?.Content;
             }

@@ -155,7 +155,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.TagId));
                 // If no row matches, the result is null rather than an empty string.
-                command.ReturnValue = cmd.GetSigle(m => MappingTagValue(m))?.Content;
+                command.ReturnValue = cmd.GetSingle(m => MappingTagValue(m))?.Content;
             }
         }
 
@@ -166,7 +166,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var sql = "SELECT * FROM [TagInfo] where Id=@id";
                 var cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                command.ReturnInfo = cmd.GetSigle(m => MappingTagInfo(m));
+                command.ReturnInfo = cmd.GetSingle(m => MappingTagInfo(m));
             }
         }
 

@@ -86,7 +86,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 SQLiteCommand dbCommand = new SQLiteCommand(sql, conn);
                 dbCommand.Parameters.Add(new SQLiteParameter("@id", command.Id));
 
-                var result = DbUtils2.GetSigle<LiCellContent>(dbCommand, m => MappingLiCellContent(m));
+                var result = DbUtils2.GetSingle<LiCellContent>(dbCommand, m => MappingLiCellContent(m));
                 // ReturnContent stays null when no content row has this Id.
                 command.ReturnContent = result?.CellContent;
             }
@@ -161,7 +161,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 SQLiteCommand dbCommand = new SQLiteCommand(sql, conn);
                 dbCommand.Parameters.Add(new SQLiteParameter("@drateBexLiId", command.DrateBexLiId));
 
-                var model = DbUtils2.GetSigle(dbCommand, m => MappingLiV2(m));
+                var model = DbUtils2.GetSingle(dbCommand, m => MappingLiV2(m));
                 // True when at least one entry already refers to this DrateBexLiId.
                 command.ReturnStatus = model != null;
             }           

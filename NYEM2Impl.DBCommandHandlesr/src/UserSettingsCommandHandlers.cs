@@ -188,9 +188,9 @@ namespace NYEM2Impl.DBCommandHandlesr
                 string sql = "SELECT * FROM [Relation] where [MbUri]=@p1";
                 SQLiteCommand sqlite = new SQLiteCommand(sql, conn);
                 sqlite.Parameters.Add(new SQLiteParameter("@p1", command.InfoUri));
-                // GetSigle takes a single row. If several Relation rows share this MbUri, only
+                // GetSingle takes a single row. If several Relation rows share this MbUri, only
                 // that one row's sub-infos are returned.
-                var m =  DbUtils2.GetSigle(sqlite, (m1) => MappingRelation(m1));
+                var m =  DbUtils2.GetSingle(sqlite, (m1) => MappingRelation(m1));
                 if (m == null)
                     return;
 
@@ -223,7 +223,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 SQLiteCommand sqlite = new SQLiteCommand(sql, conn);
                 sqlite.Parameters.Add(new SQLiteParameter("@id", command.Id));
 
-                command.ReturnInfo = DbUtils2.GetSigle(sqlite, (m) => MappingRelation(m));
+                command.ReturnInfo = DbUtils2.GetSingle(sqlite, (m) => MappingRelation(m));
             }
         }
 

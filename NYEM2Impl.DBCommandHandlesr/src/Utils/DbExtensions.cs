@@ -41,9 +41,9 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         /// <summary>
         /// 获取第一个对象
         /// </summary>
-        public static T GetSigle<T>(this SQLiteCommand cmd, XFunc<T, IDataReader> readerMapping)
+        public static T GetSingle<T>(this SQLiteCommand cmd, XFunc<T, IDataReader> readerMapping)
         {
-            return DbUtils2.GetSigle(cmd, readerMapping);
+            return DbUtils2.GetSingle(cmd, readerMapping);
         }
 
         /// <summary>

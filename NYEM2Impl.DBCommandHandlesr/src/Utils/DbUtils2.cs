@@ -61,7 +61,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         /// <param name="cmd"></param>
         /// <param name="readerMapping"></param>
         /// <returns></returns>
-        public static T GetSigle<T>(SQLiteCommand cmd, XFunc<T, IDataReader> readerMapping)
+        public static T GetSingle<T>(SQLiteCommand cmd, XFunc<T, IDataReader> readerMapping)
         {
             using (var reader = cmd.ExecuteReader())
             {
