@@ -185,7 +185,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                     }
 
                     //变更数据版本
-                    DbBaseInfoUtils.SetDataVersions(conn, command.DataVersion, tran);
+                    DbBaseInfoUtils.SetDataVersion(conn, command.DataVersion, tran);
                     // Commit before publishing so listeners that re-query see the imported rows.
                     tran.Commit();
 

@@ -718,7 +718,7 @@ CREATE TABLE [fbfxPart] (
                     new SQLiteCommand(sb2.ToString(), conn, transaction).ExecuteNonQuery();
                     // The version is written inside the same transaction, so a file reads as
                     // version 1 only if every converted row was committed with it.
-                    DbBaseInfoUtils.SetDbVersions(conn, 1, transaction);
+                    DbBaseInfoUtils.SetDbVersion(conn, 1, transaction);
                     transaction.Commit();
                 }
                 // The password is changed only after the commit, so a failed upgrade leaves the

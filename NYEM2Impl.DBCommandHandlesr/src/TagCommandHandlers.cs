@@ -238,7 +238,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                     }
                     // The version is written inside the same transaction, so it changes only if
                     // the data it describes is committed.
-                    DbBaseInfoUtils.SetDataVersions(conn, command.DataVersion, tran);
+                    DbBaseInfoUtils.SetDataVersion(conn, command.DataVersion, tran);
 
                     // The event is published only after commit. Subscribers that re-query
                     // therefore see the new data.

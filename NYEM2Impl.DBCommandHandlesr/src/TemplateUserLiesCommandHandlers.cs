@@ -260,7 +260,7 @@ namespace NYEM2Impl.DBCommandHandlesr
             {
                 // Upgrade runs only while LiV2 is absent, so it is a one-time copy; once the table
                 // exists, later rows in Li are never carried over.
-                if (!DbBaseInfoUtils.CheckTableExistst(conn, "LiV2"))
+                if (!DbBaseInfoUtils.CheckTableExists(conn, "LiV2"))
                 {
                     // Table creation and data copy share one transaction, so a failure in either
                     // leaves no half-built LiV2 behind and the check runs again next time.

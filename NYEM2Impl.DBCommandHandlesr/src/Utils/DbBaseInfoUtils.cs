@@ -15,7 +15,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         /// </summary>
         /// <param name="conn"></param>
         /// <param name="tableName"></param>
-        public static bool CheckTableExistst(SQLiteConnection conn, string tableName)
+        public static bool CheckTableExists(SQLiteConnection conn, string tableName)
         {
             // Both the type and the name are compared with NOCASE, so "BaseInfo" and "baseinfo"
             // count as the same table.
@@ -29,12 +29,12 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         /// *设置数据格式版号
         /// </summary>
         /// <param name="conn"></param>
-        /// <param name="dbVersion"></param>
+        /// <param name="dataVersion"></param>
         /// <param name="transaction"></param>
-        public static void SetDataVersions(SQLiteConnection conn,int dbVersion,SQLiteTransaction transaction = null)
+        public static void SetDataVersion(SQLiteConnection conn,int dataVersion,SQLiteTransaction transaction = null)
         {
             // The number is stored as text, so 12 becomes "12"; GetDataVersion parses it back.
-            SetField(conn, "DataVersion", dbVersion.ToString(),transaction);
+            SetField(conn, "DataVersion", dataVersion.ToString(),transaction);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         /// <param name="conn"></param>
         /// <param name="dbVersion"></param>
         /// <param name="transaction"></param>
-        public static void SetDbVersions(SQLiteConnection conn, int dbVersion, SQLiteTransaction transaction = null)
+        public static void SetDbVersion(SQLiteConnection conn, int dbVersion, SQLiteTransaction transaction = null)
         {
             SetField(conn, "DbVersion", dbVersion.ToString(), transaction);
         }
@@ -99,7 +99,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
             var sql1 = $"UPDATE [{_baseInfoTableName}] SET [Value]=@value WHERE [Name]=@fieldName;";
             var sql2 = $"INSERT INTO [{_baseInfoTableName}] ([Name],[Value]) Values(@fieldName,@value);";
             // Update first and insert only when no row matched, so a name never gets a second row.
-            if (CheckTableExistst(conn, _baseInfoTableName))
+            if (CheckTableExists(conn, _baseInfoTableName))
             {
                 using var cmd1 = transaction != null ?
                     new SQLiteCommand(sql1, conn, transaction)
@@ -141,7 +141,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         public static string GetFieldValue(SQLiteConnection conn, string fieldName)
         {
             // Reading never creates the table; a database without it just yields null.
-            if (CheckTableExistst(conn, _baseInfoTableName))
+            if (CheckTableExists(conn, _baseInfoTableName))
             {
                 using var cmd = new SQLiteCommand($"SELECT [Value] FROM [{_baseInfoTableName}] WHERE [Name]=@fieldName", conn);
                 cmd.Parameters.AddWithValue("@fieldName", fieldName ?? string.Empty);
