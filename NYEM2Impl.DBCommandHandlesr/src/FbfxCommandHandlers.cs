@@ -169,17 +169,17 @@ namespace NYEM2Impl.DBCommandHandlesr
                     //导入新数据
                     if (items != null)
                     {
-                        foreach (var dr in items)
+                        foreach (var info in items)
                         {
                             var sqlStr = "INSERT INTO [FbfxInfo] ([Id],[ParentId],[Name],[Number],[FenBuName],[ProvinceId],[SortNo]) VALUES(@p1,@p2,@p3,@p4,@p5,@p6,@p7);";
                             var cmd = new SQLiteCommand(sqlStr, conn, tran);
-                            cmd.Parameters.Add(new SQLiteParameter("@p1", dr.Id));
-                            cmd.Parameters.Add(new SQLiteParameter("@p2", dr.ParentId));
-                            cmd.Parameters.Add(new SQLiteParameter("@p3", dr.Name));
-                            cmd.Parameters.Add(new SQLiteParameter("@p4", dr.Number));
-                            cmd.Parameters.Add(new SQLiteParameter("@p5", dr.FenBuName));
-                            cmd.Parameters.Add(new SQLiteParameter("@p6", dr.ProvinceId));
-                            cmd.Parameters.Add(new SQLiteParameter("@p7", dr.SortNo));
+                            cmd.Parameters.Add(new SQLiteParameter("@p1", info.Id));
+                            cmd.Parameters.Add(new SQLiteParameter("@p2", info.ParentId));
+                            cmd.Parameters.Add(new SQLiteParameter("@p3", info.Name));
+                            cmd.Parameters.Add(new SQLiteParameter("@p4", info.Number));
+                            cmd.Parameters.Add(new SQLiteParameter("@p5", info.FenBuName));
+                            cmd.Parameters.Add(new SQLiteParameter("@p6", info.ProvinceId));
+                            cmd.Parameters.Add(new SQLiteParameter("@p7", info.SortNo));
                             cmd.ExecuteNonQuery();
                         }
                     }

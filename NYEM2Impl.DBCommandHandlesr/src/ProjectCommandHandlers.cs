@@ -1057,8 +1057,8 @@ CREATE TABLE [fbfxPart] (
             using (SQLiteConnection conn = this.CreateConn(command.DbPath))
             {
                 // Updating an id that has no content row changes nothing and raises no error.
-                string insertSql = @"UPDATE [InfoCellContent] SET CellContent=@con WHERE Id=@id";
-                SQLiteCommand cmd = new SQLiteCommand(insertSql, conn);
+                string sql = @"UPDATE [InfoCellContent] SET CellContent=@con WHERE Id=@id";
+                SQLiteCommand cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@con", command.CellContent));
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
                 cmd.ExecuteNonQuery();

@@ -194,8 +194,8 @@ namespace NYEM2Impl.DBCommandHandlesr
                 pCmd.Parameters.Add(new SQLiteParameter("@id", pParams.id));
                 // The parent is read only to check that it exists. A missing parent raises a
                 // business error before anything is written.
-                var sigle = pCmd.GetSingle(m => TemplateInfoMapping(m));
-                if (sigle == null)
+                var parent = pCmd.GetSingle(m => TemplateInfoMapping(m));
+                if (parent == null)
                 {
                     throw new BizException("该父级不存在");
                 }

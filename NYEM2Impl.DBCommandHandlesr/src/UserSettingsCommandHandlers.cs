@@ -190,11 +190,11 @@ namespace NYEM2Impl.DBCommandHandlesr
                 sqlite.Parameters.Add(new SQLiteParameter("@p1", command.InfoUri));
                 // GetSingle takes a single row. If several Relation rows share this MbUri, only
                 // that one row's sub-infos are returned.
-                var m =  DbUtils2.GetSingle(sqlite, (m1) => MappingRelation(m1));
-                if (m == null)
+                var relation = DbUtils2.GetSingle(sqlite, (m1) => MappingRelation(m1));
+                if (relation == null)
                     return;
 
-                string id = m.Id;
+                string id = relation.Id;
 
                 string sql2 = "SELECT * FROM [RelationSubInfo] where [RelationId]=@id order by [SortNo]";
                 SQLiteCommand sqlite2 = new SQLiteCommand(sql2, conn);
@@ -427,7 +427,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                     // SortNo counts up from 0 in input order, for example three items get 0, 1 and
                     // 2. QueryRelationInfosByUriCommand orders by this value, so the order of
                     // RelationItems is the order callers read back.
-                    int srot = 0;
+                    int sortNo = 0;
 
                     foreach (var item in command.RelationItems)
                     {
@@ -444,7 +444,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                         // DateDiffer may be null here, and MappingRelationSubInfo reads it back
                         // through the nullable getter.
                         sqliteSub.Parameters.Add(new SQLiteParameter("@p7", item.DateDiffer));
-                        sqliteSub.Parameters.Add(new SQLiteParameter("@p8", srot++));
+                        sqliteSub.Parameters.Add(new SQLiteParameter("@p8", sortNo++));
                         sqliteSub.Parameters.Add(new SQLiteParameter("@p9", string.Empty));
                         sqliteSub.Parameters.Add(new SQLiteParameter("@p10", string.Empty));
                         sqliteSub.ExecuteNonQuery();

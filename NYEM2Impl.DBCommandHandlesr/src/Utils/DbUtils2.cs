@@ -24,15 +24,15 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
             {
                 throw new FileNotFoundException($"file not found '{dbPath}'");
             }
-            string wrapedConnStr = $"Data Source={dbPath}";
+            string connStr = $"Data Source={dbPath}";
             if (!string.IsNullOrEmpty(dbPassword))
             {
                 // The password is added only when non-empty, so null and "" both open the file
                 // without one.
-                wrapedConnStr += $";Password={dbPassword}";
+                connStr += $";Password={dbPassword}";
             }
             // The connection is returned open; the caller owns it and must dispose it.
-            return new SQLiteConnection(wrapedConnStr).OpenAndReturn();
+            return new SQLiteConnection(connStr).OpenAndReturn();
         }
 
         /// <summary>
