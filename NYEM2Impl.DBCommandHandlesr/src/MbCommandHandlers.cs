@@ -181,7 +181,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var sqlStr = "SELECT * FROM Info where InfoUri=@uri LIMIT 1";
                 var cmd = new SQLiteCommand(sqlStr, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@uri", command.InfoUri));
-                command.ReturnInfo = DbUtils2.GetSingle(cmd, m => MappingInfo(m)); ;
+                command.ReturnInfo = DbUtils2.GetSingle(cmd, m => MappingInfo(m));
             }
         }
 

@@ -822,8 +822,7 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM SubInfoCellContent where Id=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                SubInfoCellContent subcontent = DbUtils2.GetSingle(cmd, m => MappingSubInfoCellContent(m));
-                command.ReturnContent = subcontent?.CellContent;
+                command.ReturnContent = DbUtils2.GetSingle(cmd, m => MappingSubInfoCellContent(m))?.CellContent;
             }
         }
 
@@ -839,9 +838,8 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM TagValue where TagId=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.TagId));
-                TagValue value = DbUtils2.GetSingle(cmd, m => MappingTagValue(m));
                 // A missing tag and a tag with null content both return null.
-                command.ReturnValue = value?.Content;
+                command.ReturnValue = DbUtils2.GetSingle(cmd, m => MappingTagValue(m))?.Content;
             }
         }
 

@@ -84,9 +84,8 @@ namespace NYEM2Impl.DBCommandHandlesr
             using (var conn = CreateConn(command.DbFilePath))
             {
                 var sql = "delete from [Templet] where id=@id";
-                var param = new { id = command.InfoId };
                 var cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", param.id));
+                cmd.Parameters.Add(new SQLiteParameter("@id", command.InfoId));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -100,10 +99,9 @@ namespace NYEM2Impl.DBCommandHandlesr
             using (var conn = CreateConn(command.DbFilePath))
             {
                 var sql = "update [Templet] set [No]=@no where Id=@id";
-                var param = new { id = command.InfoId, no = command.SortNo };
                 var cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", param.id));
-                cmd.Parameters.Add(new SQLiteParameter("@no", param.no));
+                cmd.Parameters.Add(new SQLiteParameter("@id", command.InfoId));
+                cmd.Parameters.Add(new SQLiteParameter("@no", command.SortNo));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -117,11 +115,10 @@ namespace NYEM2Impl.DBCommandHandlesr
             using (var conn = CreateConn(command.DbFilePath))
             {
                 var sql = "update [Templet] set ParentId=@parentId, [No]=@no where Id=@id";
-                var param = new { id = command.InfoId, parentId = command.ParentId, no = command.SortNo };
                 var cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", param.id));
-                cmd.Parameters.Add(new SQLiteParameter("@parentId", param.parentId));
-                cmd.Parameters.Add(new SQLiteParameter("@no", param.no));
+                cmd.Parameters.Add(new SQLiteParameter("@id", command.InfoId));
+                cmd.Parameters.Add(new SQLiteParameter("@parentId", command.ParentId));
+                cmd.Parameters.Add(new SQLiteParameter("@no", command.SortNo));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -131,10 +128,9 @@ namespace NYEM2Impl.DBCommandHandlesr
             using (var conn = CreateConn(command.DbFilePath))
             {
                 var sql = "update [Templet] set Content=@content where Id=@id";
-                var param = new { id = command.InfoId, content = command.Content };
                 var cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", param.id));
-                cmd.Parameters.Add(new SQLiteParameter("@content", param.content));
+                cmd.Parameters.Add(new SQLiteParameter("@id", command.InfoId));
+                cmd.Parameters.Add(new SQLiteParameter("@content", command.Content));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -144,10 +140,9 @@ namespace NYEM2Impl.DBCommandHandlesr
             using (var conn = CreateConn(command.DbPath))
             {
                 var sql = "update [Templet] set Name=@name where Id=@id";
-                var param = new { id = command.InfoId, name = command.NewName };
                 var cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", param.id));
-                cmd.Parameters.Add(new SQLiteParameter("@name", param.name));
+                cmd.Parameters.Add(new SQLiteParameter("@id", command.InfoId));
+                cmd.Parameters.Add(new SQLiteParameter("@name", command.NewName));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -157,20 +152,12 @@ namespace NYEM2Impl.DBCommandHandlesr
             using (var conn = CreateConn(command.DbFilePath))
             {
                 var sql = "update [Templet] set Name=@name, Type=@type, JianNo=@jianNo, FenXiangId=@fenXiangId where Id=@id";
-                var param = new
-                {
-                    id = command.InfoId,
-                    name = command.Name,
-                    type = command.Type.ToString(),
-                    jianNo = command.JianNo,
-                    fenXiangId = command.FenXiangId
-                };
                 var cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", param.id));
-                cmd.Parameters.Add(new SQLiteParameter("@name", param.name));
-                cmd.Parameters.Add(new SQLiteParameter("@type", param.type));
-                cmd.Parameters.Add(new SQLiteParameter("@jianNo", param.jianNo));
-                cmd.Parameters.Add(new SQLiteParameter("@fenXiangId", param.fenXiangId));
+                cmd.Parameters.Add(new SQLiteParameter("@id", command.InfoId));
+                cmd.Parameters.Add(new SQLiteParameter("@name", command.Name));
+                cmd.Parameters.Add(new SQLiteParameter("@type", command.Type.ToString()));
+                cmd.Parameters.Add(new SQLiteParameter("@jianNo", command.JianNo));
+                cmd.Parameters.Add(new SQLiteParameter("@fenXiangId", command.FenXiangId));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -189,9 +176,8 @@ namespace NYEM2Impl.DBCommandHandlesr
             using (var conn = CreateConn(command.DbFilePath))
             {
                 var pSql = "select * from [Templet] where Id=@id";
-                var pParams = new { id = command.ParentId };
                 var pCmd = new SQLiteCommand(pSql, conn);
-                pCmd.Parameters.Add(new SQLiteParameter("@id", pParams.id));
+                pCmd.Parameters.Add(new SQLiteParameter("@id", command.ParentId));
                 // The parent is read only to check that it exists. A missing parent raises a
                 // business error before anything is written.
                 var parent = pCmd.GetSingle(m => TemplateInfoMapping(m));

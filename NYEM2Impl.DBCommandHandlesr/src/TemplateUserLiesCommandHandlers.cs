@@ -86,9 +86,8 @@ namespace NYEM2Impl.DBCommandHandlesr
                 SQLiteCommand dbCommand = new SQLiteCommand(sql, conn);
                 dbCommand.Parameters.Add(new SQLiteParameter("@id", command.Id));
 
-                var result = DbUtils2.GetSingle<LiCellContent>(dbCommand, m => MappingLiCellContent(m));
                 // ReturnContent stays null when no content row has this Id.
-                command.ReturnContent = result?.CellContent;
+                command.ReturnContent = DbUtils2.GetSingle<LiCellContent>(dbCommand, m => MappingLiCellContent(m))?.CellContent;
             }
         }
 
@@ -100,8 +99,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 SQLiteCommand dbCommand = new SQLiteCommand(sql, conn);
                 dbCommand.Parameters.Add(new SQLiteParameter("@uri", command.MbUri));
 
-                var result = DbUtils2.GetList(dbCommand, m => MappingLiV2(m));
-                command.ReturnList = result;
+                command.ReturnList = DbUtils2.GetList(dbCommand, m => MappingLiV2(m));
             }
         }
 
@@ -127,8 +125,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                         // follows the LiV2 layout.
                         byte[] bts = ((IDataReader)dr).GetBytes(cName);
 
-                        var xTuple = new XTuple<LiV2, byte[]>() { Item1 = li, Item2 = bts };
-                        list.Add(xTuple);
+                        list.Add(new XTuple<LiV2, byte[]>() { Item1 = li, Item2 = bts });
                     }
                 }
 
@@ -144,8 +141,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 string sql = $"SELECT * FROM [LiV2]";
                 SQLiteCommand dbCommand = new SQLiteCommand(sql, conn);
 
-                var list = DbUtils2.GetList(dbCommand, m => MappingLiV2(m));
-                command.ReturnList = list;
+                command.ReturnList = DbUtils2.GetList(dbCommand, m => MappingLiV2(m));
             }
         }
 
@@ -161,9 +157,8 @@ namespace NYEM2Impl.DBCommandHandlesr
                 SQLiteCommand dbCommand = new SQLiteCommand(sql, conn);
                 dbCommand.Parameters.Add(new SQLiteParameter("@drateBexLiId", command.DrateBexLiId));
 
-                var model = DbUtils2.GetSingle(dbCommand, m => MappingLiV2(m));
                 // True when at least one entry already refers to this DrateBexLiId.
-                command.ReturnStatus = model != null;
+                command.ReturnStatus = DbUtils2.GetSingle(dbCommand, m => MappingLiV2(m)) != null;
             }           
         }
 

@@ -194,11 +194,9 @@ namespace NYEM2Impl.DBCommandHandlesr
                 if (relation == null)
                     return;
 
-                string id = relation.Id;
-
                 string sql2 = "SELECT * FROM [RelationSubInfo] where [RelationId]=@id order by [SortNo]";
                 SQLiteCommand sqlite2 = new SQLiteCommand(sql2, conn);
-                sqlite2.Parameters.Add(new SQLiteParameter("@id", id));
+                sqlite2.Parameters.Add(new SQLiteParameter("@id", relation.Id));
 
                 var list = DbUtils2.GetList(sqlite2, (m1) => MappingRelationSubInfo(m1));
 

@@ -21,8 +21,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
             // count as the same table.
             using var cmd = new SQLiteCommand("SELECT COUNT(*) FROM [sqlite_master] WHERE type='table' COLLATE NOCASE and name=@tableName COLLATE NOCASE;", conn);
             cmd.Parameters.AddWithValue("@tableName", tableName ?? string.Empty);
-            int i = cmd.ExecuteScalarAs<int>();
-            return i > 0;
+            return cmd.ExecuteScalarAs<int>() > 0;
         }
 
         /// <summary>

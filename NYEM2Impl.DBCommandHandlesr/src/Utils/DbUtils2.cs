@@ -47,8 +47,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
                 var result = new List<T>();
                 while (reader.Read())
                 {
-                    T product = readerMapping(reader);
-                    result.Add(product);
+                    result.Add(readerMapping(reader));
                 }
                 return result;
             }
