@@ -718,7 +718,7 @@ CREATE TABLE [fbfxPart] (
                     new SQLiteCommand(sb2.ToString(), conn, transaction).ExecuteNonQuery();
                     // The version is written inside the same transaction, so a file reads as
                     // version 1 only if every converted row was committed with it.
-                    DbBaseInfoUtils.SetDbVersions(conn, 1, transaction);
+                    DbBaseInfoUtils.SetDbVersion(conn, 1, transaction);
                     transaction.Commit();
                 }
                 // The password is changed only after the commit, so a failed upgrade leaves the
@@ -766,7 +766,7 @@ CREATE TABLE [fbfxPart] (
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
                 // The result is null when no row has this id, and also when the row's content is
                 // null.
-                command.ReturnContent = DbUtils2.GetSigle(cmd, m => MappingInfoCellContent(m))?.CellContent;
+                command.ReturnContent = DbUtils2.GetSingle(cmd, m => MappingInfoCellContent(m))?.CellContent;
             }
         }
 
@@ -806,7 +806,7 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM SubInfo where Id=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                command.ReturnInfo = DbUtils2.GetSigle(cmd, m => MappingSubInfo(m));
+                command.ReturnInfo = DbUtils2.GetSingle(cmd, m => MappingSubInfo(m));
             }
         }
 
@@ -822,8 +822,7 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM SubInfoCellContent where Id=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                SubInfoCellContent subcontent = DbUtils2.GetSigle(cmd, m => MappingSubInfoCellContent(m));
-                command.ReturnContent = subcontent?.CellContent;
+                command.ReturnContent = DbUtils2.GetSingle(cmd, m => MappingSubInfoCellContent(m))?.CellContent;
             }
         }
 
@@ -839,9 +838,8 @@ CREATE TABLE [fbfxPart] (
                 string selSql = @"SELECT * FROM TagValue where TagId=@id";
                 SQLiteCommand cmd = new SQLiteCommand(selSql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.TagId));
-                TagValue value = DbUtils2.GetSigle(cmd, m => MappingTagValue(m));
                 // A missing tag and a tag with null content both return null.
-                command.ReturnValue = value?.Content;
+                command.ReturnValue = DbUtils2.GetSingle(cmd, m => MappingTagValue(m))?.Content;
             }
         }
 
@@ -1057,8 +1055,8 @@ CREATE TABLE [fbfxPart] (
             using (SQLiteConnection conn = this.CreateConn(command.DbPath))
             {
                 // Updating an id that has no content row changes nothing and raises no error.
-                string insertSql = @"UPDATE [InfoCellContent] SET CellContent=@con WHERE Id=@id";
-                SQLiteCommand cmd = new SQLiteCommand(insertSql, conn);
+                string sql = @"UPDATE [InfoCellContent] SET CellContent=@con WHERE Id=@id";
+                SQLiteCommand cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@con", command.CellContent));
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
                 cmd.ExecuteNonQuery();

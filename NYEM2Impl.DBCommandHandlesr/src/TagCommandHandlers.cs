@@ -155,7 +155,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.TagId));
                 // If no row matches, the result is null rather than an empty string.
-                command.ReturnValue = cmd.GetSigle(m => MappingTagValue(m))?.Content;
+                command.ReturnValue = cmd.GetSingle(m => MappingTagValue(m))?.Content;
             }
         }
 
@@ -166,7 +166,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 var sql = "SELECT * FROM [TagInfo] where Id=@id";
                 var cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", command.Id));
-                command.ReturnInfo = cmd.GetSigle(m => MappingTagInfo(m));
+                command.ReturnInfo = cmd.GetSingle(m => MappingTagInfo(m));
             }
         }
 
@@ -238,7 +238,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                     }
                     // The version is written inside the same transaction, so it changes only if
                     // the data it describes is committed.
-                    DbBaseInfoUtils.SetDataVersions(conn, command.DataVersion, tran);
+                    DbBaseInfoUtils.SetDataVersion(conn, command.DataVersion, tran);
 
                     // The event is published only after commit. Subscribers that re-query
                     // therefore see the new data.

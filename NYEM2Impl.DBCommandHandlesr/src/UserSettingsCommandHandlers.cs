@@ -188,17 +188,15 @@ namespace NYEM2Impl.DBCommandHandlesr
                 string sql = "SELECT * FROM [Relation] where [MbUri]=@p1";
                 SQLiteCommand sqlite = new SQLiteCommand(sql, conn);
                 sqlite.Parameters.Add(new SQLiteParameter("@p1", command.InfoUri));
-                // GetSigle takes a single row. If several Relation rows share this MbUri, only
+                // GetSingle takes a single row. If several Relation rows share this MbUri, only
                 // that one row's sub-infos are returned.
-                var m =  DbUtils2.GetSigle(sqlite, (m1) => MappingRelation(m1));
-                if (m == null)
+                var relation = DbUtils2.GetSingle(sqlite, (m1) => MappingRelation(m1));
+                if (relation == null)
                     return;
-
-                string id = m.Id;
 
                 string sql2 = "SELECT * FROM [RelationSubInfo] where [RelationId]=@id order by [SortNo]";
                 SQLiteCommand sqlite2 = new SQLiteCommand(sql2, conn);
-                sqlite2.Parameters.Add(new SQLiteParameter("@id", id));
+                sqlite2.Parameters.Add(new SQLiteParameter("@id", relation.Id));
 
                 var list = DbUtils2.GetList(sqlite2, (m1) => MappingRelationSubInfo(m1));
 
@@ -223,7 +221,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 SQLiteCommand sqlite = new SQLiteCommand(sql, conn);
                 sqlite.Parameters.Add(new SQLiteParameter("@id", command.Id));
 
-                command.ReturnInfo = DbUtils2.GetSigle(sqlite, (m) => MappingRelation(m));
+                command.ReturnInfo = DbUtils2.GetSingle(sqlite, (m) => MappingRelation(m));
             }
         }
 
@@ -426,7 +424,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                     // SortNo counts up from 0 in input order, for example three items get 0, 1 and
                     // 2. QueryRelationInfosByUriCommand orders by this value, so the order of
                     // RelationItems is the order callers read back.
-                    int srot = 0;
+                    int sortNo = 0;
 
                     foreach (var item in command.RelationItems)
                     {
@@ -443,7 +441,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                         // DateDiffer may be null here, and MappingRelationSubInfo reads it back
                         // through the nullable getter.
                         sqliteSub.Parameters.Add(new SQLiteParameter("@p7", item.DateDiffer));
-                        sqliteSub.Parameters.Add(new SQLiteParameter("@p8", srot++));
+                        sqliteSub.Parameters.Add(new SQLiteParameter("@p8", sortNo++));
                         sqliteSub.Parameters.Add(new SQLiteParameter("@p9", string.Empty));
                         sqliteSub.Parameters.Add(new SQLiteParameter("@p10", string.Empty));
                         sqliteSub.ExecuteNonQuery();
