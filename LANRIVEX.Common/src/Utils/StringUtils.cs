@@ -16,7 +16,7 @@ namespace LANRIVEX.Common.Utils
         /// <summary>
         /// 在当前焦点控件的光标处输入文本
         /// </summary>
-        public static void CurosorInsertText(string text)
+        public static void CursorInsertText(string text)
         {
             foreach (char c in text)
             {

@@ -694,7 +694,7 @@ namespace NYAppCommon.Forms.Centers {
                         string specialChar = dialog.SpecialChar;
                         // The chosen character is inserted at the caret rather than being written
                         // into a cell directly.
-                        StringUtils.CurosorInsertText(specialChar);
+                        StringUtils.CursorInsertText(specialChar);
                     }
                 }
             });
