@@ -410,7 +410,7 @@ namespace BraroRia.Links {
         /// copied in, or the copied sheet-0 links would be moved too.
         /// </summary>
         public static void InsertASheetAndVarToFirst(AxCell cell, byte[] fromCellContent) {
-            string templatePath = ComputerUtils.GetTemplatePath();
+            string templatePath = ComputerUtils.GetTempPath();
             string tempFile = Path.Combine(templatePath, string.Format("{0}.tmp", Guid.NewGuid()));
 
             using (AxCell fromCell = CellUtils.CreateCell(fromCellContent)) {

@@ -102,7 +102,7 @@ namespace LANRIVEX.Common.Utils
         /// <summary>
         /// 临时文件夹（已存在、可写）
         /// </summary>
-        public static string GetTemplatePath()
+        public static string GetTempPath()
         {
             return Path.GetTempPath();
         }
