@@ -70,8 +70,8 @@ namespace NYEM2Impl.DBCommandHandlesr
                 Name = DbUtils.GetReaderString(reader, "Name"),
                 Number = DbUtils.GetReaderString(reader, "Number"),
                 FenBuName = DbUtils.GetReaderString(reader, "FenBuName"),
-                ProvinceId = DbUtils.GetReaderInt2(reader, "ProvinceId"),
-                SortNo = DbUtils.GetReaderInt2(reader, "SortNo"),
+                ProvinceId = DbUtils.GetReaderInt(reader, "ProvinceId"),
+                SortNo = DbUtils.GetReaderInt(reader, "SortNo"),
             };
         }
 

@@ -70,9 +70,9 @@ namespace NYEM2Impl.DBCommandHandlesr
                 CommonXiangId = DbUtils.GetReaderString(reader, "CommonXiangId"),
                 Name = DbUtils.GetReaderString(reader, "Name"),
                 FbfxId = DbUtils.GetReaderString(reader, "FbfxId"),
-                InfoType = EnumUtils.Parse<InfoType>(DbUtils.GetReaderInt2(reader, "InfoType")),
+                InfoType = EnumUtils.Parse<InfoType>(DbUtils.GetReaderInt(reader, "InfoType")),
                 InfoUri = DbUtils.GetReaderString(reader, "InfoUri"),
-                SortNo = DbUtils.GetReaderInt2(reader, "SortNo"),
+                SortNo = DbUtils.GetReaderInt(reader, "SortNo"),
             };
         }
         #endregion

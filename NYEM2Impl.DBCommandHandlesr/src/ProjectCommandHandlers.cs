@@ -161,9 +161,9 @@ namespace NYEM2Impl.DBCommandHandlesr
                 ParentId = DbUtils.GetReaderString(reader, "ParentId"),
                 Name = DbUtils.GetReaderString(reader, "Name"),
                 FbfxId = DbUtils.GetReaderString(reader, "FbfxId"),
-                InfoType = EnumUtils.Parse<InfoType>(DbUtils.GetReaderInt2(reader, "InfoType")),
+                InfoType = EnumUtils.Parse<InfoType>(DbUtils.GetReaderInt(reader, "InfoType")),
                 MbUri = DbUtils.GetReaderString(reader, "MbUri"),
-                SortNo = DbUtils.GetReaderInt2(reader, "SortNo"),
+                SortNo = DbUtils.GetReaderInt(reader, "SortNo"),
                 Deleted = reader.GetBoolean("Deleted"),
                 DeleteDateTime = reader.GetDateTimeNullable("DeleteDateTime")
             };
@@ -212,9 +212,9 @@ namespace NYEM2Impl.DBCommandHandlesr
                 Id = DbUtils.GetReaderString(reader, "Id"),
                 FilePath = DbUtils.GetReaderString(reader, "FilePath"),
                 InfoId = DbUtils.GetReaderString(reader, "InfoId"),
-                SubInfoType = EnumUtils.Parse<SubInfoType>(DbUtils.GetReaderInt2(reader, "SubInfoType")),
+                SubInfoType = EnumUtils.Parse<SubInfoType>(DbUtils.GetReaderInt(reader, "SubInfoType")),
                 Name = DbUtils.GetReaderString(reader, "Name"),
-                SortNo = DbUtils.GetReaderInt2(reader, "SortNo"),
+                SortNo = DbUtils.GetReaderInt(reader, "SortNo"),
                 Deleted = reader.GetBoolean("Deleted"),
                 DeleteDateTime = reader.GetDateTimeNullable("DeleteDateTime")
             };

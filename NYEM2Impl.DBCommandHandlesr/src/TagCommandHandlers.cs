@@ -68,7 +68,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 new Alias
                 {
                     TagId = DbUtils.GetReaderString(reader, "TagId"),
-                    ProvinceId = DbUtils.GetReaderInt2(reader, "ProvinceId"),
+                    ProvinceId = DbUtils.GetReaderInt(reader, "ProvinceId"),
                     Name = DbUtils.GetReaderString(reader, "Name")
                 };
         }
@@ -108,8 +108,8 @@ namespace NYEM2Impl.DBCommandHandlesr
                     ParentId = DbUtils.GetReaderString(reader, "ParentId"),
                     Name = DbUtils.GetReaderString(reader, "Name"),
                     Data = DbUtils.GetReaderString(reader, "Data"),
-                    Category = EnumUtils.Parse<TagCategory>(DbUtils.GetReaderInt2(reader, "Category")),
-                    Type = TurnTagType(DbUtils.GetReaderInt2(reader, "Type"))
+                    Category = EnumUtils.Parse<TagCategory>(DbUtils.GetReaderInt(reader, "Category")),
+                    Type = TurnTagType(DbUtils.GetReaderInt(reader, "Type"))
                 };
         }
 

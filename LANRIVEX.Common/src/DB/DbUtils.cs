@@ -20,7 +20,7 @@ namespace LANRIVEX.Common.DB
         /// <summary>
         /// 读取整数（SQLite 的 INTEGER 读出为 Int64）
         /// </summary>
-        public static int GetReaderInt2(IDataReader reader, string column)
+        public static int GetReaderInt(IDataReader reader, string column)
         {
             return Convert.ToInt32(reader[column]);
         }
