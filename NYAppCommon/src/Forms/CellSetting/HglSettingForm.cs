@@ -130,22 +130,22 @@ namespace NYAppCommon.Forms.CellSetting
                 }
                 // Several selected cells in one row share one bound item. Collecting distinct
                 // items removes each position only once.
-                List<CellPosition> removePositons = new List<CellPosition>();
+                List<CellPosition> removePositions = new List<CellPosition>();
                 foreach (DataGridViewCell cell in GridView1.SelectedCells)
                 {
                     DataGridViewRow row = cell.OwningRow;
                     CellPosition position = (CellPosition)row.DataBoundItem;
-                    if (!removePositons.Contains(position))
+                    if (!removePositions.Contains(position))
                     {
-                        removePositons.Add(position);
+                        removePositions.Add(position);
                     }
                 }
-                if (removePositons.Count > 0)
+                if (removePositions.Count > 0)
                 {
                     // The list is unbound while it changes. Order needs no re-sort because removal
                     // keeps it.
                     GridView1.DataSource = null;
-                    foreach (var p in removePositons)
+                    foreach (var p in removePositions)
                     {
                         _hglPositions.Remove(p);
                     }

@@ -12,11 +12,11 @@ namespace NYAppCommon.Forms.CellSetting
         /// ticked.
         /// </summary>
         public string[] SelectedCapacityTypes { get; private set; }
-        private List<CheckBox> _checkboxs;
+        private List<CheckBox> _checkBoxes;
         public JianPageCapacityTypeEditDialog(List<string> allCapacityTypes, List<string> selectedCapacityTypes)
         {
             InitializeComponent();
-            _checkboxs = new List<CheckBox>();
+            _checkBoxes = new List<CheckBox>();
             int spacing = 20;
             // Checkboxes run left to right on one row from x = 20, with a 6-pixel gap after each.
             foreach (var item in allCapacityTypes)
@@ -29,7 +29,7 @@ namespace NYAppCommon.Forms.CellSetting
                 ckb.Checked = selectedCapacityTypes?.Contains(item) ?? false;
                 Controls.Add(ckb);
                 spacing += ckb.Width + 6;
-                _checkboxs.Add(ckb);
+                _checkBoxes.Add(ckb);
             }
             // The OK button sits after the last checkbox, and the form is sized to fit it plus a
             // 30-pixel margin.
@@ -39,7 +39,7 @@ namespace NYAppCommon.Forms.CellSetting
         private void Submit()
         {
             List<string> strings = new List<string>();
-            foreach (var item in _checkboxs)
+            foreach (var item in _checkBoxes)
             {
                 if (item.Checked)
                 {
@@ -58,7 +58,7 @@ namespace NYAppCommon.Forms.CellSetting
 
         private void SelectAllButton_Click(object sender, EventArgs e)
         {
-            foreach (var item in _checkboxs)
+            foreach (var item in _checkBoxes)
             {
                 item.Checked = true;
             }

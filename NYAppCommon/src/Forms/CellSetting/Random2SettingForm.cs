@@ -20,7 +20,7 @@ namespace NYAppCommon.Forms.CellSetting
         /// A null value means no average pass-rate cell is chosen. On save, null deletes any
         /// existing variable.
         /// </summary>
-        CellPosition _averatePassRatePosition;
+        CellPosition _averagePassRatePosition;
         public Random2SettingForm(AxCell cell)
         {
             this._cell = cell;
@@ -41,12 +41,12 @@ namespace NYAppCommon.Forms.CellSetting
         {
             if (position != null)
             {
-                this._averatePassRatePosition = position;
-                AveragePassRatePositionTextBox.Text = string.Format("{0}{1}", CellUtils.GetExcelColumnName(_averatePassRatePosition.Col), _averatePassRatePosition.Row);
+                this._averagePassRatePosition = position;
+                AveragePassRatePositionTextBox.Text = string.Format("{0}{1}", CellUtils.GetExcelColumnName(_averagePassRatePosition.Col), _averagePassRatePosition.Row);
             }
             else
             {
-                this._averatePassRatePosition = null;
+                this._averagePassRatePosition = null;
                 AveragePassRatePositionTextBox.Text = null;
             }
         }
@@ -173,7 +173,7 @@ namespace NYAppCommon.Forms.CellSetting
         /// pointing at the position is cleared before the caller assigns it again. It does nothing
         /// when there are no areas.
         /// </summary>
-        void ClearPostionIfExists(CellPosition position)
+        void ClearPositionIfExists(CellPosition position)
         {
             if (!_randomItems.HasLength())
                 return;
@@ -626,9 +626,9 @@ namespace NYAppCommon.Forms.CellSetting
             {
                 throw new BizException("请先添加示例数区域");
             }
-            var postions = CellUtils.GetCellPositions(_cell, CellUtils.GetSelectedArea(_cell));
+            var positions = CellUtils.GetCellPositions(_cell, CellUtils.GetSelectedArea(_cell));
             // A selection starting at row 1, column 1 is treated as no selection.
-            if (postions.Count > 0 && postions[0].Row == 1 && postions[0].Col == 1)
+            if (positions.Count > 0 && positions[0].Row == 1 && positions[0].Col == 1)
             {
                 throw new BizException("请先选中表格位置");
             }
@@ -637,14 +637,14 @@ namespace NYAppCommon.Forms.CellSetting
             // holds that cell.
             if (AutoSetCheckBox.Checked)
             {
-                if (postions.Count == 0)
+                if (positions.Count == 0)
                     throw new BizException("请先选中表格位置");
-                var col = postions[0].Col;
-                var sheet = postions[0].Sheet;
+                var col = positions[0].Col;
+                var sheet = positions[0].Sheet;
                 foreach (var item in _randomItems)
                 {
                     var mergePosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
-                    ClearPostionIfExists(mergePosition);
+                    ClearPositionIfExists(mergePosition);
                     item.CheckNumberCellPosition = mergePosition;
                 }
             }
@@ -653,13 +653,13 @@ namespace NYAppCommon.Forms.CellSetting
                 // Without auto-set, each selected cell is matched to areas by start row only. Its
                 // column and sheet are not compared, and every area starting on that row gets the
                 // cell.
-                foreach (var pos in postions)
+                foreach (var pos in positions)
                 {
                     foreach (var item in _randomItems)
                     {
                         if (item.RandomArea.StartRow == pos.Row)
                         {
-                            ClearPostionIfExists(pos);
+                            ClearPositionIfExists(pos);
                             item.CheckNumberCellPosition = pos;
                         }
                     }
@@ -677,33 +677,33 @@ namespace NYAppCommon.Forms.CellSetting
             {
                 throw new BizException("请先添加示例数区域");
             }
-            var postions = CellUtils.GetCellPositions(_cell, CellUtils.GetSelectedArea(_cell));
-            if (postions.Count > 0 && postions[0].Row == 1 && postions[0].Col == 1)
+            var positions = CellUtils.GetCellPositions(_cell, CellUtils.GetSelectedArea(_cell));
+            if (positions.Count > 0 && positions[0].Row == 1 && positions[0].Col == 1)
             {
                 throw new BizException("请先选中表格位置");
             }
             if (AutoSetCheckBox.Checked)
             {
-                if (postions.Count == 0)
+                if (positions.Count == 0)
                     throw new BizException("请先选中表格位置");
-                var col = postions[0].Col;
-                var sheet = postions[0].Sheet;
+                var col = positions[0].Col;
+                var sheet = positions[0].Sheet;
                 foreach (var item in _randomItems)
                 {
                     var mergePosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
-                    ClearPostionIfExists(mergePosition);
+                    ClearPositionIfExists(mergePosition);
                     item.PassNumberCellPosition = mergePosition;
                 }
             }
             else
             {
-                foreach (var pos in postions)
+                foreach (var pos in positions)
                 {
                     foreach (var item in _randomItems)
                     {
                         if (item.RandomArea.StartRow == pos.Row)
                         {
-                            ClearPostionIfExists(pos);
+                            ClearPositionIfExists(pos);
                             item.PassNumberCellPosition = pos;
                         }
                     }
@@ -721,33 +721,33 @@ namespace NYAppCommon.Forms.CellSetting
             {
                 throw new BizException("请先添加示例数区域");
             }
-            var postions = CellUtils.GetCellPositions(_cell, CellUtils.GetSelectedArea(_cell));
-            if (postions.Count > 0 && postions[0].Row == 1 && postions[0].Col == 1)
+            var positions = CellUtils.GetCellPositions(_cell, CellUtils.GetSelectedArea(_cell));
+            if (positions.Count > 0 && positions[0].Row == 1 && positions[0].Col == 1)
             {
                 throw new BizException("请先选中表格位置");
             }
             if (AutoSetCheckBox.Checked)
             {
-                if (postions.Count == 0)
+                if (positions.Count == 0)
                     throw new BizException("请先选中表格位置");
-                var col = postions[0].Col;
-                var sheet = postions[0].Sheet;
+                var col = positions[0].Col;
+                var sheet = positions[0].Sheet;
                 foreach (var item in _randomItems)
                 {
                     var mergePosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition { Sheet = sheet, Col = col, Row = item.RandomArea.StartRow });
-                    ClearPostionIfExists(mergePosition);
+                    ClearPositionIfExists(mergePosition);
                     item.PassRateCellPosition = mergePosition;
                 }
             }
             else
             {
-                foreach (var pos in postions)
+                foreach (var pos in positions)
                 {
                     foreach (var item in _randomItems)
                     {
                         if (item.RandomArea.StartRow == pos.Row)
                         {
-                            ClearPostionIfExists(pos);
+                            ClearPositionIfExists(pos);
                             item.PassRateCellPosition = pos;
                         }
                     }
@@ -1034,15 +1034,15 @@ namespace NYAppCommon.Forms.CellSetting
             }
             // A chosen cell defines the variable. Without one, any variable still in the sheet is
             // deleted.
-            if (_averatePassRatePosition != null)
+            if (_averagePassRatePosition != null)
             {
-                CellUtils.DefineCellVar(_cell, "平均合格率[]", _averatePassRatePosition);
+                CellUtils.DefineCellVar(_cell, "平均合格率[]", _averagePassRatePosition);
             }else
             {
-                var averatePassRatePosition = CellUtils.GetCellPositionByCellVar(_cell, "平均合格率[]");
-                if(averatePassRatePosition != null)
+                var averagePassRatePosition = CellUtils.GetCellPositionByCellVar(_cell, "平均合格率[]");
+                if(averagePassRatePosition != null)
                 {
-                    CellUtils.DeleteCellVar(_cell, averatePassRatePosition);
+                    CellUtils.DeleteCellVar(_cell, averagePassRatePosition);
                 }
             }
             MessageBox.Show("保存成功");

@@ -383,7 +383,7 @@ namespace NYAppCommon.Forms.CellSetting
             this.SetPassNumberCellLinkLabel.TabIndex = 18;
             this.SetPassNumberCellLinkLabel.TabStop = true;
             this.SetPassNumberCellLinkLabel.Text = "获取合格数格";
-            this.SetPassNumberCellLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.SetPassNumbeCellLinkLabel_LinkClicked);
+            this.SetPassNumberCellLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.SetPassNumberCellLinkLabel_LinkClicked);
             // 
             // SetCheckNumberCellLinkLabel
             // 

@@ -45,7 +45,7 @@ namespace NYAppCommon.Forms.CellSetting
         /// <summary>
         /// 平均合格率格
         /// </summary>
-        private CellPosition _averatePassRatePosition;
+        private CellPosition _averagePassRatePosition;
 
         /// <summary>
         /// 示例数信息
@@ -236,7 +236,7 @@ namespace NYAppCommon.Forms.CellSetting
         /// 如果已存在,则清空已设置的位置信息
         /// </summary>
         /// <param name="position"></param>
-        private void ClearPostionIfExists(CellPosition position)
+        private void ClearPositionIfExists(CellPosition position)
         {
             // Keeps each sheet cell assigned to at most one role in one item. Before a cell is
             // given to a role, it is removed from every role of every item that already holds it.
@@ -322,13 +322,13 @@ namespace NYAppCommon.Forms.CellSetting
         {
             if (position != null)
             {
-                _averatePassRatePosition = position;
+                _averagePassRatePosition = position;
                 // The position is shown as column name plus row, with no sheet prefix.
-                AveragePassRatePositionTextBox.Text =$"{_averatePassRatePosition.Col.GetExcelColumnName()}{_averatePassRatePosition.Row}";
+                AveragePassRatePositionTextBox.Text =$"{_averagePassRatePosition.Col.GetExcelColumnName()}{_averagePassRatePosition.Row}";
             }
             else
             {
-                _averatePassRatePosition = null;
+                _averagePassRatePosition = null;
                 AveragePassRatePositionTextBox.Text = null;
             }
         }
@@ -829,9 +829,9 @@ namespace NYAppCommon.Forms.CellSetting
                 }
             }
             //保存平均合格率位置
-            if (_averatePassRatePosition != null)
+            if (_averagePassRatePosition != null)
             {
-                CellUtils.DefineCellVar(_cell, "平均合格率[]", _averatePassRatePosition);
+                CellUtils.DefineCellVar(_cell, "平均合格率[]", _averagePassRatePosition);
             }
             else
             {
@@ -919,7 +919,7 @@ namespace NYAppCommon.Forms.CellSetting
                         Col=checkNumberCol,
                         Row = randomItem.RandomArea.StartRow,
                     });
-                    ClearPostionIfExists(checkNumberCellPosition);
+                    ClearPositionIfExists(checkNumberCellPosition);
                     randomItem.CheckNumberCellPosition = checkNumberCellPosition;
                 }
             }
@@ -934,7 +934,7 @@ namespace NYAppCommon.Forms.CellSetting
                     {
                         if (randomItem.RandomArea.StartRow == cellPosition.Row)
                         {
-                            ClearPostionIfExists(cellPosition);
+                            ClearPositionIfExists(cellPosition);
                             randomItem.CheckNumberCellPosition = cellPosition;
                         }
                     }
@@ -949,7 +949,7 @@ namespace NYAppCommon.Forms.CellSetting
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void SetPassNumbeCellLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void SetPassNumberCellLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // This runs the same steps as the check number handler, for the pass number cell.
             if (GridView1.SelectedCells.Count == 0) { return; }
@@ -965,7 +965,7 @@ namespace NYAppCommon.Forms.CellSetting
             if (AutoSetCheckBox.Checked)
             {
                 if (cellPositions.Count == 0) { throw new BizException("请先选中表格位置"); }
-                var passNumbeCol = cellPositions[0].Col;
+                var passNumberCol = cellPositions[0].Col;
                 var sheet = cellPositions[0].Sheet;
                 //默认根据列自动设置
                 foreach (var randomItem in _randomItems)
@@ -973,10 +973,10 @@ namespace NYAppCommon.Forms.CellSetting
                     var passNumberCellPosition = CellUtils.GetMergeRangePostion(_cell, new CellPosition()
                     {
                         Sheet = sheet,
-                        Col = passNumbeCol,
+                        Col = passNumberCol,
                         Row = randomItem.RandomArea.StartRow,
                     });
-                    ClearPostionIfExists(passNumberCellPosition);
+                    ClearPositionIfExists(passNumberCellPosition);
                     randomItem.PassNumberCellPosition = passNumberCellPosition;
                 }
             }
@@ -988,7 +988,7 @@ namespace NYAppCommon.Forms.CellSetting
                     {
                         if (randomItem.RandomArea.StartRow == cellPosition.Row)
                         {
-                            ClearPostionIfExists(cellPosition);
+                            ClearPositionIfExists(cellPosition);
                             randomItem.PassNumberCellPosition = cellPosition;
                         }
                     }
@@ -1029,7 +1029,7 @@ namespace NYAppCommon.Forms.CellSetting
                         Col = passRateCol,
                         Row = randomItem.RandomArea.StartRow,
                     });
-                    ClearPostionIfExists(passRateCellPosition);
+                    ClearPositionIfExists(passRateCellPosition);
                     randomItem.PassRateCellPosition = passRateCellPosition;
                 }
             }
@@ -1041,7 +1041,7 @@ namespace NYAppCommon.Forms.CellSetting
                     {
                         if (randomItem.RandomArea.StartRow == cellPosition.Row)
                         {
-                            ClearPostionIfExists(cellPosition);
+                            ClearPositionIfExists(cellPosition);
                             randomItem.PassRateCellPosition = cellPosition;
                         }
                     }
