@@ -79,12 +79,12 @@ namespace NYEM2
             AddCommandItem(fileMenu, "加载服务器上单据", () => AskPath("单据内容(*.*)|*.*", p => new ImportCellByteCommand { FilePath = p }));
             AddCommandItem(fileMenu, "加载本机上单据", () => AskPath("单据文件(*.*)|*.*", p => new ImportCellFileCommand { FilePath = p }));
             AddCommandItem(fileMenu, "显示导出Excel当前标签对话框", () => new ShowExportCurrentTabExcelCommand { DefaultName = Setting("ExportDefaultName") });
-            AddCommandItem(fileMenu, "显示导出Pdf当前标签对话框", () => new ShowExportCurrentTabPdfCommand { DefaultName = Setting("ExportDefaultName"), SigleColor = SigleColorPrint });
+            AddCommandItem(fileMenu, "显示导出Pdf当前标签对话框", () => new ShowExportCurrentTabPdfCommand { DefaultName = Setting("ExportDefaultName"), SingleColor = SigleColorPrint });
             AddCommandItem(fileMenu, "显示导出Excel对话框", () => new ShowExportExcelCommand { DefaultName = Setting("ExportDefaultName") });
-            AddCommandItem(fileMenu, "显示导出Pdf对话框", () => new ShowExportPdfCommand { DefaultName = Setting("ExportDefaultName"), SigleColor = SigleColorPrint });
+            AddCommandItem(fileMenu, "显示导出Pdf对话框", () => new ShowExportPdfCommand { DefaultName = Setting("ExportDefaultName"), SingleColor = SigleColorPrint });
             fileMenu.DropDownItems.Add(new ToolStripSeparator());
             AddCommandItem(fileMenu, "显示页面设置界面", () => new PrintPageSetupCommand());
-            AddCommandItem(fileMenu, "显示打印预览界面", () => new PrintViewCommand { SigleColorPrint = SigleColorPrint });
+            AddCommandItem(fileMenu, "显示打印预览界面", () => new PrintViewCommand { SingleColorPrint = SigleColorPrint });
             AddCommandItem(fileMenu, "打印", () => new PrintCommand());
             fileMenu.DropDownItems.Add(new ToolStripSeparator());
             fileMenu.DropDownItems.Add("退出(&X)", null, (s, e) => Close());

@@ -591,7 +591,7 @@ namespace NYAppCommon.Forms.Centers {
                 return;
             }
             AxCell cell = info.CellForm.GetCell();
-            CellUtils.PrintView(cell,command.SigleColorPrint,true);
+            CellUtils.PrintView(cell,command.SingleColorPrint,true);
         }
 
         void ICommandHandler<PrintCommand>.Handle(PrintCommand command) {
@@ -1012,7 +1012,7 @@ namespace NYAppCommon.Forms.Centers {
                         filePath = filePath + ".pdf";
                     }
                     AxCell cell = info.CellForm.GetCell();
-                    CellUtils.ExportPdf(cell, filePath, !command.SigleColor);
+                    CellUtils.ExportPdf(cell, filePath, !command.SingleColor);
                     if (File.Exists(filePath)) {
                         ComputerUtils.OpenFolderAndSelectFile(filePath);
                     }
@@ -1090,7 +1090,7 @@ namespace NYAppCommon.Forms.Centers {
                     }
                     byte[] mergeBytes = CellUtils.MergeCell(bytes);
                     using (AxCELL50Lib.AxCell cell = LANRIVEX.Cell.CellUtils.CreateCell(mergeBytes)) {
-                        LANRIVEX.Cell.CellUtils.ExportPdf(cell, filePath, !command.SigleColor);
+                        LANRIVEX.Cell.CellUtils.ExportPdf(cell, filePath, !command.SingleColor);
                     }
                     if (File.Exists(filePath)) {
                         ComputerUtils.OpenFolderAndSelectFile(filePath);

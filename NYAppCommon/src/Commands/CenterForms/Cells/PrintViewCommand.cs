@@ -10,6 +10,6 @@ namespace NYAppCommon.Commands.CenterForms.Cells
         /// <summary>
         /// 获取或设置一个值，如果该值为true表示黑白打印，否则彩色打印
         /// </summary>
-        public bool SigleColorPrint { get; set; }
+        public bool SingleColorPrint { get; set; }
     }
 }

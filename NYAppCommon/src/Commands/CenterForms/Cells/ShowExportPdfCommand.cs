@@ -14,6 +14,6 @@ namespace NYAppCommon.Commands.CenterForms.Cells
         /// <summary>
         /// 获取或设置一个值，该值指示是否为单色导出
         /// </summary>
-        public bool SigleColor { get; set; }
+        public bool SingleColor { get; set; }
     }
 }
