@@ -17,37 +17,37 @@ namespace NYAppCommon.Forms.CellSetting
         {
             InitializeComponent();
             _checkBoxes = new List<CheckBox>();
-            int spacing = 20;
+            int left = 20;
             // Checkboxes run left to right on one row from x = 20, with a 6-pixel gap after each.
             foreach (var item in allCapacityTypes)
             {
                 CheckBox ckb = new CheckBox();
                 ckb.Text = item;
                 ckb.AutoSize = true;
-                ckb.Location = new System.Drawing.Point(spacing, 15);
+                ckb.Location = new System.Drawing.Point(left, 15);
                 // A null selected list leaves every box unticked.
                 ckb.Checked = selectedCapacityTypes?.Contains(item) ?? false;
                 Controls.Add(ckb);
-                spacing += ckb.Width + 6;
+                left += ckb.Width + 6;
                 _checkBoxes.Add(ckb);
             }
             // The OK button sits after the last checkbox, and the form is sized to fit it plus a
             // 30-pixel margin.
-            OKButton.Location = new System.Drawing.Point(spacing + 6, OKButton.Location.Y);
+            OKButton.Location = new System.Drawing.Point(left + 6, OKButton.Location.Y);
             Width = OKButton.Location.X + OKButton.Width + 30;
         }
         private void Submit()
         {
-            List<string> strings = new List<string>();
+            List<string> selectedTypes = new List<string>();
             foreach (var item in _checkBoxes)
             {
                 if (item.Checked)
                 {
-                    strings.Add(item.Text);
+                    selectedTypes.Add(item.Text);
                 }
             }
             // Order follows allCapacityTypes, not the order of ticking.
-            SelectedCapacityTypes = strings.ToArray();
+            SelectedCapacityTypes = selectedTypes.ToArray();
             DialogResult = DialogResult.OK;
         }
 

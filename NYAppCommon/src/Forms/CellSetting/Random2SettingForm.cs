@@ -79,12 +79,12 @@ namespace NYAppCommon.Forms.CellSetting
                         {
 
                             var pingDing = (MultiplePingDingModel)formula;
-                            var items = all.Find(m => m.RandomArea.Sheet == pingDing.Sheet && m.RandomArea.StartCol == pingDing.StartCol && m.RandomArea.StartRow == pingDing.StartRow &&
+                            var item = all.Find(m => m.RandomArea.Sheet == pingDing.Sheet && m.RandomArea.StartCol == pingDing.StartCol && m.RandomArea.StartRow == pingDing.StartRow &&
                                                 m.RandomArea.EndCol == pingDing.EndCol && m.RandomArea.EndRow == pingDing.EndRow);
 
-                            if (items == null)
+                            if (item == null)
                             {
-                                items = new RandomAreaItem
+                                item = new RandomAreaItem
                                 {
                                     RandomArea = new CellArea { Sheet = pingDing.Sheet, StartCol = pingDing.StartCol, StartRow = pingDing.StartRow, EndCol = pingDing.EndCol, EndRow = pingDing.EndRow },
                                     Settings = new List<RandomSetting>()
@@ -92,14 +92,14 @@ namespace NYAppCommon.Forms.CellSetting
                                 // Role positions are looked up from variables named after the
                                 // area. They are set only when the area is first created, and a
                                 // missing variable leaves the role null.
-                                items.PassRateCellPosition = CellUtils.GetCellPositionByCellVar(cell, SinglePingDingModel.GetPassRateVarName(items.RandomArea));
-                                items.PassNumberCellPosition = CellUtils.GetCellPositionByCellVar(cell, SinglePingDingModel.GetPassNumberVarName(items.RandomArea));
-                                items.CheckNumberCellPosition = CellUtils.GetCellPositionByCellVar(cell, SinglePingDingModel.GetCheckNumberVarName(items.RandomArea));
-                                all.Add(items);
+                                item.PassRateCellPosition = CellUtils.GetCellPositionByCellVar(cell, SinglePingDingModel.GetPassRateVarName(item.RandomArea));
+                                item.PassNumberCellPosition = CellUtils.GetCellPositionByCellVar(cell, SinglePingDingModel.GetPassNumberVarName(item.RandomArea));
+                                item.CheckNumberCellPosition = CellUtils.GetCellPositionByCellVar(cell, SinglePingDingModel.GetCheckNumberVarName(item.RandomArea));
+                                all.Add(item);
                             }
 
 
-                            items.Settings.Add(new RandomSetting
+                            item.Settings.Add(new RandomSetting
                             {
                                 AllowMaxValue = pingDing.AllowMaxValue,
                                 AllowMinValue = pingDing.AllowMinValue,
@@ -202,17 +202,17 @@ namespace NYAppCommon.Forms.CellSetting
                 return;
             // Only selected cells in the link-position column count. Selecting other columns of a
             // row deletes nothing.
-            var temp = new List<RandomSetting>();
+            var removeSettings = new List<RandomSetting>();
             foreach (DataGridViewCell cell in GridView2.SelectedCells)
             {
                 var row = cell.OwningRow;
                 var setting = (RandomSetting)row.DataBoundItem;
                 if (cell.ColumnIndex == row.Cells[GridView2_LinkPosition.Name].ColumnIndex)
                 {
-                    temp.Add(setting);
+                    removeSettings.Add(setting);
                 }
             }
-            if (temp.Count > 0)
+            if (removeSettings.Count > 0)
             {
                 GridView2.DataSource = null;
                 // Settings are removed from the current area's list by reference. When none
@@ -220,7 +220,7 @@ namespace NYAppCommon.Forms.CellSetting
                 var randomItem = (RandomAreaItem)GridView1.CurrentRow.DataBoundItem;
                 if (randomItem.Settings != null)
                 {
-                    foreach (var t in temp)
+                    foreach (var t in removeSettings)
                     {
                         randomItem.Settings.Remove(t);
                     }
@@ -567,7 +567,7 @@ namespace NYAppCommon.Forms.CellSetting
         {
             if (GridView1.SelectedCells.Count == 0)
                 return;
-            var temp = new List<RandomAreaItem>();
+            var removeItems = new List<RandomAreaItem>();
             foreach (DataGridViewCell cell in GridView1.SelectedCells)
             {
                 var row = cell.OwningRow;
@@ -586,10 +586,10 @@ namespace NYAppCommon.Forms.CellSetting
                 }
                 else if (cell.ColumnIndex == row.Cells[GridView_RandomArea.Name].ColumnIndex)
                 {
-                    temp.Add(model);
+                    removeItems.Add(model);
                 }
             }
-            if (temp.Count > 0)
+            if (removeItems.Count > 0)
             {
                 // The grid is unbound before items are removed, so it never renders a list that is
                 // changing. It is left unbound when no areas remain. GridView2 is cleared because
@@ -597,7 +597,7 @@ namespace NYAppCommon.Forms.CellSetting
                 // binds it to the current area's settings again.
                 GridView1.DataSource = null;
                 GridView2.DataSource = null;
-                foreach (var t in temp)
+                foreach (var t in removeItems)
                 {
                     _randomItems.Remove(t);
                 }
@@ -759,8 +759,8 @@ namespace NYAppCommon.Forms.CellSetting
 
         private void AddSettingLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            var postion = CellUtils.GetSelectedArea(_cell);
-            var positions = CellUtils.GetCellPositions(_cell, postion);
+            var area = CellUtils.GetSelectedArea(_cell);
+            var positions = CellUtils.GetCellPositions(_cell, area);
             if (positions.Count > 0 && positions[0].Row == 1 && positions[0].Col == 1)
             {
                 throw new BizException("请先选中表格位置");
@@ -796,14 +796,14 @@ namespace NYAppCommon.Forms.CellSetting
             {
                 randomItem.Settings = new List<RandomSetting>();
             }
-            var temp = new List<RandomSetting>();
+            var newSettings = new List<RandomSetting>();
             foreach (var pos in positions)
             {
                 // New settings start with both bounds at 0 and an overweight multiple of 1.5, and
                 // they can then be edited in GridView2.
                 var setting = new RandomSetting { AllowMaxValue = 0, AllowMinValue = 0, OverweightMultiples = 1.5, LinkPosition = pos };
                 randomItem.Settings.Add(setting);
-                temp.Add(setting);
+                newSettings.Add(setting);
             }
             randomItem.Settings.Sort((x, y) => {
                 if (x.LinkPosition.Sheet == y.LinkPosition.Sheet)
@@ -836,7 +836,7 @@ namespace NYAppCommon.Forms.CellSetting
             foreach (DataGridViewRow row in GridView2.Rows)
             {
                 var setting = (RandomSetting)row.DataBoundItem;
-                foreach (var t in temp)
+                foreach (var t in newSettings)
                 {
                     if (setting == t)
                     {
@@ -953,7 +953,7 @@ namespace NYAppCommon.Forms.CellSetting
                 // Matching formula strings are collected here and removed after the loop, because
                 // removing from link.Formula while enumerating it would throw
                 // InvalidOperationException.
-                var list = new List<string>();
+                var removeFormulas = new List<string>();
                 foreach (var f in link.Formula)
                 {
                     var formula = Analyzer.AnalyzeModel(f);
@@ -961,7 +961,7 @@ namespace NYAppCommon.Forms.CellSetting
                     {
                         if (formula is MultiplePingDingModel)
                         {
-                            list.Add(f);
+                            removeFormulas.Add(f);
                             var model = (MultiplePingDingModel)formula;
                             var area = new CellArea { StartCol = model.StartCol, StartRow = model.StartRow, EndCol = model.EndCol, EndRow = model.EndRow, Sheet = model.Sheet };
                             // The three count variables are deleted for every stored area. Later,
@@ -975,9 +975,9 @@ namespace NYAppCommon.Forms.CellSetting
 
                     }
                 }
-                if (list.Count > 0)
+                if (removeFormulas.Count > 0)
                 {
-                    foreach (string str in list)
+                    foreach (string str in removeFormulas)
                     {
                         link.Formula.Remove(str);
                     }

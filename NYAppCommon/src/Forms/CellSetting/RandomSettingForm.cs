@@ -836,10 +836,10 @@ namespace NYAppCommon.Forms.CellSetting
             else
             {
                 //在表格里查找是否已设置平均合格率位置
-                var rePassRateCellPosition = CellUtils.GetCellPositionByCellVar(_cell,"平均合格率[]");
-                if (rePassRateCellPosition != null)
+                var averagePassRatePosition = CellUtils.GetCellPositionByCellVar(_cell,"平均合格率[]");
+                if (averagePassRatePosition != null)
                 {
-                    CellUtils.DeleteCellVar(_cell, rePassRateCellPosition);
+                    CellUtils.DeleteCellVar(_cell, averagePassRatePosition);
                 }
             }
             MessageBox.Show(@"保存成功");
