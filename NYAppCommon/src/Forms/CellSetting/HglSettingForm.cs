@@ -212,13 +212,12 @@ namespace NYAppCommon.Forms.CellSetting
             DataGridView gridView = (DataGridView)sender;
             DataGridViewRow row = gridView.Rows[e.RowIndex];
             CellPosition position = (CellPosition)row.DataBoundItem;
-            CellPosition p = position;
-            if (p != null)
+            if (position != null)
             {
                 // Focus goes back to the grid afterwards so the Delete key still reaches
                 // GridView1_KeyDown.
-                CellUtils.Goto(_cell, p);
-                CellUtils.SelectRange(_cell, p);
+                CellUtils.Goto(_cell, position);
+                CellUtils.SelectRange(_cell, position);
                 GridView1.Focus();
             }
         }

@@ -734,15 +734,14 @@ namespace NYAppCommon.Forms.CellSetting
                         //删除原应测数格定义
                         _cell.DeleteVar(_cell.GetIndex(SinglePingDingModel.GetCheckNumberVarName(randomArea)));
                         //取消平等计算设置的背景色
-                        var singlePingDing = (SinglePingDingModel)formulaModel;
                         var oldSinglePingDingPositions = CellUtils.GetCellPositions(_cell,
                             new CellArea()
                             {
-                                Sheet = singlePingDing.Sheet,
-                                StartCol = singlePingDing.StartCol,
-                                StartRow = singlePingDing.StartRow,
-                                EndCol = singlePingDing.EndCol,
-                                EndRow = singlePingDing.EndRow,
+                                Sheet = singlePingDingModel.Sheet,
+                                StartCol = singlePingDingModel.StartCol,
+                                StartRow = singlePingDingModel.StartRow,
+                                EndCol = singlePingDingModel.EndCol,
+                                EndRow = singlePingDingModel.EndRow,
                             });
                         foreach (var oldSinglePingDingPosition in oldSinglePingDingPositions)
                         {

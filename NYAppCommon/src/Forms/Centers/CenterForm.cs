@@ -251,13 +251,11 @@ namespace NYAppCommon.Forms.Centers {
                 // CreatePageForm reuses them on a later open, so each pooled form receives fresh
                 // state through OpenData or OpenUrl.
                 foreach (TabPage page in pages.Cast<TabPage>().ToList()) {
-                    if (page.Tag is CellForm formTag) {
-                        CellForm form = formTag;
+                    if (page.Tag is CellForm form) {
                         BackCellForm(form);
                     }
                     if (page.Tag is PageForm) {
-                        PageForm form = (PageForm) page.Tag;
-                        BackPageForm(form);
+                        BackPageForm((PageForm) page.Tag);
                     }
                     TableTab.TabPages.Remove(page);
                 }
@@ -502,13 +500,11 @@ namespace NYAppCommon.Forms.Centers {
                 }
                 TabControl.TabPageCollection pages = TableTab.TabPages;
                 foreach (TabPage page in pages.Cast<TabPage>().ToList()) {
-                    if (page.Tag is CellForm formTag) {
-                        CellForm cellForm = formTag;
+                    if (page.Tag is CellForm cellForm) {
                         BackCellForm(cellForm);
                     }
                     if (page.Tag is PageForm) {
-                        PageForm form = (PageForm)page.Tag;
-                        BackPageForm(form);
+                        BackPageForm((PageForm)page.Tag);
                     }
                     TableTab.TabPages.Remove(page);
                 }
