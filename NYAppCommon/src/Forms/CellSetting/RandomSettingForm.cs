@@ -10,19 +10,6 @@ using LANRIVEX.Common.Utils;
 using BraroRia;
 using BraroRia.Formulas;
 using BraroRia.Links;
-using Control = System.Windows.Forms.Control;
-using DataGridViewCell = System.Windows.Forms.DataGridViewCell;
-using DataGridViewCellEventArgs = System.Windows.Forms.DataGridViewCellEventArgs;
-using DataGridViewCellFormattingEventArgs = System.Windows.Forms.DataGridViewCellFormattingEventArgs;
-using DataGridViewCellMouseEventArgs = System.Windows.Forms.DataGridViewCellMouseEventArgs;
-using DataGridViewCellValidatingEventArgs = System.Windows.Forms.DataGridViewCellValidatingEventArgs;
-using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
-using Keys = System.Windows.Forms.Keys;
-using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
-using LinkLabelLinkClickedEventArgs = System.Windows.Forms.LinkLabelLinkClickedEventArgs;
-using Math = System.Math;
-using Message = System.Windows.Forms.Message;
-using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace NYAppCommon.Forms.CellSetting
 {

@@ -89,11 +89,11 @@ namespace NYAppCommon.Forms.Centers
         /// </summary>
         private Random2SettingForm _random2SettingForm;
 
-        private NYAppCommon.Forms.CellSetting.JianV42SettingForm _jianV4SettingForm;
+        private JianV42SettingForm _jianV4SettingForm;
 
-        private NYAppCommon.Forms.CellSetting.CellVarManagerForm _cellVarManagerForm;
+        private CellVarManagerForm _cellVarManagerForm;
 
-        private NYAppCommon.Forms.CellSetting.HglSettingForm _hglSettingForm;
+        private HglSettingForm _hglSettingForm;
 
         /// <summary>
         /// The editor is a Form embedded as a child control. TopLevel must be false before it is
@@ -478,7 +478,7 @@ namespace NYAppCommon.Forms.Centers
             {
                 _jianV4SettingForm.Close();
             }
-            _jianV4SettingForm = new NYAppCommon.Forms.CellSetting.JianV42SettingForm(_commandSender,
+            _jianV4SettingForm = new JianV42SettingForm(_commandSender,
                 _eventPublisher, _logFactory, cell, true);
             // The handler sets the field to null on any close. The old window must therefore be
             // closed before the new one is assigned; closing it afterwards would null the new

@@ -133,7 +133,7 @@ namespace NYAppCommon.Forms.Centers {
         // item adds exactly one tab and one entry in the same order. The selected tab index is
         // therefore used directly as the list index. Returns null when the selected tab shows a
         // web page rather than a table, or when no tab is selected (an open with no items).
-        private CenterForm.OpenInfoState.CellInfoModel GetCurrentCellInfo() {
+        private OpenInfoState.CellInfoModel GetCurrentCellInfo() {
             int tabIndex = TableTab.SelectedIndex;
             if (tabIndex < 0 || tabIndex >= _openInfoState.Infos.Count) {
                 return null;
@@ -142,7 +142,7 @@ namespace NYAppCommon.Forms.Centers {
             return info is OpenInfoState.CellInfoModel ? (OpenInfoState.CellInfoModel) info : null;
         }
         // Returns the first table entry in open order, or null when only web pages are open.
-        private CenterForm.OpenInfoState.CellInfoModel GetCellInfo() {
+        private OpenInfoState.CellInfoModel GetCellInfo() {
             foreach (OpenInfoState.InfoModel info in _openInfoState.Infos) {
                 if (info is OpenInfoState.CellInfoModel) {
                     return (OpenInfoState.CellInfoModel) info;
@@ -1085,8 +1085,8 @@ namespace NYAppCommon.Forms.Centers {
                         }
                     }
                     byte[] mergeBytes = CellUtils.MergeCell(bytes);
-                    using (AxCELL50Lib.AxCell cell = LANRIVEX.Cell.CellUtils.CreateCell(mergeBytes)) {
-                        LANRIVEX.Cell.CellUtils.ExportPdf(cell, filePath, !command.SingleColor);
+                    using (AxCell cell = CellUtils.CreateCell(mergeBytes)) {
+                        CellUtils.ExportPdf(cell, filePath, !command.SingleColor);
                     }
                     if (File.Exists(filePath)) {
                         ComputerUtils.OpenFolderAndSelectFile(filePath);
