@@ -212,9 +212,8 @@ namespace NYAppCommon.Forms.Centers
             // deletedIndex, so clearing afterwards would wipe the links that just moved there.
             LinkUtils.ClearSheetLink(cell, deletedIndex);
             var from = deletedIndex + 1;
-            // This equals GetTotalSheets(), written as the last index plus one. For example, with
-            // 4 sheets reported and sheet 2 deleted, from is 3 and to is 4.
-            var to = cell.GetTotalSheets() - 1 + 1;
+            // For example, with 4 sheets reported and sheet 2 deleted, from is 3 and to is 4.
+            var to = cell.GetTotalSheets();
             LinkUtils.MoveSheetLinkVarForward(cell, from, to);
             _randomSettingForm?.CellSheetChange();
             _random2SettingForm?.CellSheetChange();
