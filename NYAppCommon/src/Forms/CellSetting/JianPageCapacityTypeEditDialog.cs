@@ -12,42 +12,42 @@ namespace NYAppCommon.Forms.CellSetting
         /// ticked.
         /// </summary>
         public string[] SelectedCapacityTypes { get; private set; }
-        private List<CheckBox> _checkboxs;
+        private List<CheckBox> _checkBoxes;
         public JianPageCapacityTypeEditDialog(List<string> allCapacityTypes, List<string> selectedCapacityTypes)
         {
             InitializeComponent();
-            _checkboxs = new List<CheckBox>();
-            int spacing = 20;
+            _checkBoxes = new List<CheckBox>();
+            int left = 20;
             // Checkboxes run left to right on one row from x = 20, with a 6-pixel gap after each.
             foreach (var item in allCapacityTypes)
             {
                 CheckBox ckb = new CheckBox();
                 ckb.Text = item;
                 ckb.AutoSize = true;
-                ckb.Location = new System.Drawing.Point(spacing, 15);
+                ckb.Location = new System.Drawing.Point(left, 15);
                 // A null selected list leaves every box unticked.
                 ckb.Checked = selectedCapacityTypes?.Contains(item) ?? false;
                 Controls.Add(ckb);
-                spacing += ckb.Width + 6;
-                _checkboxs.Add(ckb);
+                left += ckb.Width + 6;
+                _checkBoxes.Add(ckb);
             }
             // The OK button sits after the last checkbox, and the form is sized to fit it plus a
             // 30-pixel margin.
-            OKButton.Location = new System.Drawing.Point(spacing + 6, OKButton.Location.Y);
+            OKButton.Location = new System.Drawing.Point(left + 6, OKButton.Location.Y);
             Width = OKButton.Location.X + OKButton.Width + 30;
         }
         private void Submit()
         {
-            List<string> strings = new List<string>();
-            foreach (var item in _checkboxs)
+            List<string> selectedTypes = new List<string>();
+            foreach (var item in _checkBoxes)
             {
                 if (item.Checked)
                 {
-                    strings.Add(item.Text);
+                    selectedTypes.Add(item.Text);
                 }
             }
             // Order follows allCapacityTypes, not the order of ticking.
-            SelectedCapacityTypes = strings.ToArray();
+            SelectedCapacityTypes = selectedTypes.ToArray();
             DialogResult = DialogResult.OK;
         }
 
@@ -58,7 +58,7 @@ namespace NYAppCommon.Forms.CellSetting
 
         private void SelectAllButton_Click(object sender, EventArgs e)
         {
-            foreach (var item in _checkboxs)
+            foreach (var item in _checkBoxes)
             {
                 item.Checked = true;
             }

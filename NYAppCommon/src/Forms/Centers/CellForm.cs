@@ -89,11 +89,11 @@ namespace NYAppCommon.Forms.Centers
         /// </summary>
         private Random2SettingForm _random2SettingForm;
 
-        private NYAppCommon.Forms.CellSetting.JianV42SettingForm _jianV4SettingForm;
+        private JianV42SettingForm _jianV4SettingForm;
 
-        private NYAppCommon.Forms.CellSetting.CellVarManagerForm _cellVarManagerForm;
+        private CellVarManagerForm _cellVarManagerForm;
 
-        private NYAppCommon.Forms.CellSetting.HglSettingForm _hglSettingForm;
+        private HglSettingForm _hglSettingForm;
 
         /// <summary>
         /// The editor is a Form embedded as a child control. TopLevel must be false before it is
@@ -212,9 +212,8 @@ namespace NYAppCommon.Forms.Centers
             // deletedIndex, so clearing afterwards would wipe the links that just moved there.
             LinkUtils.ClearSheetLink(cell, deletedIndex);
             var from = deletedIndex + 1;
-            // This equals GetTotalSheets(), written as the last index plus one. For example, with
-            // 4 sheets reported and sheet 2 deleted, from is 3 and to is 4.
-            var to = cell.GetTotalSheets() - 1 + 1;
+            // For example, with 4 sheets reported and sheet 2 deleted, from is 3 and to is 4.
+            var to = cell.GetTotalSheets();
             LinkUtils.MoveSheetLinkVarForward(cell, from, to);
             _randomSettingForm?.CellSheetChange();
             _random2SettingForm?.CellSheetChange();
@@ -478,7 +477,7 @@ namespace NYAppCommon.Forms.Centers
             {
                 _jianV4SettingForm.Close();
             }
-            _jianV4SettingForm = new NYAppCommon.Forms.CellSetting.JianV42SettingForm(_commandSender,
+            _jianV4SettingForm = new JianV42SettingForm(_commandSender,
                 _eventPublisher, _logFactory, cell, true);
             // The handler sets the field to null on any close. The old window must therefore be
             // closed before the new one is assigned; closing it afterwards would null the new

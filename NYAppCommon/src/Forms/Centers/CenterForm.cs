@@ -133,7 +133,7 @@ namespace NYAppCommon.Forms.Centers {
         // item adds exactly one tab and one entry in the same order. The selected tab index is
         // therefore used directly as the list index. Returns null when the selected tab shows a
         // web page rather than a table, or when no tab is selected (an open with no items).
-        private CenterForm.OpenInfoState.CellInfoModel GetCurrentCellInfo() {
+        private OpenInfoState.CellInfoModel GetCurrentCellInfo() {
             int tabIndex = TableTab.SelectedIndex;
             if (tabIndex < 0 || tabIndex >= _openInfoState.Infos.Count) {
                 return null;
@@ -142,7 +142,7 @@ namespace NYAppCommon.Forms.Centers {
             return info is OpenInfoState.CellInfoModel ? (OpenInfoState.CellInfoModel) info : null;
         }
         // Returns the first table entry in open order, or null when only web pages are open.
-        private CenterForm.OpenInfoState.CellInfoModel GetCellInfo() {
+        private OpenInfoState.CellInfoModel GetCellInfo() {
             foreach (OpenInfoState.InfoModel info in _openInfoState.Infos) {
                 if (info is OpenInfoState.CellInfoModel) {
                     return (OpenInfoState.CellInfoModel) info;
@@ -251,13 +251,11 @@ namespace NYAppCommon.Forms.Centers {
                 // CreatePageForm reuses them on a later open, so each pooled form receives fresh
                 // state through OpenData or OpenUrl.
                 foreach (TabPage page in pages.Cast<TabPage>().ToList()) {
-                    if (page.Tag is CellForm formTag) {
-                        CellForm form = formTag;
+                    if (page.Tag is CellForm form) {
                         BackCellForm(form);
                     }
                     if (page.Tag is PageForm) {
-                        PageForm form = (PageForm) page.Tag;
-                        BackPageForm(form);
+                        BackPageForm((PageForm) page.Tag);
                     }
                     TableTab.TabPages.Remove(page);
                 }
@@ -502,13 +500,11 @@ namespace NYAppCommon.Forms.Centers {
                 }
                 TabControl.TabPageCollection pages = TableTab.TabPages;
                 foreach (TabPage page in pages.Cast<TabPage>().ToList()) {
-                    if (page.Tag is CellForm formTag) {
-                        CellForm cellForm = formTag;
+                    if (page.Tag is CellForm cellForm) {
                         BackCellForm(cellForm);
                     }
                     if (page.Tag is PageForm) {
-                        PageForm form = (PageForm)page.Tag;
-                        BackPageForm(form);
+                        BackPageForm((PageForm)page.Tag);
                     }
                     TableTab.TabPages.Remove(page);
                 }
@@ -591,7 +587,7 @@ namespace NYAppCommon.Forms.Centers {
                 return;
             }
             AxCell cell = info.CellForm.GetCell();
-            CellUtils.PrintView(cell,command.SigleColorPrint,true);
+            CellUtils.PrintView(cell,command.SingleColorPrint,true);
         }
 
         void ICommandHandler<PrintCommand>.Handle(PrintCommand command) {
@@ -1012,7 +1008,7 @@ namespace NYAppCommon.Forms.Centers {
                         filePath = filePath + ".pdf";
                     }
                     AxCell cell = info.CellForm.GetCell();
-                    CellUtils.ExportPdf(cell, filePath, !command.SigleColor);
+                    CellUtils.ExportPdf(cell, filePath, !command.SingleColor);
                     if (File.Exists(filePath)) {
                         ComputerUtils.OpenFolderAndSelectFile(filePath);
                     }
@@ -1089,8 +1085,8 @@ namespace NYAppCommon.Forms.Centers {
                         }
                     }
                     byte[] mergeBytes = CellUtils.MergeCell(bytes);
-                    using (AxCELL50Lib.AxCell cell = LANRIVEX.Cell.CellUtils.CreateCell(mergeBytes)) {
-                        LANRIVEX.Cell.CellUtils.ExportPdf(cell, filePath, !command.SigleColor);
+                    using (AxCell cell = CellUtils.CreateCell(mergeBytes)) {
+                        CellUtils.ExportPdf(cell, filePath, !command.SingleColor);
                     }
                     if (File.Exists(filePath)) {
                         ComputerUtils.OpenFolderAndSelectFile(filePath);
