@@ -117,7 +117,7 @@ namespace NYAppCommon.Forms.Centers
             // This starts editable; OpenData resets it according to the read-only flag.
             _cellForm.AllowEditSheet = true;
 
-            _cellForm.OnCellOpened += _cellForm_OnCellOpend;
+            _cellForm.OnCellOpened += _cellForm_OnCellOpened;
             _cellForm.OnCellFormatChanged += _cellForm_OnCellFormatChanged;
             _cellForm.OnCellSheetDeleted += _cellForm_OnCellSheetDeleted;
             _cellForm.OnCellSheetAdded += _cellForm_OnCellSheetAdded;
@@ -185,7 +185,7 @@ namespace NYAppCommon.Forms.Centers
         /// <summary>
         /// Every open helper window is told that the content was reloaded.
         /// </summary>
-        private void _cellForm_OnCellOpend(EditFormV2 cellForm, AxCell cell)
+        private void _cellForm_OnCellOpened(EditFormV2 cellForm, AxCell cell)
         {
             UpdateCurrentCellTagName();
             _randomSettingForm?.CellChange();
