@@ -33,7 +33,7 @@ namespace NYAppCommon.Forms.Common
             this.ToNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label3 = new System.Windows.Forms.Label();
             this.CopiesNumericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.SigleColorCheckBox = new System.Windows.Forms.CheckBox();
+            this.SingleColorCheckBox = new System.Windows.Forms.CheckBox();
             this.PageSetupButton = new System.Windows.Forms.Button();
             this.PrintButton = new System.Windows.Forms.Button();
             this.CloseButton = new System.Windows.Forms.Button();
@@ -124,13 +124,13 @@ namespace NYAppCommon.Forms.Common
             this.CopiesNumericUpDown.Name = "CopiesNumericUpDown";
             this.CopiesNumericUpDown.TabIndex = 9;
             // 
-            // SigleColorCheckBox
+            // SingleColorCheckBox
             // 
-            this.SigleColorCheckBox.AutoSize = true;
-            this.SigleColorCheckBox.Location = new System.Drawing.Point(130, 102);
-            this.SigleColorCheckBox.Text = "单色打印";
-            this.SigleColorCheckBox.Name = "SigleColorCheckBox";
-            this.SigleColorCheckBox.TabIndex = 10;
+            this.SingleColorCheckBox.AutoSize = true;
+            this.SingleColorCheckBox.Location = new System.Drawing.Point(130, 102);
+            this.SingleColorCheckBox.Text = "单色打印";
+            this.SingleColorCheckBox.Name = "SingleColorCheckBox";
+            this.SingleColorCheckBox.TabIndex = 10;
             // 
             // PageSetupButton
             // 
@@ -168,7 +168,7 @@ namespace NYAppCommon.Forms.Common
             this.Controls.Add(this.CloseButton);
             this.Controls.Add(this.PrintButton);
             this.Controls.Add(this.PageSetupButton);
-            this.Controls.Add(this.SigleColorCheckBox);
+            this.Controls.Add(this.SingleColorCheckBox);
             this.Controls.Add(this.CopiesNumericUpDown);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.ToNumericUpDown);
@@ -205,7 +205,7 @@ namespace NYAppCommon.Forms.Common
         private System.Windows.Forms.NumericUpDown ToNumericUpDown;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.NumericUpDown CopiesNumericUpDown;
-        private System.Windows.Forms.CheckBox SigleColorCheckBox;
+        private System.Windows.Forms.CheckBox SingleColorCheckBox;
         private System.Windows.Forms.Button PageSetupButton;
         private System.Windows.Forms.Button PrintButton;
         private System.Windows.Forms.Button CloseButton;

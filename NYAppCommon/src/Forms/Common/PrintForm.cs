@@ -59,7 +59,7 @@ namespace NYAppCommon.Forms.Common
                 settings.FromPage = (int)FromNumericUpDown.Value;
                 settings.ToPage = (int)ToNumericUpDown.Value;
             }
-            _cell.Print(settings, !SigleColorCheckBox.Checked);
+            _cell.Print(settings, !SingleColorCheckBox.Checked);
             DialogResult = DialogResult.OK;
         }
     }
