@@ -195,8 +195,8 @@ namespace NYEM2Impl.DBCommandHandlesr
                 Id = reader.GetString("Id"),
                 InfoId = reader.GetString("InfoId"),
                 RelationInfoId = reader.GetString("RelationInfoId"),
-                DateDiffer = reader.GetInt2Nullable("DateDiffer"),
-                SortNo = reader.GetInt2("SortNo"),
+                DateDiffer = reader.GetIntNullable("DateDiffer"),
+                SortNo = reader.GetInt("SortNo"),
             };
         }
 

@@ -61,10 +61,10 @@ namespace NYEM2Impl.DBCommandHandlesr
         {
             LiV2 model = new LiV2();
             model.Id = reader.GetString("Id");
-            model.DrateBexLiId = reader.GetInt2Nullable("DrateBexLiId");
+            model.DrateBexLiId = reader.GetIntNullable("DrateBexLiId");
             model.Name = reader.GetString("Name");
             model.MbUri = reader.GetString("MbUri");
-           model.SortNo = reader.GetInt2("SortNo");
+           model.SortNo = reader.GetInt("SortNo");
 
             return model;
         }

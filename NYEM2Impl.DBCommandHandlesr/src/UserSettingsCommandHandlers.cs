@@ -114,8 +114,8 @@ namespace NYEM2Impl.DBCommandHandlesr
             return new Relation()
             {
                 Id = reader.GetString("Id"),
-                ProvinceId = reader.GetInt2("ProvinceId"),
-                ProfessionId = reader.GetInt2("ProfessionId"),
+                ProvinceId = reader.GetInt("ProvinceId"),
+                ProfessionId = reader.GetInt("ProfessionId"),
                 Name = reader.GetString("Name"),
                 MbUri = reader.GetString("MbUri"),
                 MbLiPath = reader.GetString("MbLiPath"),
@@ -123,7 +123,7 @@ namespace NYEM2Impl.DBCommandHandlesr
                 UserInfoId = reader.GetString("UserInfoId"),
                 UserInfoLiId = reader.GetString("UserInfoLiId"),
                 FolderName = reader.GetString("FolderName"),
-                SortNo = reader.GetInt2("SortNo"),
+                SortNo = reader.GetInt("SortNo"),
             };
         }
 
@@ -139,8 +139,8 @@ namespace NYEM2Impl.DBCommandHandlesr
                 UserInfoId = reader.GetString("UserInfoId"),
                 UserInfoLiId = reader.GetString("UserInfoLiId"),
                 FolderName = reader.GetString("FolderName"),
-                DateDiffer = reader.GetInt2Nullable("DateDiffer"),
-                SortNo = reader.GetInt2("SortNo"),
+                DateDiffer = reader.GetIntNullable("DateDiffer"),
+                SortNo = reader.GetInt("SortNo"),
             };
         }
         #endregion

@@ -82,7 +82,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         /// <summary>
         /// 按列名读取整数
         /// </summary>
-        public static int GetInt2(this IDataReader reader, string name)
+        public static int GetInt(this IDataReader reader, string name)
         {
             return Convert.ToInt32(GetValue(reader, name));
         }
@@ -90,7 +90,7 @@ namespace NYEM2Impl.DBCommandHandlesr.Utils
         /// <summary>
         /// 按列名读取可空整数
         /// </summary>
-        public static int? GetInt2Nullable(this IDataReader reader, string name)
+        public static int? GetIntNullable(this IDataReader reader, string name)
         {
             object obj = GetValue(reader, name);
             return obj == null ? (int?)null : Convert.ToInt32(obj);
