@@ -74,7 +74,7 @@ namespace NYEM2Impl.DBCommandHandlesr
         }
 
         /// <summary>
-        /// Several stored codes collapse into one enum value: 1, 2 and 5 all become Sentence. A
+        /// Several stored codes collapse into one enum value: 1, 2 and 5 all become Link. A
         /// round trip through ImportData therefore writes back the enum's own integer, not the
         /// original code.
         /// </summary>
