@@ -24,7 +24,7 @@ using Xunit;
 namespace NYEM2.Tests
 {
     /// <summary>
-    /// 表格区（004）：CenterForm 注册在总线上，打开两张表，各命令作用于当前表
+    /// 表格区（NYAppCommon）：CenterForm 注册在总线上，打开两张表，各命令作用于当前表
     /// </summary>
     public class AppTests : IDisposable
     {

@@ -30,7 +30,7 @@ using RandomParameter = BraroRia.Jians.Jian.RandomParameter;
 namespace NYEM2.Tests
 {
     /// <summary>
-    /// 003 BraroRia：各命令经总线（按程序的注册）作用于替身表格，以及它们依赖的规则
+    /// BraroRia：各命令经总线（按程序的注册）作用于替身表格，以及它们依赖的规则
     /// </summary>
     public class BraroRiaTests
     {

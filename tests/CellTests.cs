@@ -7,7 +7,7 @@ using Xunit;
 namespace NYEM2.Tests
 {
     /// <summary>
-    /// 表格：CellUtils 在替身表格上的用法（如 003 的处理器那样调用）
+    /// 表格：CellUtils 在替身表格上的用法（如 BraroRia 的处理器那样调用）
     /// </summary>
     public class CellTests
     {
