@@ -385,11 +385,11 @@ namespace BraroRia.Formulas
 		/// Averages the per-area rate cells by parsing their displayed text, so each area's
 		/// rounding is carried into the average.
 		/// </summary>
-		[Obsolete("原来的方式，要依赖于每行的合格率，新的方式（UpdateAveratePassRate）直接从原始示例数中统计")]
-		public static void UpdateAveratePassRate2(AxCELL50Lib.AxCell cell, int passRateDecimalDigits)
+		[Obsolete("原来的方式，要依赖于每行的合格率，新的方式（UpdateAveragePassRate）直接从原始示例数中统计")]
+		public static void UpdateAveragePassRate2(AxCELL50Lib.AxCell cell, int passRateDecimalDigits)
 		{
-			var averateCell = CellUtils.GetCellPositionByCellVar(cell, "平均合格率[]");
-			if (averateCell != null)
+			var averageCell = CellUtils.GetCellPositionByCellVar(cell, "平均合格率[]");
+			if (averageCell != null)
 			{
 				int number = 0;
 				double totalRate = 0;
@@ -433,7 +433,7 @@ namespace BraroRia.Formulas
 					finalText = string.Empty;
 				}
 
-				CellUtils.SetCellString(cell, averateCell, finalText);
+				CellUtils.SetCellString(cell, averageCell, finalText);
 			}
 		}
 
@@ -441,10 +441,10 @@ namespace BraroRia.Formulas
 		/// Pools the raw values of every area referenced by a SinglePingDing or MultiplePingDing
 		/// link formula and writes a single pass rate to the "平均合格率[]" cell.
 		/// </summary>
-		public static void UpdateAveratePassRate(AxCELL50Lib.AxCell cell, int passRateDecimalDigits)
+		public static void UpdateAveragePassRate(AxCELL50Lib.AxCell cell, int passRateDecimalDigits)
 		{
-			var averateCell = CellUtils.GetCellPositionByCellVar(cell, "平均合格率[]");
-			if (averateCell != null)
+			var averageCell = CellUtils.GetCellPositionByCellVar(cell, "平均合格率[]");
+			if (averageCell != null)
 			{
 				var positions = new List<CellPosition>();
 				var allowRanges = new List<double[]>();//每个位置的允许范围 {最小值, 最大值}
@@ -545,7 +545,7 @@ namespace BraroRia.Formulas
 					finalText = string.Empty;
 				}
 
-				CellUtils.SetCellString(cell, averateCell, finalText);
+				CellUtils.SetCellString(cell, averageCell, finalText);
 			}
 		}
 

@@ -140,7 +140,7 @@ namespace BraroRia.Handlers
             }
             // Recomputed once after every link has been filled. The average therefore reflects all
             // of the per-item results.
-            SinglePingDingModel.UpdateAveratePassRate(cell, passRateDecimalDigits);
+            SinglePingDingModel.UpdateAveragePassRate(cell, passRateDecimalDigits);
         }
         #endregion
 
@@ -681,7 +681,7 @@ namespace BraroRia.Handlers
             }
 
             // Runs after all per-item stats are updated, so the average uses the fresh values.
-            SinglePingDingModel.UpdateAveratePassRate(cell, command.PassRateDecimalDigits);
+            SinglePingDingModel.UpdateAveragePassRate(cell, command.PassRateDecimalDigits);
         }
 
         /// <summary>
