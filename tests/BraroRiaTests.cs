@@ -594,15 +594,15 @@ namespace NYEM2.Tests
         }
 
         [Fact]
-        public void AnayleCapacityAmountAndUnit_PartsAmountsUnits()
+        public void AnalyzeCapacityAmountAndUnit_PartsAmountsUnits()
         {
-            var parts = JianUtils.AnayleCapacityAmountAndUnit("梁20m³，板5.5m²;1#楼 3");
+            var parts = JianUtils.AnalyzeCapacityAmountAndUnit("梁20m³，板5.5m²;1#楼 3");
             Assert.Equal(new[] { "梁", "板", "1#楼" }, parts.Select(p => p.Key));
             Assert.Equal(new[] { 20, 5.5, 3 }, parts.Select(p => p.Value.Item1));
             Assert.Equal(new[] { "m³", "m²", "" }, parts.Select(p => p.Value.Item2));
-            Assert.Equal("", JianUtils.AnayleCapacityAmountAndUnit("100m").Single().Key);
-            Assert.Null(JianUtils.AnayleCapacityAmountAndUnit("全部"));
-            Assert.Null(JianUtils.AnayleCapacityAmountAndUnit(" "));
+            Assert.Equal("", JianUtils.AnalyzeCapacityAmountAndUnit("100m").Single().Key);
+            Assert.Null(JianUtils.AnalyzeCapacityAmountAndUnit("全部"));
+            Assert.Null(JianUtils.AnalyzeCapacityAmountAndUnit(" "));
         }
 
         [Fact]

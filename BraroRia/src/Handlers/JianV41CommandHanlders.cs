@@ -93,7 +93,7 @@ namespace BraroRia.Handlers
         /// </summary>
         private static Dictionary<string, double> AnayleCapacity(string capacityText)
         {
-            var amounts = JianUtils.AnayleCapacityAmountAndUnit(capacityText);
+            var amounts = JianUtils.AnalyzeCapacityAmountAndUnit(capacityText);
             if (amounts != null)
             {
                 var dictionary = new Dictionary<string, double>();

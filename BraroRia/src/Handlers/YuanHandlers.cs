@@ -331,7 +331,7 @@ namespace BraroRia.Handlers
 
             private List<string> AnayleJianCapacityFilledParts(string capacityText)
             {
-                var capacities = JianUtils.AnayleCapacityAmountAndUnit(capacityText);
+                var capacities = JianUtils.AnalyzeCapacityAmountAndUnit(capacityText);
                 if (capacities == null)
                 {
                     return null;

@@ -63,7 +63,7 @@ namespace BraroRia.Jians.JianUnity {
         /// 解析检验批容量：各部位以逗号、分号、顿号、加号或换行分开，例如 "梁20m³，板30m²" 得到
         /// 梁→(20, m³)、板→(30, m²)；没有部位名的 "100m³" 的部位为空字符串。没有可解析的数量时返回 null
         /// </summary>
-        public static List<KeyValuePair<string, Tuple<double, string>>> AnayleCapacityAmountAndUnit(string capacityText) {
+        public static List<KeyValuePair<string, Tuple<double, string>>> AnalyzeCapacityAmountAndUnit(string capacityText) {
             if (string.IsNullOrWhiteSpace(capacityText)) {
                 return null;
             }

@@ -128,7 +128,7 @@ namespace NYAppCommon.Forms.CellSetting
         private List<string> GetCapacityParts()
         {
             var text = _capacityPosition == null ? null : CellUtils.GetCellString(_cell, _capacityPosition);
-            var amounts = JianUtils.AnayleCapacityAmountAndUnit(text);
+            var amounts = JianUtils.AnalyzeCapacityAmountAndUnit(text);
             return amounts == null ? new List<string>() : amounts.Select(m => m.Key).Where(m => !string.IsNullOrEmpty(m)).Distinct().ToList();
         }
 
