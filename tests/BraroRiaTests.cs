@@ -612,7 +612,7 @@ namespace NYEM2.Tests
             Assert.Equal("AMultiplyB", type);
             Assert.True(FormulaUtils.SplitPosition(ps[0], out var sheet, out var col, out var row));
             Assert.Equal(new[] { 0, 3, 5 }, new[] { sheet, col, row });
-            Assert.True(FormulaUtils.SplitMutipleAndMinValue(ps[1], out var multiple, out var min));
+            Assert.True(FormulaUtils.SplitMultipleAndMinValue(ps[1], out var multiple, out var min));
             Assert.Equal(new[] { 2d, 5d }, new[] { multiple, min });
             Assert.False(FormulaUtils.SplitTypeAndParameters("{1;2}", out _, out _));
 

@@ -82,7 +82,7 @@ namespace BraroRia.Utils
         /// <param name="multiple"></param>
         /// <param name="minValue"></param>
         /// <returns>成功或者失败</returns>
-        public static bool SplitMutipleAndMinValue(string text, out double multiple, out double minValue)
+        public static bool SplitMultipleAndMinValue(string text, out double multiple, out double minValue)
         {
             multiple = 0;
             minValue = 0;

@@ -133,7 +133,7 @@ namespace BraroRia.Jians.Ver1 {
                 if (parameter.StartsWith("全")) {
                     result.IsCheckFull = true;
                 } else if (parameter.IndexOf("<") != -1) {
-                    if (!FormulaUtils.SplitMutipleAndMinValue(parameter, out double multiple, out double minValue)) {
+                    if (!FormulaUtils.SplitMultipleAndMinValue(parameter, out double multiple, out double minValue)) {
                         return null;
                     }
 
