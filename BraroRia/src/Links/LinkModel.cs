@@ -42,17 +42,5 @@ namespace BraroRia.Links {
         public string Note { get; set; }
 
         public List<string> Formula { get; set; }
-
-        /// <summary>
-        /// Same result as Position; kept as a method for callers that pass it straight to delete
-        /// calls.
-        /// </summary>
-        public CellPosition GetPosition() {
-            return new CellPosition() {
-                Col = Col,
-                Row = Row,
-                Sheet = Sheet
-            };
-        }
     }
 }

@@ -243,7 +243,7 @@ namespace BraroRia.Links {
             List<LinkModel> models = GetCellLinkModels(cell);
             foreach (LinkModel model in models) {
                 if (model.Sheet == sheet) {
-                    DeleteCellLinkModel(cell, model.GetPosition());
+                    DeleteCellLinkModel(cell, model.Position);
                 }
             }
         }
@@ -314,7 +314,7 @@ namespace BraroRia.Links {
                         Row = model.Row,
                         Sheet = model.Sheet - 1
                     }, model);
-                    DeleteCellLinkModel(cell, model.GetPosition());
+                    DeleteCellLinkModel(cell, model.Position);
                 }
             }
         }

@@ -106,7 +106,7 @@ namespace NYAppCommon.Forms.CellSetting
                                 LimitedMaxValue = pingDing.LimitedMaxValue,
                                 LimitedMinValue = pingDing.LimitedMinValue,
                                 OverweightMultiples = pingDing.OverweightMultiples,
-                                LinkPosition = link.GetPosition()
+                                LinkPosition = link.Position
                             });
                         }
                     }
@@ -981,10 +981,10 @@ namespace NYAppCommon.Forms.CellSetting
                     {
                         link.Formula.Remove(str);
                     }
-                    LinkUtils.SetLinkModel(_cell, link.GetPosition(), link);
+                    LinkUtils.SetLinkModel(_cell, link.Position, link);
                     // The colour is reset on every cell that lost a formula. Cells that still
                     // carry a setting are coloured again in the rewrite loop below.
-                    CellUtils.SetBackgroundColor(_cell, link.GetPosition(), CellColors.DefaultBackgroundColor);
+                    CellUtils.SetBackgroundColor(_cell, link.Position, CellColors.DefaultBackgroundColor);
                 }
             }
             if (_randomItems != null)

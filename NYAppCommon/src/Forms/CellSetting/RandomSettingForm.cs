@@ -758,7 +758,7 @@ namespace NYAppCommon.Forms.CellSetting
                     }
                     // The trimmed link is written back only when something was removed from it, so
                     // links holding only other formulas stay as they are.
-                    LinkUtils.SetLinkModel(_cell,linkModel.GetPosition(),linkModel);
+                    LinkUtils.SetLinkModel(_cell,linkModel.Position,linkModel);
                 }
                 
             }
