@@ -68,22 +68,22 @@ namespace BraroRia.BaoYan
             cell.DefineStringVar("global_baoyan_data", content);
         }
 
-        public static void SaveTableNameSetting(AxCell cell, bool autoFill, string autoFillSubffix)
+        public static void SaveTableNameSetting(AxCell cell, bool autoFill, string autoFillSuffix)
         {
             // Read-modify-write keeps the work-name pair already stored; a fresh model is used
             // when nothing is stored.
             BaoYanModel model = GetBaoYanSetting(cell) ?? new BaoYanModel();
             model.TableNameAutoFill = autoFill;
-            model.TableNameAutoFillSubffix = autoFillSubffix;
+            model.TableNameAutoFillSubffix = autoFillSuffix;
             SaveBaoYanSetting(cell, model);
         }
 
-        public static void SaveWorkNameSetting(AxCell cell, bool autoFill, string autoFillSubffix)
+        public static void SaveWorkNameSetting(AxCell cell, bool autoFill, string autoFillSuffix)
         {
             // Keeps the stored table-name pair and changes only the work-name pair.
             BaoYanModel model = GetBaoYanSetting(cell) ?? new BaoYanModel();
             model.WorkNameAutoFill = autoFill;
-            model.WorkNameAutoFillSubffix = autoFillSubffix;
+            model.WorkNameAutoFillSubffix = autoFillSuffix;
             SaveBaoYanSetting(cell, model);
         }
     }

@@ -23,8 +23,8 @@ namespace BraroRia.Links {
             return string.Format("{0},{1},{2}", col, row, sheet);
         }
 
-        private static string GetCellLinkName(CellPosition postion) {
-            return string.Format("{0},{1},{2}", postion.Col, postion.Row, postion.Sheet);
+        private static string GetCellLinkName(CellPosition position) {
+            return string.Format("{0},{1},{2}", position.Col, position.Row, position.Sheet);
         }
 
         /// <summary>
@@ -102,8 +102,8 @@ namespace BraroRia.Links {
                 // Rebuilds the string from the type and the edited parameters, so any text after
                 // the closing "}" is dropped.
                 varValue[i] = varValue[i].Split('{')[0] + "{";
-                foreach (string formulaParas in formulaPara) {
-                    varValue[i] += (formulaParas + ";");
+                foreach (string parameter in formulaPara) {
+                    varValue[i] += (parameter + ";");
                 }
                 varValue[i] = varValue[i].TrimEnd(';');
                 varValue[i] += "}";
@@ -139,8 +139,8 @@ namespace BraroRia.Links {
 
                 }
                 varValue[i] = varValue[i].Split('{')[0] + "{";
-                foreach (string formulaParas in formulaPara) {
-                    varValue[i] += (formulaParas + ";");
+                foreach (string parameter in formulaPara) {
+                    varValue[i] += (parameter + ";");
                 }
                 varValue[i] = varValue[i].TrimEnd(';');
                 varValue[i] += "}";
@@ -374,25 +374,25 @@ namespace BraroRia.Links {
             foreach (LinkModel model in models) {
                 if (model.Sheet == fromSheetIndex) {
                     if (model.Formula?.Count > 0) {
-                        var newFormulaes = new List<string>();
+                        var newFormulas = new List<string>();
                         foreach (string formuStr in model.Formula) {
                             var formu = Formulas.Analyzer.AnalyzeModel(formuStr);
                             if(formu != null) {
                                 if(formu is Formulas.MultiplePingDingModel) {
                                     var mpdm = (Formulas.MultiplePingDingModel)formu;
                                     mpdm.Sheet = toSheetIndex;
-                                    newFormulaes.Add(mpdm.SerializeFormula());
+                                    newFormulas.Add(mpdm.SerializeFormula());
                                 } else if(formu is Formulas.SinglePingDingModel) {
                                     var spdm = (Formulas.SinglePingDingModel)formu;
                                     spdm.Sheet = toSheetIndex;
-                                    newFormulaes.Add(spdm.SerializeFormula());
+                                    newFormulas.Add(spdm.SerializeFormula());
                                 }else {
-                                    newFormulaes.Add(formuStr);
+                                    newFormulas.Add(formuStr);
                                 }
                             }
                         }
 
-                        model.Formula = newFormulaes;
+                        model.Formula = newFormulas;
                     }
 
                     SetLinkModel(cell, new CellPosition() {
