@@ -215,11 +215,11 @@ namespace BraroRia.Formulas
 			return result;
 		}
 
-		public override void Execute(ExecuteParameter parameters1)
+		public override void Execute(ExecuteParameter executeParameters)
 		{
 			// Only a RandomExecuteParameter is accepted; any other parameter type throws
 			// InvalidCastException.
-			RandomExecuteParameter parameters = (RandomExecuteParameter)parameters1;
+			RandomExecuteParameter parameters = (RandomExecuteParameter)executeParameters;
 
 			// Scans the whole sheet named by Sheet, not just the formula's area.
 			int col = parameters.Cell.GetCols(Sheet);

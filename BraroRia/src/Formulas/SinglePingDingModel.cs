@@ -669,9 +669,9 @@ namespace BraroRia.Formulas
 			return string.Format("SinglePingDing{{{0};{1};{2};{3};{4};{5};{6};{7};{8};{9};{10}}}", StartCol, StartRow, EndCol, EndRow, Sheet, AllowMinValue, AllowMaxValue, PassRatePercent, OverweightMultiples, LimitedMinValue, LimitedMaxValue);
 		}
 
-		public override void Execute(ExecuteParameter parameters1)
+		public override void Execute(ExecuteParameter executeParameters)
 		{
-			RandomExecuteParameter parameters = (RandomExecuteParameter)parameters1;
+			RandomExecuteParameter parameters = (RandomExecuteParameter)executeParameters;
 
 			double maxValue = Math.Max(AllowMaxValue, AllowMinValue);
 			double minValue = Math.Min(AllowMaxValue, AllowMinValue);

@@ -203,8 +203,8 @@ namespace BraroRia.Links {
                 return new List<LinkModel>();
             }
             List<LinkModel> result = new List<LinkModel>();
-            foreach (LinkVarInfo var in linkVarInfos) {
-                LinkModel model = GetCellLinkModel(cell, var.Col, var.Row, var.Sheet);
+            foreach (LinkVarInfo varInfo in linkVarInfos) {
+                LinkModel model = GetCellLinkModel(cell, varInfo.Col, varInfo.Row, varInfo.Sheet);
                 if (model != null) {
                     result.Add(model);
                 }

@@ -111,7 +111,7 @@ namespace BraroRia.Utils
             // The first noPassCount values are failures and the rest pass. If passCount is greater
             // than count, every value is a pass.
             var noPassCount = count - passCount;
-            List<double> vs = new List<double>();
+            List<double> values = new List<double>();
             for (int i = 0; i < count; i++)
             {
                 double v;
@@ -148,11 +148,11 @@ namespace BraroRia.Utils
                 {
                     v = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Round(fittingMinValue * scale)), Convert.ToInt32(Math.Floor(fittingMaxValue * scale)) + 1) * 1.0 / scale;
                 }
-                vs.Add(v);
+                values.Add(v);
             }
             // The result still holds exactly noPassCount failing values. Their positions depend on
             // Intermingle.
-            return CollectionUtils.Intermingle(vs);
+            return CollectionUtils.Intermingle(values);
         }
 
         /// <summary>
@@ -168,19 +168,19 @@ namespace BraroRia.Utils
                 return;
             }
             // Index of the last sheet, not the sheet count.
-            var totalSheet = cell.GetTotalSheets() - 1;
-            if (sheet > totalSheet)
+            var lastSheet = cell.GetTotalSheets() - 1;
+            if (sheet > lastSheet)
                 return;
 
             // 清空工作表的关联
             LinkUtils.ClearSheetLink(cell, sheet);
 
             // 以后的都往前面移
-            if (totalSheet > sheet)
+            if (lastSheet > sheet)
             {
                 // Only needed when sheets follow the deleted one. Links of sheets sheet+1 through
-                // totalSheet shift to one index lower.
-                LinkUtils.MoveSheetLinkVarForward(cell, sheet + 1, totalSheet);
+                // lastSheet shift to one index lower.
+                LinkUtils.MoveSheetLinkVarForward(cell, sheet + 1, lastSheet);
             }
 
             // 删除工作表
@@ -227,45 +227,45 @@ namespace BraroRia.Utils
         {
             if (string.IsNullOrEmpty(content))
                 return null;
-            var hasV = false;
-            var t = 0.0;
-            var nEntry = "";
+            var hasNumber = false;
+            var total = 0.0;
+            var numberText = "";
             for (var i = 0; i < content.Length; i++)
             {
                 // A char counts as a digit only if it is one of "0123456789", so full-width digits
                 // and '-' end a run. Negative signs are therefore never read.
                 var index = "0123456789".LastIndexOf(content[i]);
                 if (index != -1 || content[i] == '.')
-                    nEntry = nEntry.Insert(nEntry.Length, content[i].ToString());
+                    numberText = numberText.Insert(numberText.Length, content[i].ToString());
                 else
                 {
-                    if (nEntry != "")
+                    if (numberText != "")
                     {
-                        // hasV becomes true even when the run fails to parse. For example, "1.2.3"
+                        // hasNumber becomes true even when the run fails to parse. For example, "1.2.3"
                         // alone returns 0 rather than null.
-                        hasV = true;
-                        double dEntry;
-                        if (double.TryParse(nEntry, out dEntry))
+                        hasNumber = true;
+                        double number;
+                        if (double.TryParse(numberText, out number))
                         {
-                            t += dEntry;
+                            total += number;
                         }
-                        nEntry = "";
+                        numberText = "";
                     }
                 }
             }
             // Handles a number run that reaches the end of the text.
-            if (nEntry != "")
+            if (numberText != "")
             {
-                hasV = true;
-                double dEntry;
-                if (double.TryParse(nEntry, out dEntry))
+                hasNumber = true;
+                double number;
+                if (double.TryParse(numberText, out number))
                 {
-                    t += dEntry;
+                    total += number;
                 }
-                nEntry = "";
+                numberText = "";
             }
-            if (hasV)
-                return t;
+            if (hasNumber)
+                return total;
             return null;
         }
     }

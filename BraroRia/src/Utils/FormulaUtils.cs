@@ -60,17 +60,17 @@ namespace BraroRia.Utils
                 return false;
             // Expects "sheet&(col,row)". Example: "0&(3,5)" gives sheet 0, col 3, row 5. Each
             // separator is found at its first occurrence.
-            var index1 = text.IndexOf('&');
-            var index2 = text.IndexOf('(');
-            var index3 = text.IndexOf(',');
-            var index4 = text.IndexOf(')');
-            if (index1 == -1 || index2 == -1 || index3 == -1 || index4 == -1)
+            var ampersandIndex = text.IndexOf('&');
+            var leftBracketIndex = text.IndexOf('(');
+            var commaIndex = text.IndexOf(',');
+            var rightBracketIndex = text.IndexOf(')');
+            if (ampersandIndex == -1 || leftBracketIndex == -1 || commaIndex == -1 || rightBracketIndex == -1)
                 return false;
-            if (!int.TryParse(text.CutByIndex(0, index1 - 1), out sheet))
+            if (!int.TryParse(text.CutByIndex(0, ampersandIndex - 1), out sheet))
                 return false;
-            if (!int.TryParse(text.CutByIndex(index2 + 1, index3 - 1), out col))
+            if (!int.TryParse(text.CutByIndex(leftBracketIndex + 1, commaIndex - 1), out col))
                 return false;
-            if (!int.TryParse(text.CutByIndex(index3 + 1, index4 - 1), out row))
+            if (!int.TryParse(text.CutByIndex(commaIndex + 1, rightBracketIndex - 1), out row))
                 return false;
             return true;
         }

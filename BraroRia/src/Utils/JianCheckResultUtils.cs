@@ -90,11 +90,11 @@ namespace BraroRia.Utils
                 var next = FindNextNumber(remainingText);
                 if (next == null)
                     break;
-                var content1 = remainingText.Substring(0, next.Item1);
-                var content2 = remainingText.Substring(next.Item1 + next.Item2.Length);
+                var textBefore = remainingText.Substring(0, next.Item1);
+                var textAfter = remainingText.Substring(next.Item1 + next.Item2.Length);
                 if (tag == FORMAT_HGL)
-                    content2 = content2.TrimStart(new[] { '%' });
-                remainingText = content1 + tag + content2;
+                    textAfter = textAfter.TrimStart(new[] { '%' });
+                remainingText = textBefore + tag + textAfter;
             }
             return remainingText;
         }

@@ -151,21 +151,21 @@ namespace BraroRia.Jians.Ver1 {
         /// Accepts exactly four ";"-separated numbers, e.g. "1;5;0;10" gives start 1, end 5, min 0,
         /// max 10. On any failure all outputs are 0 and the method returns false.
         /// </summary>
-        private static bool SplitRandomString(string random, out double v1, out double v2, out double v3, out double v4) {
+        private static bool SplitRandomString(string random, out double startValue, out double endValue, out double minValue, out double maxValue) {
             string[] splits = (random ?? string.Empty).Split(";".ToCharArray());
             if (splits != null && splits.Length == 4) {
-                if (double.TryParse(splits[0], out v1) &&
-                    double.TryParse(splits[1], out v2) &&
-                    double.TryParse(splits[2], out v3) &&
-                    double.TryParse(splits[3], out v4)) {
+                if (double.TryParse(splits[0], out startValue) &&
+                    double.TryParse(splits[1], out endValue) &&
+                    double.TryParse(splits[2], out minValue) &&
+                    double.TryParse(splits[3], out maxValue)) {
                     return true;
                 }
             }
 
-            v1 = 0;
-            v2 = 0;
-            v3 = 0;
-            v4 = 0;
+            startValue = 0;
+            endValue = 0;
+            minValue = 0;
+            maxValue = 0;
             return false;
         }
 
@@ -237,16 +237,16 @@ namespace BraroRia.Jians.Ver1 {
             // Keyed by item name; the value is true for a main item and false for a general one.
             // The first attribute seen for a name wins, and later duplicates are ignored.
             Dictionary<string, bool> projectKeys = new Dictionary<string, bool>();
-            foreach (VarInfo var in listVar) {
-                if (var.Type != VarType.String) {
+            foreach (VarInfo varInfo in listVar) {
+                if (varInfo.Type != VarType.String) {
                     continue;
                 }
 
-                CellPosition position = CellUtils.GetCellPositionByCellVar(cell, var.Name);
+                CellPosition position = CellUtils.GetCellPositionByCellVar(cell, varInfo.Name);
                 if (position == null) {
                     continue;
                 }
-                if (!TrySplitVarName(var.Name, out string name, out string attribute)) {
+                if (!TrySplitVarName(varInfo.Name, out string name, out string attribute)) {
                     continue;
                 }
                 if (string.IsNullOrEmpty(name)) {
@@ -298,11 +298,11 @@ namespace BraroRia.Jians.Ver1 {
 
                 // Looks for variables named "最小抽样数量[key]", whose attribute is this item's name.
                 // Only their AMultiplyB formula sets the check amount.
-                foreach (VarInfo var in listVar) {
-                    if (var.Type != VarType.String) {
+                foreach (VarInfo varInfo in listVar) {
+                    if (varInfo.Type != VarType.String) {
                         continue;
                     }
-                    if (!TrySplitVarName(var.Name, out string name, out string attr)) {
+                    if (!TrySplitVarName(varInfo.Name, out string name, out string attr)) {
                         continue;
                     }
                     if (string.IsNullOrEmpty(name)) {
@@ -313,7 +313,7 @@ namespace BraroRia.Jians.Ver1 {
                         continue;
                     }
 
-                    CellPosition position = CellUtils.GetCellPositionByCellVar(cell, var.Name);
+                    CellPosition position = CellUtils.GetCellPositionByCellVar(cell, varInfo.Name);
                     if (position == null) {
                         continue;
                     }
