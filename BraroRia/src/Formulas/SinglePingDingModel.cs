@@ -820,7 +820,7 @@ namespace BraroRia.Formulas
 			{
 				var pos = positions[iPos];
 				var number = randomResult[iPos];
-				parameters.Cell.SetCellDouble(pos.Col, pos.Row, pos.Sheet, Convert.ToDouble(number));
+				parameters.Cell.SetCellDouble(pos.Col, pos.Row, pos.Sheet, number);
 			}
 
 			//重绘区域样式

@@ -23,7 +23,7 @@ namespace BraroRia.Formulas
 			var list = GetMZJDZList(parameters.Cell);
 			// The count is taken from GetMZJDZList; zero values write null rather than 0.
 			var countNumber = list.Length;
-			double? totalValue = countNumber > 0 ? (double?)(((double)countNumber)) : null;
+			double? totalValue = countNumber > 0 ? (double?)countNumber : null;
 
 			WriteResult(parameters.Cell, parameters.Col, parameters.Row, totalValue);
 		}

@@ -47,7 +47,7 @@ namespace BraroRia.Utils
             // 100.
             var digs = Math.Max(Math.Max(GetDigLength(fittingMinValue), GetDigLength(fittingMaxValue)), minUseDigits);
             double v;
-            var scale = Convert.ToDouble(Math.Pow(10, digs));
+            var scale = Math.Pow(10, digs);
             if (!pass)
             {
                 // sign true means the failing value goes above the fitting range, false means
@@ -117,7 +117,7 @@ namespace BraroRia.Utils
                 double v;
                 // Recomputed on every pass of the loop, but the value is the same each time
                 // because digs does not change.
-                var scale = Convert.ToDouble(Math.Pow(10, digs));
+                var scale = Math.Pow(10, digs);
                 if (i < noPassCount)
                 {
                     var sign = false;

@@ -31,8 +31,7 @@ namespace BraroRia.Utils
                 new XTuple<int, string>(content.IndexOf(FORMAT_BHGS, startIndex), FORMAT_BHGS),
                 new XTuple<int, string>(content.IndexOf(FORMAT_HGL, startIndex), FORMAT_HGL),
             };
-            var posMap = tags.FindAll(m => m.Item1 >= 0).OrderByAsc(m => m.Item1);
-            return posMap.FirstOrDefault();
+            return tags.FindAll(m => m.Item1 >= 0).OrderByAsc(m => m.Item1).FirstOrDefault();
         }
 
         /// <summary>
