@@ -222,11 +222,11 @@ namespace BraroRia.Formulas
 			RandomExecuteParameter parameters = (RandomExecuteParameter)executeParameters;
 
 			// Scans the whole sheet named by Sheet, not just the formula's area.
-			int col = parameters.Cell.GetCols(Sheet);
-			int row = parameters.Cell.GetRows(Sheet);
-			for (int iCol = 0; iCol < col; iCol++)
+			int colCount = parameters.Cell.GetCols(Sheet);
+			int rowCount = parameters.Cell.GetRows(Sheet);
+			for (int iCol = 0; iCol < colCount; iCol++)
 			{
-				for (int iRow = 0; iRow < row; iRow++)
+				for (int iRow = 0; iRow < rowCount; iRow++)
 				{
 					if (CellUtils.GetCellType(parameters.Cell, iCol, iRow, Sheet) == CellType.CheckBox)
 					{

@@ -35,8 +35,8 @@ namespace BraroRia.Links {
             string varNameOut = null;
             int varTypeOut = 0;
             if (cell.EnumVar(varIndex, ref varNameOut, ref varTypeOut)) {
-                VarType varTypeE = EnumUtils.Parse<VarType>(varTypeOut);
-                if (varTypeE == VarType.String) {
+                VarType varType = EnumUtils.Parse<VarType>(varTypeOut);
+                if (varType == VarType.String) {
                     string[] vars = varNameOut.Split(',');
                     if (vars != null && vars.Length == 3) {
                         int col, row, sheet;
@@ -44,7 +44,7 @@ namespace BraroRia.Links {
                             && int.TryParse(vars[1], out row)
                             && int.TryParse(vars[2], out sheet)) {
                             return new LinkVarInfo() {
-                                Type = varTypeE,
+                                Type = varType,
                                 Col = col,
                                 Row = row,
                                 Sheet = sheet
@@ -375,19 +375,19 @@ namespace BraroRia.Links {
                 if (model.Sheet == fromSheetIndex) {
                     if (model.Formula?.Count > 0) {
                         var newFormulas = new List<string>();
-                        foreach (string formuStr in model.Formula) {
-                            var formu = Formulas.Analyzer.AnalyzeModel(formuStr);
-                            if(formu != null) {
-                                if(formu is Formulas.MultiplePingDingModel) {
-                                    var mpdm = (Formulas.MultiplePingDingModel)formu;
+                        foreach (string formulaText in model.Formula) {
+                            var formula = Formulas.Analyzer.AnalyzeModel(formulaText);
+                            if(formula != null) {
+                                if(formula is Formulas.MultiplePingDingModel) {
+                                    var mpdm = (Formulas.MultiplePingDingModel)formula;
                                     mpdm.Sheet = toSheetIndex;
                                     newFormulas.Add(mpdm.SerializeFormula());
-                                } else if(formu is Formulas.SinglePingDingModel) {
-                                    var spdm = (Formulas.SinglePingDingModel)formu;
+                                } else if(formula is Formulas.SinglePingDingModel) {
+                                    var spdm = (Formulas.SinglePingDingModel)formula;
                                     spdm.Sheet = toSheetIndex;
                                     newFormulas.Add(spdm.SerializeFormula());
                                 }else {
-                                    newFormulas.Add(formuStr);
+                                    newFormulas.Add(formulaText);
                                 }
                             }
                         }
