@@ -594,15 +594,15 @@ namespace NYEM2.Tests
         }
 
         [Fact]
-        public void AnayleCapacityAmountAndUnit_PartsAmountsUnits()
+        public void AnalyzeCapacityAmountAndUnit_PartsAmountsUnits()
         {
-            var parts = JianUtils.AnayleCapacityAmountAndUnit("梁20m³，板5.5m²;1#楼 3");
+            var parts = JianUtils.AnalyzeCapacityAmountAndUnit("梁20m³，板5.5m²;1#楼 3");
             Assert.Equal(new[] { "梁", "板", "1#楼" }, parts.Select(p => p.Key));
             Assert.Equal(new[] { 20, 5.5, 3 }, parts.Select(p => p.Value.Item1));
             Assert.Equal(new[] { "m³", "m²", "" }, parts.Select(p => p.Value.Item2));
-            Assert.Equal("", JianUtils.AnayleCapacityAmountAndUnit("100m").Single().Key);
-            Assert.Null(JianUtils.AnayleCapacityAmountAndUnit("全部"));
-            Assert.Null(JianUtils.AnayleCapacityAmountAndUnit(" "));
+            Assert.Equal("", JianUtils.AnalyzeCapacityAmountAndUnit("100m").Single().Key);
+            Assert.Null(JianUtils.AnalyzeCapacityAmountAndUnit("全部"));
+            Assert.Null(JianUtils.AnalyzeCapacityAmountAndUnit(" "));
         }
 
         [Fact]
@@ -612,7 +612,7 @@ namespace NYEM2.Tests
             Assert.Equal("AMultiplyB", type);
             Assert.True(FormulaUtils.SplitPosition(ps[0], out var sheet, out var col, out var row));
             Assert.Equal(new[] { 0, 3, 5 }, new[] { sheet, col, row });
-            Assert.True(FormulaUtils.SplitMutipleAndMinValue(ps[1], out var multiple, out var min));
+            Assert.True(FormulaUtils.SplitMultipleAndMinValue(ps[1], out var multiple, out var min));
             Assert.Equal(new[] { 2d, 5d }, new[] { multiple, min });
             Assert.False(FormulaUtils.SplitTypeAndParameters("{1;2}", out _, out _));
 

@@ -215,18 +215,18 @@ namespace BraroRia.Formulas
 			return result;
 		}
 
-		public override void Execute(ExecuteParameter parameters1)
+		public override void Execute(ExecuteParameter executeParameters)
 		{
 			// Only a RandomExecuteParameter is accepted; any other parameter type throws
 			// InvalidCastException.
-			RandomExecuteParameter parameters = (RandomExecuteParameter)parameters1;
+			RandomExecuteParameter parameters = (RandomExecuteParameter)executeParameters;
 
 			// Scans the whole sheet named by Sheet, not just the formula's area.
-			int col = parameters.Cell.GetCols(Sheet);
-			int row = parameters.Cell.GetRows(Sheet);
-			for (int iCol = 0; iCol < col; iCol++)
+			int colCount = parameters.Cell.GetCols(Sheet);
+			int rowCount = parameters.Cell.GetRows(Sheet);
+			for (int iCol = 0; iCol < colCount; iCol++)
 			{
-				for (int iRow = 0; iRow < row; iRow++)
+				for (int iRow = 0; iRow < rowCount; iRow++)
 				{
 					if (CellUtils.GetCellType(parameters.Cell, iCol, iRow, Sheet) == CellType.CheckBox)
 					{

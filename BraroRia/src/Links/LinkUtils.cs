@@ -23,8 +23,8 @@ namespace BraroRia.Links {
             return string.Format("{0},{1},{2}", col, row, sheet);
         }
 
-        private static string GetCellLinkName(CellPosition postion) {
-            return string.Format("{0},{1},{2}", postion.Col, postion.Row, postion.Sheet);
+        private static string GetCellLinkName(CellPosition position) {
+            return string.Format("{0},{1},{2}", position.Col, position.Row, position.Sheet);
         }
 
         /// <summary>
@@ -35,8 +35,8 @@ namespace BraroRia.Links {
             string varNameOut = null;
             int varTypeOut = 0;
             if (cell.EnumVar(varIndex, ref varNameOut, ref varTypeOut)) {
-                VarType varTypeE = EnumUtils.Parse<VarType>(varTypeOut);
-                if (varTypeE == VarType.String) {
+                VarType varType = EnumUtils.Parse<VarType>(varTypeOut);
+                if (varType == VarType.String) {
                     string[] vars = varNameOut.Split(',');
                     if (vars != null && vars.Length == 3) {
                         int col, row, sheet;
@@ -44,7 +44,7 @@ namespace BraroRia.Links {
                             && int.TryParse(vars[1], out row)
                             && int.TryParse(vars[2], out sheet)) {
                             return new LinkVarInfo() {
-                                Type = varTypeE,
+                                Type = varType,
                                 Col = col,
                                 Row = row,
                                 Sheet = sheet
@@ -102,8 +102,8 @@ namespace BraroRia.Links {
                 // Rebuilds the string from the type and the edited parameters, so any text after
                 // the closing "}" is dropped.
                 varValue[i] = varValue[i].Split('{')[0] + "{";
-                foreach (string formulaParas in formulaPara) {
-                    varValue[i] += (formulaParas + ";");
+                foreach (string parameter in formulaPara) {
+                    varValue[i] += (parameter + ";");
                 }
                 varValue[i] = varValue[i].TrimEnd(';');
                 varValue[i] += "}";
@@ -139,8 +139,8 @@ namespace BraroRia.Links {
 
                 }
                 varValue[i] = varValue[i].Split('{')[0] + "{";
-                foreach (string formulaParas in formulaPara) {
-                    varValue[i] += (formulaParas + ";");
+                foreach (string parameter in formulaPara) {
+                    varValue[i] += (parameter + ";");
                 }
                 varValue[i] = varValue[i].TrimEnd(';');
                 varValue[i] += "}";
@@ -203,8 +203,8 @@ namespace BraroRia.Links {
                 return new List<LinkModel>();
             }
             List<LinkModel> result = new List<LinkModel>();
-            foreach (LinkVarInfo var in linkVarInfos) {
-                LinkModel model = GetCellLinkModel(cell, var.Col, var.Row, var.Sheet);
+            foreach (LinkVarInfo varInfo in linkVarInfos) {
+                LinkModel model = GetCellLinkModel(cell, varInfo.Col, varInfo.Row, varInfo.Sheet);
                 if (model != null) {
                     result.Add(model);
                 }
@@ -243,7 +243,7 @@ namespace BraroRia.Links {
             List<LinkModel> models = GetCellLinkModels(cell);
             foreach (LinkModel model in models) {
                 if (model.Sheet == sheet) {
-                    DeleteCellLinkModel(cell, model.GetPosition());
+                    DeleteCellLinkModel(cell, model.Position);
                 }
             }
         }
@@ -314,7 +314,7 @@ namespace BraroRia.Links {
                         Row = model.Row,
                         Sheet = model.Sheet - 1
                     }, model);
-                    DeleteCellLinkModel(cell, model.GetPosition());
+                    DeleteCellLinkModel(cell, model.Position);
                 }
             }
         }
@@ -374,25 +374,25 @@ namespace BraroRia.Links {
             foreach (LinkModel model in models) {
                 if (model.Sheet == fromSheetIndex) {
                     if (model.Formula?.Count > 0) {
-                        var newFormulaes = new List<string>();
-                        foreach (string formuStr in model.Formula) {
-                            var formu = Formulas.Analyzer.AnalyzeModel(formuStr);
-                            if(formu != null) {
-                                if(formu is Formulas.MultiplePingDingModel) {
-                                    var mpdm = (Formulas.MultiplePingDingModel)formu;
+                        var newFormulas = new List<string>();
+                        foreach (string formulaText in model.Formula) {
+                            var formula = Formulas.Analyzer.AnalyzeModel(formulaText);
+                            if(formula != null) {
+                                if(formula is Formulas.MultiplePingDingModel) {
+                                    var mpdm = (Formulas.MultiplePingDingModel)formula;
                                     mpdm.Sheet = toSheetIndex;
-                                    newFormulaes.Add(mpdm.SerializeFormula());
-                                } else if(formu is Formulas.SinglePingDingModel) {
-                                    var spdm = (Formulas.SinglePingDingModel)formu;
+                                    newFormulas.Add(mpdm.SerializeFormula());
+                                } else if(formula is Formulas.SinglePingDingModel) {
+                                    var spdm = (Formulas.SinglePingDingModel)formula;
                                     spdm.Sheet = toSheetIndex;
-                                    newFormulaes.Add(spdm.SerializeFormula());
+                                    newFormulas.Add(spdm.SerializeFormula());
                                 }else {
-                                    newFormulaes.Add(formuStr);
+                                    newFormulas.Add(formulaText);
                                 }
                             }
                         }
 
-                        model.Formula = newFormulaes;
+                        model.Formula = newFormulas;
                     }
 
                     SetLinkModel(cell, new CellPosition() {
