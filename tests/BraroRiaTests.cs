@@ -409,7 +409,7 @@ namespace NYEM2.Tests
             byte[] saved = null;
             Bus().Send(new CapationUpdateCommand
             {
-                Cell = new AxCell(), XiangCellContent = summary.GetContent(), CheckContinuteFunc = () => true, JianCheckRecordFormat = "共{总数}点",
+                Cell = new AxCell(), XiangCellContent = summary.GetContent(), CheckContinueFunc = () => true, JianCheckRecordFormat = "共{总数}点",
                 GetJianListFunc = () => new List<CapationUpdateCommand.JianModel>
                 {
                     new CapationUpdateCommand.JianModel { Name = "一层", FbfxName = "钢筋", GetCellContentFunc = lot.GetContent, SaveCellContentAction = b => saved = b },
@@ -492,7 +492,7 @@ namespace NYEM2.Tests
             {
                 Cell = new AxCell(), ProjectInfoCellContent = info.GetContent(), YuanCellContent = template.GetContent(), YuanName = "其他原始记录",
                 AutoFillRandom = true, JianCheckRecordFormatContent = "共{总数}点，合格{合格数}点",
-                CapacityAndPartes = withParts ? new Dictionary<string, string[]> { [""] = new[] { "A轴", "B 轴", "C轴" } } : null,
+                CapacityAndParts = withParts ? new Dictionary<string, string[]> { [""] = new[] { "A轴", "B 轴", "C轴" } } : null,
             };
             Bus().Send(command);
             return CellUtils.CreateCell(command.ReturnCellContent);

@@ -156,7 +156,7 @@ namespace BraroRia.Handlers
 
             // The continue check is polled before any batch is written and again before each
             // batch.
-            var isContinue = command.CheckContinuteFunc();
+            var isContinue = command.CheckContinueFunc();
             if (!isContinue)
             {
                 return;
@@ -184,7 +184,7 @@ namespace BraroRia.Handlers
 
             for (var i = 0; i < jianModels.Count; i++)
             {
-                isContinue = command.CheckContinuteFunc();
+                isContinue = command.CheckContinueFunc();
                 if (!isContinue)
                 {
                     return;

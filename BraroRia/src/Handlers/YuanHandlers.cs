@@ -98,7 +98,7 @@ namespace BraroRia.Handlers
 
             // Spaces are cleared in place in the caller's arrays, so the command's own data
             // changes too.
-            var inputPartAxises = command.CapacityAndPartes;
+            var inputPartAxises = command.CapacityAndParts;
             if (inputPartAxises?.Count > 0)
             {
                 foreach (var three in inputPartAxises)

@@ -31,7 +31,7 @@ namespace BraroRia.Commands.Others
         /// <summary>
         /// 检查连续判定是否满足的委托
         /// </summary>
-        public XFunc<bool> CheckContinuteFunc { get; set; }
+        public XFunc<bool> CheckContinueFunc { get; set; }
 
         /// <summary>
         /// Read and write are exposed as delegates, so this model never holds the content itself.

@@ -53,7 +53,7 @@ namespace BraroRia.Commands.Yuans
         /// Keyed by string, each key mapping to an array of strings. A dictionary holds one entry
         /// per key, so repeated keys cannot be stored.
         /// </summary>
-        public Dictionary<string, string[]> CapacityAndPartes { get; set; }
+        public Dictionary<string, string[]> CapacityAndParts { get; set; }
 
         /// <summary>
         /// 施工原始记录表名称
