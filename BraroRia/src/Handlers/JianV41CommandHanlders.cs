@@ -91,7 +91,7 @@ namespace BraroRia.Handlers
         /// duplicate keys the first one wins. Returns null when the text cannot be parsed, so
         /// callers must test for null as well as for an empty result.
         /// </summary>
-        private static Dictionary<string, double> AnayleCapacity(string capacityText)
+        private static Dictionary<string, double> AnalyzeCapacity(string capacityText)
         {
             var amounts = JianUtils.AnayleCapacityAmountAndUnit(capacityText);
             if (amounts != null)
@@ -132,7 +132,7 @@ namespace BraroRia.Handlers
                 return;
             }
 
-            var capacityAmounts = AnayleCapacity(capacityText);
+            var capacityAmounts = AnalyzeCapacity(capacityText);
             if (capacityAmounts == null || capacityAmounts.Count==0)
             {
                 return;
@@ -312,16 +312,16 @@ namespace BraroRia.Handlers
                                             totalValue += partAmountSetting.Value.Amount.Value;
                                             break;
                                         case AmountSettingType.Multiple:
-                                            double parAmount = partAmountSetting.Value.Multiple.Value * capacityAmounts[partAmountSetting.Key];
-                                            if (partAmountSetting.Value.MinAmount.HasValue && parAmount < partAmountSetting.Value.MinAmount.Value)
+                                            double partAmount = partAmountSetting.Value.Multiple.Value * capacityAmounts[partAmountSetting.Key];
+                                            if (partAmountSetting.Value.MinAmount.HasValue && partAmount < partAmountSetting.Value.MinAmount.Value)
                                             {
-                                                parAmount = partAmountSetting.Value.MinAmount.Value;
+                                                partAmount = partAmountSetting.Value.MinAmount.Value;
                                             }
-                                            totalValue += parAmount;
+                                            totalValue += partAmount;
                                             break;
                                         case AmountSettingType.Tally:
-                                            int parTallyAmount = GetTallyAmount(capacityAmounts[partAmountSetting.Key]);
-                                            totalValue += parTallyAmount;
+                                            int partTallyAmount = GetTallyAmount(capacityAmounts[partAmountSetting.Key]);
+                                            totalValue += partTallyAmount;
                                             break;
                                         default:
                                             throw new ArgumentOutOfRangeException(nameof(AmountSetting.Type));
@@ -486,16 +486,16 @@ namespace BraroRia.Handlers
 
                                 // Each part is rounded up on its own before summing. Example:
                                 // parts at 2.5 and 3.2 give 3 + 4 = 7, not ceiling(5.7) = 6.
-                                int parCalculateInt = Convert.ToInt32(Math.Ceiling(partCalculateValue));
+                                int partCalculateInt = Convert.ToInt32(Math.Ceiling(partCalculateValue));
                                 if (checkAmount.PartAmount.ContainsKey(partKey))
                                 {
-                                    checkAmount.PartAmount[partKey] = parCalculateInt;
+                                    checkAmount.PartAmount[partKey] = partCalculateInt;
                                 }
                                 else
                                 {
-                                    checkAmount.PartAmount.Add(partKey, parCalculateInt);
+                                    checkAmount.PartAmount.Add(partKey, partCalculateInt);
                                 }
-                                calculateInt += parCalculateInt;
+                                calculateInt += partCalculateInt;
                             }
 
                             minCheckText = calculateInt.ToString();
@@ -564,7 +564,7 @@ namespace BraroRia.Handlers
         }
 
 
-        private static bool CheckPositionHasContext(AxCell cell, CellPosition position)
+        private static bool CheckPositionHasContent(AxCell cell, CellPosition position)
         {
             if (position != null)
             {
@@ -607,24 +607,24 @@ namespace BraroRia.Handlers
                 return;
             }
 
-            bool hasContext = false;
+            bool hasContent = false;
             foreach (var project in jianV4.Projects)
             {
-                if (CheckPositionHasContext(cell, project.TotalPosition))
+                if (CheckPositionHasContent(cell, project.TotalPosition))
                 {
-                    hasContext = true;
+                    hasContent = true;
                     break;
                 }
-                if (CheckPositionHasContext(cell, project.MinCheckAmountPosition))
+                if (CheckPositionHasContent(cell, project.MinCheckAmountPosition))
                 {
-                    hasContext = true;
+                    hasContent = true;
                     break;
                 }
             }
             BuildRange range;
-            if (hasContext)
+            if (hasContent)
             {
-                var caps = AnayleCapacity(capacityText);
+                var caps = AnalyzeCapacity(capacityText);
                 if (caps != null && (caps.Count>1 || (caps.Count==1 && !caps.ContainsKey(string.Empty))))
                 {
                     //与过去的数据不匹配，需要替换

@@ -128,13 +128,13 @@ namespace BraroRia.Handlers
                 var bg = CellColors.AreaLinkBackgroundColor;
                 // Trailing "\n" is trimmed before "\r", so data ending "\r\n" loses both; the "[]"
                 // suffix makes the name an area variable, for example "XH\r\n" becomes "XH[]".
-                var virName = tag.Data?.TrimEnd('\n')?.TrimEnd('\r') + "[]";
+                var varName = tag.Data?.TrimEnd('\n')?.TrimEnd('\r') + "[]";
                 foreach (var cellPosition in cellPositions)
                 {
                     CellUtils.SetBackgroundColor(cell, cellPosition, bg);
                     // The same whole-area variable is defined again for every cell, so it ends up
                     // defined over the full command area.
-                    CellUtils.DefineAreaVar(cell, virName, command.Area);
+                    CellUtils.DefineAreaVar(cell, varName, command.Area);
                 }
             }
             else if (tag.Type == LinkNodeType.Formula)

@@ -98,19 +98,19 @@ namespace BraroRia.Handlers
 
             // Spaces are cleared in place in the caller's arrays, so the command's own data
             // changes too.
-            var inputPartAxises = command.CapacityAndParts;
-            if (inputPartAxises?.Count > 0)
+            var inputPartAxes = command.CapacityAndParts;
+            if (inputPartAxes?.Count > 0)
             {
-                foreach (var three in inputPartAxises)
+                foreach (var partAxis in inputPartAxes)
                 {
-                    if (three.Value?.Length > 0)
+                    if (partAxis.Value?.Length > 0)
                     {
-                        for (var i = 0; i < three.Value.Length; i++)
+                        for (var i = 0; i < partAxis.Value.Length; i++)
                         {
-                            var input = three.Value[i];
+                            var input = partAxis.Value[i];
                             if (!string.IsNullOrEmpty(input))
                             {
-                                three.Value[i] = input.ClearSpaceAndMore();
+                                partAxis.Value[i] = input.ClearSpaceAndMore();
                             }
                         }
                     }
@@ -125,7 +125,7 @@ namespace BraroRia.Handlers
                                                           AutoFillRandom                     = command.AutoFillRandom,
                                                           CheckRecordFormatContent           = command.JianCheckRecordFormatContent,
                                                           InfoSortNo                         = command.ProjectInfoSortNo,
-                                                          PartAxises                         = inputPartAxises,
+                                                          PartAxes                           = inputPartAxes,
                                                           YuanCode                           = command.YuanName,
                                                           RandomLess2Precision               = command.Less2RandomDecimalDigits,
                                                           RandomPrecision                    = command.RandomDecimalDigits,
@@ -270,7 +270,7 @@ namespace BraroRia.Handlers
                     _jianData = JianDataUtils.GetJianData(cell);
                 }
 
-                _yuanProjects = ExtractYuanProject(cell, initData.CheckRecordFormatContent, initData.PartAxises,
+                _yuanProjects = ExtractYuanProject(cell, initData.CheckRecordFormatContent, initData.PartAxes,
                                                    initData.RandomLess2Precision, initData.RandomPrecision,
                                                    initData.AutoFillRandom);
                 _ysyjContent = GetYsyjContent(cell);
@@ -329,7 +329,7 @@ namespace BraroRia.Handlers
                 }
             }
 
-            private List<string> AnayleJianCapacityFilledParts(string capacityText)
+            private List<string> AnalyzeJianCapacityFilledParts(string capacityText)
             {
                 var capacities = JianUtils.AnayleCapacityAmountAndUnit(capacityText);
                 if (capacities == null)
@@ -367,7 +367,7 @@ namespace BraroRia.Handlers
             }
 
             private List<ProjectModel> ExtractYuanProject(AxCELL50Lib.AxCell cell, string checkRecordFormatContent,
-                                                          Dictionary<string, string[]> inputPartAxises,
+                                                          Dictionary<string, string[]> inputPartAxes,
                                                           int randomLess2Precision, int randomPrecision,
                                                           bool autoFillRandom)
             {
@@ -380,7 +380,7 @@ namespace BraroRia.Handlers
                     return projects;
                 }
 
-                var filledParts = AnayleJianCapacityFilledParts(cell.GetCellString(Jian.CapacityPosition));
+                var filledParts = AnalyzeJianCapacityFilledParts(cell.GetCellString(Jian.CapacityPosition));
                 // When no capacity parts parse, a single empty part name stands in. When named
                 // parts exist, the empty one is dropped so it does not take up a share of the
                 // items.
@@ -462,12 +462,12 @@ namespace BraroRia.Handlers
 
                     // This dictionary is rebuilt for each project from the shuffled input, so the
                     // axes handed out to one project do not use up those of the next.
-                    var partAxises = new Dictionary<string, List<string>>();
-                    foreach (var partAxis in inputPartAxises ?? new Dictionary<string, string[]>())
+                    var partAxes = new Dictionary<string, List<string>>();
+                    foreach (var partAxis in inputPartAxes ?? new Dictionary<string, string[]>())
                     {
                         if (partAxis.Value?.Length > 0)
                         {
-                            partAxises.Add(partAxis.Key, CollectionUtils.Intermingle(new List<string>(partAxis.Value)));
+                            partAxes.Add(partAxis.Key, CollectionUtils.Intermingle(new List<string>(partAxis.Value)));
                         }
                     }
 
@@ -497,10 +497,10 @@ namespace BraroRia.Handlers
                         var partCounts = new List<XKeyValuePair<string, int>>();
                         foreach (var part in settingParts)
                         {
-                            var axises = CollectionUtils.GetDictionaryValue(partAxises, part);
-                            if (axises?.Count > 0)
+                            var axes = CollectionUtils.GetDictionaryValue(partAxes, part);
+                            if (axes?.Count > 0)
                             {
-                                partCounts.Add(new XKeyValuePair<string, int>(part, axises.Count));
+                                partCounts.Add(new XKeyValuePair<string, int>(part, axes.Count));
                             }
                         }
 
@@ -585,11 +585,11 @@ namespace BraroRia.Handlers
                     // axes, or an item has no part, Axis stays null.
                     for (var i = 0; i < partItems.Count; i++)
                     {
-                        var axises = CollectionUtils.GetDictionaryValue(partAxises, partItems[i].Part);
-                        if (axises?.Count > 0)
+                        var axes = CollectionUtils.GetDictionaryValue(partAxes, partItems[i].Part);
+                        if (axes?.Count > 0)
                         {
-                            partItems[i].Axis = axises[0];
-                            axises.RemoveAt(0);
+                            partItems[i].Axis = axes[0];
+                            axes.RemoveAt(0);
                         }
                     }
 
@@ -781,7 +781,7 @@ namespace BraroRia.Handlers
 
                 public byte[] InfoCellContent { get; set; }
 
-                public Dictionary<string, string[]> PartAxises { get; set; }
+                public Dictionary<string, string[]> PartAxes { get; set; }
 
                 public string CheckRecordFormatContent { get; set; }
 
@@ -977,7 +977,7 @@ namespace BraroRia.Handlers
 
                 if (_jianNumberCellPositions?.Count > 0)
                 {
-                    var jianNumberCotent = JianTableNumber;
+                    var jianNumberContent = JianTableNumber;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _jianNumberCellPositions)
@@ -987,7 +987,7 @@ namespace BraroRia.Handlers
                                                                   Col   = p.Col,
                                                                   Row   = p.Row,
                                                                   Sheet = i,
-                                                          }, jianNumberCotent);
+                                                          }, jianNumberContent);
                         }
                     }
                 }
@@ -1270,13 +1270,13 @@ namespace BraroRia.Handlers
             {
                 AxCELL50Lib.AxCell cell = itemEnvironment.Cell;
                 var rowIndex = itemEnvironment.CurrentPageRowIndex;
-                var columnIndex1 = itemEnvironment.CurrentPageIndex;
+                var pageIndex = itemEnvironment.CurrentPageIndex;
 
                 var bhCellPositions = _bhCellPositions;
                 if (bhCellPositions.Count > 0)
                 {
                     CellPosition bhCellPosition = bhCellPositions[rowIndex];
-                    bhCellPosition.Sheet = columnIndex1;
+                    bhCellPosition.Sheet = pageIndex;
                     string number;
                     // The same-as-above handling applies only below the first row of a page, so a
                     // row carried onto a new page shows its number again.
@@ -1315,7 +1315,7 @@ namespace BraroRia.Handlers
                 if (xmCellPositions.Count > 0)
                 {
                     CellPosition projectCellPosition = xmCellPositions[rowIndex];
-                    projectCellPosition.Sheet = columnIndex1;
+                    projectCellPosition.Sheet = pageIndex;
                     string name;
                     if (rowIndex > 0 && writeItem.SameAsAbove)
                     {
@@ -1350,7 +1350,7 @@ namespace BraroRia.Handlers
                 if (bwCellPositions.Count > 0)
                 {
                     CellPosition partCellPosition = bwCellPositions[rowIndex];
-                    partCellPosition.Sheet = columnIndex1;
+                    partCellPosition.Sheet = pageIndex;
                     // Rows always get at least one record, so FirstOrDefault is non-null here.
                     cell.SetCellString(partCellPosition, writeItem.Records.FirstOrDefault().Part);
                 }
@@ -1359,7 +1359,7 @@ namespace BraroRia.Handlers
                 if (resultCellPositions.Count> 0)
                 {
                     CellPosition resultCellPosition = resultCellPositions[rowIndex];
-                    resultCellPosition.Sheet = columnIndex1;
+                    resultCellPosition.Sheet = pageIndex;
 
 
                     // A split row spreads its records over the unmerged result cells. Every row's
@@ -1510,7 +1510,7 @@ namespace BraroRia.Handlers
 
                 if (_jianNumberCellPositions?.Count > 0)
                 {
-                    var jianNumberCotent = JianTableNumber;
+                    var jianNumberContent = JianTableNumber;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _jianNumberCellPositions)
@@ -1520,14 +1520,14 @@ namespace BraroRia.Handlers
                                                                   Col = p.Col,
                                                                   Row = p.Row,
                                                                   Sheet = i,
-                                                          }, jianNumberCotent);
+                                                          }, jianNumberContent);
                         }
                     }
                 }
 
                 if (_jianNumber2CellPositions?.Count > 0)
                 {
-                    var jianNumber2Cotent = JianNumberPrefix2;
+                    var jianNumber2Content = JianNumberPrefix2;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _jianNumber2CellPositions)
@@ -1537,14 +1537,14 @@ namespace BraroRia.Handlers
                                                                   Col = p.Col,
                                                                   Row = p.Row,
                                                                   Sheet = i,
-                                                          }, jianNumber2Cotent);
+                                                          }, jianNumber2Content);
                         }
                     }
                 }
 
                 if (_jianNumber4CellPositions?.Count > 0)
                 {
-                    var jianNumber2Cotent = JianNumberPrefix4;
+                    var jianNumber4Content = JianNumberPrefix4;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _jianNumber4CellPositions)
@@ -1554,14 +1554,14 @@ namespace BraroRia.Handlers
                                                                   Col = p.Col,
                                                                   Row = p.Row,
                                                                   Sheet = i,
-                                                          }, jianNumber2Cotent);
+                                                          }, jianNumber4Content);
                         }
                     }
                 }
 
                 if (_buNameCellPositions?.Count > 0)
                 {
-                    var buNameCotent = BuName;
+                    var buNameContent = BuName;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _buNameCellPositions)
@@ -1571,14 +1571,14 @@ namespace BraroRia.Handlers
                                                                   Col = p.Col,
                                                                   Row = p.Row,
                                                                   Sheet = i,
-                                                          },buNameCotent);
+                                                          },buNameContent);
                         }
                     }
                 }
 
                 if (_ziNameCellPositions?.Count > 0)
                 {
-                    var ziNameCotent = ZiName;
+                    var ziNameContent = ZiName;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _ziNameCellPositions)
@@ -1588,14 +1588,14 @@ namespace BraroRia.Handlers
                                                                   Col = p.Col,
                                                                   Row = p.Row,
                                                                   Sheet = i,
-                                                          }, ziNameCotent);
+                                                          }, ziNameContent);
                         }
                     }
                 }
 
                 if (_xiangNameCellPositions?.Count > 0)
                 {
-                    var xiangNameCotent = XiangName;
+                    var xiangNameContent = XiangName;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _xiangNameCellPositions)
@@ -1605,14 +1605,14 @@ namespace BraroRia.Handlers
                                                                   Col = p.Col,
                                                                   Row = p.Row,
                                                                   Sheet = i,
-                                                          }, xiangNameCotent);
+                                                          }, xiangNameContent);
                         }
                     }
                 }
 
                 if (_buZiNameCellPositions?.Count > 0)
                 {
-                    var buZiNameCotent = BuZiName;
+                    var buZiNameContent = BuZiName;
                     for (int i = 0; i < cell.GetTotalSheets(); i++)
                     {
                         foreach (var p in _buZiNameCellPositions)
@@ -1622,7 +1622,7 @@ namespace BraroRia.Handlers
                                                                   Col = p.Col,
                                                                   Row = p.Row,
                                                                   Sheet = i,
-                                                          }, buZiNameCotent);
+                                                          }, buZiNameContent);
                         }
                     }
                 }
@@ -1813,9 +1813,9 @@ namespace BraroRia.Handlers
                 for (int i = 0; i < writeItems.Count; i++)
                 {
                     var writeItem = writeItems[i];
-                    var columnIndex = i / itemNumberAmount;
+                    var pageIndex = i / itemNumberAmount;
                     var rowIndex = i % itemNumberAmount;
-                    WriteItem(new WriteItemEnvironment {Cell      = cell, PageCount = pageCount, CurrentPageIndex = columnIndex, PageRowCount = itemNumberAmount, CurrentPageRowIndex = rowIndex},
+                    WriteItem(new WriteItemEnvironment {Cell      = cell, PageCount = pageCount, CurrentPageIndex = pageIndex, PageRowCount = itemNumberAmount, CurrentPageRowIndex = rowIndex},
                               writeItem);
                 }
 
