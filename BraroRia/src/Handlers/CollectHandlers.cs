@@ -24,27 +24,27 @@ public class CollectHandlers :
     /// not written at all.
     /// </summary>
     private List<CellPosition> GetLinkPositions(AxCell cell, string linkCode, string cellVarName) {
-        List<CellPosition> pos = [];
+        List<CellPosition> positions = [];
 
         if (!string.IsNullOrEmpty(cellVarName)) {
-            CellPosition? pos2 = cell.GetCellPositionByCellVar(cellVarName);
-            if (pos2 != null) {
-                pos.Add(pos2);
+            CellPosition? varPosition = cell.GetCellPositionByCellVar(cellVarName);
+            if (varPosition != null) {
+                positions.Add(varPosition);
             }
         }
 
         var links = LinkUtils.GetLinkPositions(cell, linkCode);
         if (links?.Count > 0) {
-            pos.AddRange(links);
+            positions.AddRange(links);
         }
 
-        return pos;
+        return positions;
     }
 
     public void Handle(BuZiCollectCommand command) {
         var cell = command.Cell;
         List<CellPosition> xhPositions = cell.GetCellPositions(cell.GetAreaVarArea(CellVars.BuZiCollectionVars.AREAVAR_XH));
-        List<CellPosition> siPositions = cell.GetCellPositions(cell.GetAreaVarArea(CellVars.BuZiCollectionVars.AREAVAR_ZI));
+        List<CellPosition> ziPositions = cell.GetCellPositions(cell.GetAreaVarArea(CellVars.BuZiCollectionVars.AREAVAR_ZI));
         List<CellPosition> xiangPositions = cell.GetCellPositions(cell.GetAreaVarArea(CellVars.BuZiCollectionVars.AREAVAR_XIANG));
         List<CellPosition> jianAmountPositions = cell.GetCellPositions(cell.GetAreaVarArea(CellVars.BuZiCollectionVars.AREAVAR_JIAN_AMOUNT));
         List<CellPosition> xiangAmountPositions = cell.GetCellPositions(cell.GetAreaVarArea(CellVars.BuZiCollectionVars.AREAVAR_XIANG_AMOUNT));
@@ -52,7 +52,7 @@ public class CollectHandlers :
         List<CellPosition> passRatePositions = cell.GetCellPositions(cell.GetAreaVarArea("合格率[]"));
         List<CellPosition> passRateNoPctPositions = cell.GetCellPositions(cell.GetAreaVarArea("合格率不带百分号[]"));
         List<CellPosition> linkPositionsXiang = this.GetLinkPositions(cell, "e6020502", "分项工程数量[]");
-        List<CellPosition> linkPositionsSi = this.GetLinkPositions(cell, "e6020501", "子分部工程数量[]");
+        List<CellPosition> linkPositionsZi = this.GetLinkPositions(cell, "e6020501", "子分部工程数量[]");
         List<CellPosition> linkPositionsGroupPassRate = this.GetLinkPositions(cell, "e6030709", "汇总表平均合格率[]");
         List<CellPosition> linkPositionsGroupPassRateNoPct = this.GetLinkPositions(cell, "e6030710", "汇总表平均合格率不带百分号[]");
 
@@ -64,33 +64,33 @@ public class CollectHandlers :
 
         // The number of sequence-number cells sets the rows per page. Every other column area that
         // is present must have exactly that many cells, or the row index would run past it.
-        int siColCount = xhPositions.Count;
+        int pageRowCount = xhPositions.Count;
         int startSheet = 0;
 
         // The name column decides which list is used, so at least one of the two name areas must
         // exist.
-        if (siPositions.Count == 0 && xiangPositions.Count == 0) {
+        if (ziPositions.Count == 0 && xiangPositions.Count == 0) {
             throw new BizException("统计页必须设置“子分部工程名称[]”或“分项工程名称[]”");
         }
-        if (siPositions.Count > 0 && siPositions.Count != siColCount) {
+        if (ziPositions.Count > 0 && ziPositions.Count != pageRowCount) {
             throw new BizException("统计页“子分部工程名称[]”区域设定错误");
         }
-        if (xiangPositions.Count > 0 && xiangPositions.Count != siColCount) {
+        if (xiangPositions.Count > 0 && xiangPositions.Count != pageRowCount) {
             throw new BizException("统计页“分项工程名称[]”区域设定错误");
         }
-        if (jianAmountPositions.Count > 0 && jianAmountPositions.Count != siColCount) {
+        if (jianAmountPositions.Count > 0 && jianAmountPositions.Count != pageRowCount) {
             throw new BizException("统计页“检验批数量[]”区域设定错误");
         }
-        if (xiangAmountPositions.Count > 0 && xiangAmountPositions.Count != siColCount) {
+        if (xiangAmountPositions.Count > 0 && xiangAmountPositions.Count != pageRowCount) {
             throw new BizException("统计页“分项工程数量[]”区域设定错误");
         }
-        if (checkResultPositions.Count > 0 && checkResultPositions.Count != siColCount) {
+        if (checkResultPositions.Count > 0 && checkResultPositions.Count != pageRowCount) {
             throw new BizException("统计页“施工单位检查评定结果[]”区域设定错误");
         }
-        if (passRatePositions.Count > 0 && passRatePositions.Count != siColCount) {
+        if (passRatePositions.Count > 0 && passRatePositions.Count != pageRowCount) {
             throw new BizException("统计页“合格率[]”区域设定错误");
         }
-        if (passRateNoPctPositions.Count > 0 && passRateNoPctPositions.Count != siColCount) {
+        if (passRateNoPctPositions.Count > 0 && passRateNoPctPositions.Count != pageRowCount) {
             throw new BizException("统计页“合格率不带百分号[]”区域设定错误");
         }
 
@@ -125,7 +125,7 @@ public class CollectHandlers :
 
         double totalPassRate = 0d;
         int totalPassRateCount = 0;
-        int bzPageCount;
+        int pageCount;
 
         // When a work-name column exists, the list of works is laid out. Otherwise the list of
         // sub-works is used. Each list fills different columns.
@@ -134,12 +134,12 @@ public class CollectHandlers :
             // This is ceiling division: each page holds one row per sequence-number cell. For
             // example, 23 items over 10 rows give (23 + 9) / 10 = 3 pages. With no items it gives
             // 0 pages, so the linked-value loops below write nothing.
-            bzPageCount = (xiangItems.Count + siColCount - 1) / siColCount;
+            pageCount = (xiangItems.Count + pageRowCount - 1) / pageRowCount;
 
             // Sheet 0 is always relabelled as page 1, even when there are no items.
             cell.SetSheetLabel(startSheet, "第1页");
-            if (bzPageCount > 1) {
-                for (int i = 1; i < bzPageCount; i++) {
+            if (pageCount > 1) {
+                for (int i = 1; i < pageCount; i++) {
                     // Each extra page is a copy of the cleared sheet 0, so it has the same area
                     // variables at the same rows and columns.
                     cell.CopySheet(startSheet, startSheet + i);
@@ -152,8 +152,8 @@ public class CollectHandlers :
 
                 // Item i goes to page i / rows, row i % rows. For example, with 10 rows item 16
                 // lands on page 1, row 6.
-                int pageIndex = i / siColCount;
-                int index = i % siColCount;
+                int pageIndex = i / pageRowCount;
+                int index = i % pageRowCount;
                 int sheet = startSheet + pageIndex;
 
                 if (xhPositions.Count > 0) {
@@ -165,8 +165,8 @@ public class CollectHandlers :
                     cell.SetCellString(position, (i + 1).ToString());
                 }
 
-                if (siPositions.Count > 0) {
-                    var position = siPositions[index];
+                if (ziPositions.Count > 0) {
+                    var position = ziPositions[index];
                     position.Sheet = sheet;
                     // In this branch the sub-work column shows each work's parent sub-work name.
                     cell.SetCellString(position, item.GetZiFbfxNameFunc.Invoke());
@@ -229,22 +229,22 @@ public class CollectHandlers :
             }
         }
         else {
-            var siItems = command.GetZiListFunc.Invoke();
-            bzPageCount = (siItems.Count + siColCount - 1) / siColCount;
+            var ziItems = command.GetZiListFunc.Invoke();
+            pageCount = (ziItems.Count + pageRowCount - 1) / pageRowCount;
 
             cell.SetSheetLabel(startSheet, "第1页");
-            if (bzPageCount > 1) {
-                for (int i = 1; i < bzPageCount; i++) {
+            if (pageCount > 1) {
+                for (int i = 1; i < pageCount; i++) {
                     cell.CopySheet(startSheet, startSheet + i);
                     cell.SetSheetLabel(startSheet + i, $"第{i + 1}页");
                 }
             }
 
-            for (int i = 0; i < siItems.Count; i++) {
-                var item = siItems[i];
+            for (int i = 0; i < ziItems.Count; i++) {
+                var item = ziItems[i];
 
-                int pageIndex = i / siColCount;
-                int index = i % siColCount;
+                int pageIndex = i / pageRowCount;
+                int index = i % pageRowCount;
                 int sheet = startSheet + pageIndex;
 
                 if (xhPositions.Count > 0) {
@@ -253,8 +253,8 @@ public class CollectHandlers :
                     cell.SetCellString(position, (i + 1).ToString());
                 }
 
-                if (siPositions.Count > 0) {
-                    var position = siPositions[index];
+                if (ziPositions.Count > 0) {
+                    var position = ziPositions[index];
                     position.Sheet = sheet;
                     cell.SetCellString(position, item.GetFbfxNameFunc.Invoke());
                 }
@@ -320,7 +320,7 @@ public class CollectHandlers :
             string amount = command.GetXiangAmountFunc.Invoke().ToString();
             // Pages run from startSheet to startSheet + pageCount - 1, matching the sheets created
             // above.
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
                 foreach (var position in linkPositionsXiang) {
                     cell.SetCellString(new CellPosition() {
                         Sheet = sheet,
@@ -331,12 +331,12 @@ public class CollectHandlers :
             }
         }
 
-        if (linkPositionsSi?.Count > 0) {
+        if (linkPositionsZi?.Count > 0) {
             int amount = command.GetZiAmountFunc.Invoke();
             // A count of zero or less prints "/" instead of a number.
             string s = amount > 0 ? amount.ToString() : "/";
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
-                foreach (var position in linkPositionsSi) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
+                foreach (var position in linkPositionsZi) {
                     cell.SetCellString(new CellPosition() {
                         Sheet = sheet,
                         Row = position.Row,
@@ -351,7 +351,7 @@ public class CollectHandlers :
             // The average keeps two decimals, e.g. 90, 95 and 88 average 91.0 and print as "91".
             // Items with no pass rate are left out of both the sum and the count.
             string passRate = totalPassRateCount > 0 ? Math.Round(totalPassRate / totalPassRateCount, 2).ToString() : string.Empty;
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
                 if (linkPositionsGroupPassRate?.Count > 0) {
                     foreach (var position in linkPositionsGroupPassRate) {
                         cell.SetCellString(new CellPosition() {
@@ -390,7 +390,7 @@ public class CollectHandlers :
         List<CellPosition> checkResultPositions2 = cell.GetCellPositions(cell.GetAreaVarArea(CellVars.XiangCollectionVars.AREAVAR_CHECK_RESULT2));
         List<CellPosition> passRatePositions = cell.GetCellPositions(cell.GetAreaVarArea("合格率[]"));
         List<CellPosition> passRateNoPctPositions = cell.GetCellPositions(cell.GetAreaVarArea("合格率不带百分号[]"));
-        List<CellPosition> linkPositionsSi = GetLinkPositions(cell, "e6020601", "分部(子分部)工程名称[]");
+        List<CellPosition> linkPositionsBuZi = GetLinkPositions(cell, "e6020601", "分部(子分部)工程名称[]");
         List<CellPosition> linkPositionsJYR = GetLinkPositions(cell, "e6020602", "分项工程工程量[]");
         List<CellPosition> linkPositionsJyCount = GetLinkPositions(cell, "e6020603", "检验批数量[]");
         List<CellPosition> linkPositionsBianHao = GetLinkPositions(cell, "e6020604", "编号[]");
@@ -404,28 +404,28 @@ public class CollectHandlers :
             return;
         }
 
-        int siColCount = xhPositions.Count;
+        int pageRowCount = xhPositions.Count;
         int startSheet = 0;
 
-        if (jyPositions.Count > 0 && jyPositions.Count != siColCount) {
+        if (jyPositions.Count > 0 && jyPositions.Count != pageRowCount) {
             throw new BizException("统计页“检验批名称[]”区域设定错误");
         }
-        if (jyrlPositions.Count > 0 && jyrlPositions.Count != siColCount) {
+        if (jyrlPositions.Count > 0 && jyrlPositions.Count != pageRowCount) {
             throw new BizException("统计页“检验批容量[]”区域设定错误");
         }
-        if (partPositions.Count > 0 && partPositions.Count != siColCount) {
+        if (partPositions.Count > 0 && partPositions.Count != pageRowCount) {
             throw new BizException("统计页“部位/区段[]”区域设定错误");
         }
-        if (checkResultPositions.Count > 0 && checkResultPositions.Count != siColCount) {
+        if (checkResultPositions.Count > 0 && checkResultPositions.Count != pageRowCount) {
             throw new BizException("统计页“施工单位检查评定结果[]”区域设定错误");
         }
-        if (checkResultPositions2.Count > 0 && checkResultPositions2.Count != siColCount) {
+        if (checkResultPositions2.Count > 0 && checkResultPositions2.Count != pageRowCount) {
             throw new BizException("统计页“施工单位检查结果[]”区域设定错误");
         }
-        if (passRatePositions.Count > 0 && passRatePositions.Count != siColCount) {
+        if (passRatePositions.Count > 0 && passRatePositions.Count != pageRowCount) {
             throw new BizException("统计页“合格率[]”区域设定错误");
         }
-        if (passRateNoPctPositions.Count > 0 && passRateNoPctPositions.Count != siColCount) {
+        if (passRateNoPctPositions.Count > 0 && passRateNoPctPositions.Count != pageRowCount) {
             throw new BizException("统计页“合格率不带百分号[]”区域设定错误");
         }
 
@@ -456,11 +456,11 @@ public class CollectHandlers :
             cell.SetCellStringByCellVar(cellVarName, string.Empty);
         }
 
-        int bzPageCount = (jyItems.Count + siColCount - 1) / siColCount;
+        int pageCount = (jyItems.Count + pageRowCount - 1) / pageRowCount;
 
         cell.SetSheetLabel(startSheet, "第1页");
-        if (bzPageCount > 1) {
-            for (int i = 1; i < bzPageCount; i++) {
+        if (pageCount > 1) {
+            for (int i = 1; i < pageCount; i++) {
                 cell.CopySheet(startSheet, startSheet + i);
                 cell.SetSheetLabel(startSheet + i, $"第{i + 1}页");
             }
@@ -476,8 +476,8 @@ public class CollectHandlers :
         for (int i = 0; i < jyItems.Count; i++) {
             var item = jyItems[i];
 
-            int pageIndex = i / siColCount;
-            int index = i % siColCount;
+            int pageIndex = i / pageRowCount;
+            int index = i % pageRowCount;
             int sheet = startSheet + pageIndex;
 
             if (xhPositions.Count > 0) {
@@ -500,15 +500,15 @@ public class CollectHandlers :
 
             if (partPositions.Count > 0) {
                 string s;
-                // The part delegate may be unset. Then s1 is null and the part cell gets null, or
-                // only the bracketed name.
-                string s1 = item.GetPartNameFunc?.Invoke();
+                // The part delegate may be unset. Then partName is null and the part cell gets null,
+                // or only the bracketed name.
+                string partName = item.GetPartNameFunc?.Invoke();
                 // The name goes in brackets after the part only when there is no name column and
                 // the names differ, e.g. "一层(钢筋)". Otherwise the part text is written alone.
                 if (jyPositions.Count == 0 && hasDifferFbfxCheckedPart) {
-                    s = s1 + "(" + item.GetFbfxNameFunc.Invoke() + ")";
+                    s = partName + "(" + item.GetFbfxNameFunc.Invoke() + ")";
                 } else {
-                    s = s1;
+                    s = partName;
                 }
                 var position = partPositions[index];
                 position.Sheet = sheet;
@@ -562,11 +562,11 @@ public class CollectHandlers :
             }
         }
 
-        if (linkPositionsSi?.Count > 0) {
+        if (linkPositionsBuZi?.Count > 0) {
             // The name is fetched once and written to every page.
             string fbfxName = command.GetFbfxBuZiNameFunc.Invoke();
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
-                foreach (var position in linkPositionsSi) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
+                foreach (var position in linkPositionsBuZi) {
                     cell.SetCellString(new CellPosition() {
                         Sheet = sheet,
                         Col = position.Col,
@@ -586,7 +586,7 @@ public class CollectHandlers :
             }
             // A total of zero or less prints "/" rather than 0.
             string s = amount > 0d ? amount.ToString() : "/";
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
                 foreach (var position in linkPositionsJYR) {
                     cell.SetCellString(new CellPosition() {
                         Sheet = sheet,
@@ -600,7 +600,7 @@ public class CollectHandlers :
         // This is the total lot count across all pages, not the count on one page.
         if (linkPositionsJyCount.Count > 0) {
             string amount = jyItems.Count.ToString();
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
                 foreach (var position in linkPositionsJyCount) {
                     cell.SetCellString(new CellPosition() {
                         Sheet = sheet,
@@ -612,17 +612,17 @@ public class CollectHandlers :
         }
 
         if (linkPositionsBianHao?.Count > 0) {
-            string gh = command.GetFbfxNumberFunc.Invoke();
+            string fbfxNumber = command.GetFbfxNumberFunc.Invoke();
             string s;
             // Numbers of ten or more characters keep their first 8 characters, shorter ones their
             // first 6. For example, a 12-character number keeps 8.
-            if (gh.Length >= 10) {
-                s = StringUtils.Left(gh, 8);
+            if (fbfxNumber.Length >= 10) {
+                s = StringUtils.Left(fbfxNumber, 8);
             } else {
-                s = StringUtils.Left(gh, 6);
+                s = StringUtils.Left(fbfxNumber, 6);
             }
 
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
                 foreach (var position in linkPositionsBianHao) {
                     cell.SetCellString(new CellPosition() {
                         Sheet = sheet,
@@ -635,14 +635,14 @@ public class CollectHandlers :
 
         // The second number cell gets the full, untrimmed number.
         if (linkPositionsBianHao2?.Count > 0) {
-            string a = command.GetFbfxNumberFunc.Invoke();
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
+            string fbfxNumber = command.GetFbfxNumberFunc.Invoke();
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
                 foreach (var position in linkPositionsBianHao2) {
                     cell.SetCellString(new CellPosition() {
                         Sheet = sheet,
                         Row = position.Row,
                         Col = position.Col,
-                    }, a);
+                    }, fbfxNumber);
                 }
             }
         }
@@ -651,7 +651,7 @@ public class CollectHandlers :
             // Unlike the other summary, this average is shown as a whole number. The "0" format
             // drops the decimals kept by Math.Round, e.g. 92.456 becomes 92.46, then "92".
             string passRate = totalPassRateCount > 0 ? Math.Round(totalPassRate / totalPassRateCount, 2).ToString("0") : string.Empty;
-            for (int sheet = startSheet; sheet < bzPageCount + startSheet; sheet++) {
+            for (int sheet = startSheet; sheet < pageCount + startSheet; sheet++) {
                 if (linkPositionsGroupPassRate?.Count > 0) {
                     foreach (var position in linkPositionsGroupPassRate) {
                         cell.SetCellString(new CellPosition() {
