@@ -234,11 +234,11 @@ namespace BraroRia.Handlers
                     // only when empty.
                     if (string.IsNullOrEmpty(content) || allFill)
                     {
-                        var c = command?.GetLinkFirstValueFunc.Invoke(note);
+                        var value = command?.GetLinkFirstValueFunc.Invoke(note);
                         // A null value leaves the cell as it was, while an empty string clears it.
-                        if (c != null)
+                        if (value != null)
                         {
-                            cell.SetCellString(linkModel.Col, linkModel.Row, linkModel.Sheet, c);
+                            cell.SetCellString(linkModel.Col, linkModel.Row, linkModel.Sheet, value);
                         }
                     }
                 }
@@ -246,10 +246,10 @@ namespace BraroRia.Handlers
                 {
                     if (string.IsNullOrEmpty(content))
                     {
-                        var c = command?.GetLinkFirstValueFunc.Invoke(note);
-                        if (c != null)
+                        var value = command?.GetLinkFirstValueFunc.Invoke(note);
+                        if (value != null)
                         {
-                            cell.SetCellString(linkModel.Col, linkModel.Row, linkModel.Sheet, c);
+                            cell.SetCellString(linkModel.Col, linkModel.Row, linkModel.Sheet, value);
                         }
                     }
                 }
@@ -287,32 +287,32 @@ namespace BraroRia.Handlers
             {
                 if (string.IsNullOrEmpty(linkModel.Note))
                     continue;
-                var flag = false;
+                var fill = false;
                 string text;
                 switch (linkModel.Note)
                 {
                     case "e60101":
-                        flag = true;
+                        fill = true;
                         text = command.GetProjectInfoFbfxName?.Invoke();
                         break;
                     // 编制单位
                     case "e12":
-                        flag = true;
+                        fill = true;
                         // A null project name concatenates as empty, so only the part name is
                         // written.
                         text = command.GetProjectInfoFbfxBuZiName?.Invoke() + command.PartName;
                         break;
                     case "e60207":
-                        flag = true;
+                        fill = true;
                         text = GetYNSZNumber(command.GetProjectInfoFbfxNumber?.Invoke());
                         break;
                     default:
-                        flag = false;
+                        fill = false;
                         text = null;
                         break;
                 }
 
-                if (flag)
+                if (fill)
                 {
                     cell.SetCellString(linkModel.Position, text ?? string.Empty);
                 }
@@ -329,7 +329,7 @@ namespace BraroRia.Handlers
                     continue;
                 // Starts true so every listed note writes its cell. Only the default branch turns
                 // it off.
-                var flag = true;
+                var fill = true;
                 string text;
                 switch (linkModel.Note)
                 {
@@ -380,12 +380,12 @@ namespace BraroRia.Handlers
                         text = (command.SerialNumber % 100000000 / 10000000)?.ToString();
                         break;
                     default:
-                        flag = false;
+                        fill = false;
                         text = null;
                         break;
                 }
 
-                if (flag)
+                if (fill)
                 {
                     // A null text, including a null serial number, clears the cell instead of
                     // leaving the old value.
@@ -410,57 +410,57 @@ namespace BraroRia.Handlers
                 if (string.IsNullOrEmpty(linkModel.Note))
                     continue;
                 var setting = BaoYanModel.GetBaoYanSetting(cell);
-                bool flag;
+                bool fill;
                 string text;
                 switch (linkModel.Note)
                 {
                     case "e901":
                         if (setting != null)
                         {
-                            flag = setting.TableNameAutoFill;
+                            fill = setting.TableNameAutoFill;
                             // Only the suffix is written when the table-name function is missing
                             // or returns null.
-                            text = flag ? (command.GetTableNameFunc?.Invoke() + setting.TableNameAutoFillSubffix) : null;
+                            text = fill ? (command.GetTableNameFunc?.Invoke() + setting.TableNameAutoFillSubffix) : null;
                         }
                         else
                         {
                             // Without a setting, e901 is always filled, with no suffix.
-                            flag = true;
+                            fill = true;
                             text = command.GetTableNameFunc?.Invoke();
                         }
                         break;
                     case "e902":
                         if (setting != null)
                         {
-                            flag = setting.WorkNameAutoFill;
-                            text = flag ? (command.GetPartFunc?.Invoke() + command.GetTableNameFunc?.Invoke() + setting.WorkNameAutoFillSubffix) : null;
+                            fill = setting.WorkNameAutoFill;
+                            text = fill ? (command.GetPartFunc?.Invoke() + command.GetTableNameFunc?.Invoke() + setting.WorkNameAutoFillSubffix) : null;
                         }
                         else
                         {
                             // Without a setting, e902 is left as it is.
-                            flag = false;
+                            fill = false;
                             text = null;
                         }
                         break;
                     case "e903":
                         if (command.FillTableTitle)
                         {
-                            flag = true;
+                            fill = true;
                             text = command.TableTitle;
                         }
                         else
                         {
-                            flag = false;
+                            fill = false;
                             text = null;
                         }
                         break;
                     default:
-                        flag = false;
+                        fill = false;
                         text = null;
                         break;
                 }
 
-                if (flag)
+                if (fill)
                 {
                     cell.SetCellString(linkModel.Position, text ?? string.Empty);
                 }
@@ -479,39 +479,39 @@ namespace BraroRia.Handlers
             {
                 if (string.IsNullOrEmpty(linkModel.Note))
                     continue;
-                bool flag;
+                bool fill;
                 string text;
                 switch (linkModel.Note)
                 {
                     case "e901":
-                        flag = true;
+                        fill = true;
                         // This variant fills e901 and e902 unconditionally, with no setting or
                         // suffix.
                         text = command.GetTableNameFunc?.Invoke() ?? "";
                         break;
                     case "e902":
-                        flag = true;
+                        fill = true;
                         text = (command.GetPartFunc?.Invoke()) + (command.GetTableNameFunc?.Invoke());
                         break;
                     case "e903":
                         if (command.FillTableTitle)
                         {
-                            flag = true;
+                            fill = true;
                             text = command.TableTitle;
                         }
                         else
                         {
-                            flag = false;
+                            fill = false;
                             text = null;
                         }
                         break;
                     default:
-                        flag = false;
+                        fill = false;
                         text = null;
                         break;
                 }
 
-                if (flag)
+                if (fill)
                 {
                     cell.SetCellString(linkModel.Position, text ?? string.Empty);
                 }
@@ -591,17 +591,17 @@ namespace BraroRia.Handlers
                 var jian = command.Cell.GetJian();
                 if (jian != null)
                 {
-                    JianV41CommandHanlders.BuildRange b;
+                    JianV41CommandHanlders.BuildRange buildRange;
                     switch (command.FillRange)
                     {
                         case RandomFillingRangeType.All:
-                            b = JianV41CommandHanlders.BuildRange.Full;
+                            buildRange = JianV41CommandHanlders.BuildRange.Full;
                             break;
                         case RandomFillingRangeType.HasValueCells:
-                            b = JianV41CommandHanlders.BuildRange.HasContext;
+                            buildRange = JianV41CommandHanlders.BuildRange.HasContext;
                             break;
                         case RandomFillingRangeType.SelectedCells:
-                            b = JianV41CommandHanlders.BuildRange.Selected;
+                            buildRange = JianV41CommandHanlders.BuildRange.Selected;
                             break;
                         default:
                             // Any range value not listed here throws, after the random fill above
@@ -609,7 +609,7 @@ namespace BraroRia.Handlers
                             throw new ArgumentOutOfRangeException(nameof(command.FillRange));
                     }
 
-                    JianV41CommandHanlders.BuildProjectData(b, command.Cell, jian, true, command.GetPassPercentFunc
+                    JianV41CommandHanlders.BuildProjectData(buildRange, command.Cell, jian, true, command.GetPassPercentFunc
                         ,
                         command.CheckRecordFormatContent);
                 }
@@ -700,8 +700,8 @@ namespace BraroRia.Handlers
             // A null list and an empty list both end here, and the target cell is left untouched.
             if (!(positions?.Count > 0))
                 return;
-            var num = 0;
-            double num2 = 0;
+            var count = 0;
+            double sum = 0;
             foreach (var position in positions)
             {
                 // Strips a '%' from both ends first and then whitespace. A value like "95 %" still
@@ -712,18 +712,18 @@ namespace BraroRia.Handlers
                 // Text that is not a number is skipped silently and is left out of the count.
                 if (double.TryParse(text, out var v))
                 {
-                    num++;
-                    num2 += v;
+                    count++;
+                    sum += v;
                 }
             }
 
-            if (num > 0)
+            if (count > 0)
             {
                 // Stores a fraction, not a percent. For example, "95%" and "85%" give
-                // (95+85)/100/2 = 0.9. Only cells that parse count toward num, so blanks never
+                // (95+85)/100/2 = 0.9. Only cells that parse are counted, so blanks never
                 // lower the average.
-                var count = num2 / 100 / num;
-                cell.SetCellDouble(pzhglCellPosition.Col, pzhglCellPosition.Row, pzhglCellPosition.Sheet, count);
+                var average = sum / 100 / count;
+                cell.SetCellDouble(pzhglCellPosition.Col, pzhglCellPosition.Row, pzhglCellPosition.Sheet, average);
             }
         }
         #endregion

@@ -104,8 +104,8 @@ namespace BraroRia.Handlers
 
             // When the first sheet is labelled 报验单 it is skipped, and summary rows are read from
             // sheet 1 onward.
-            var isFbgXs = cell.GetSheetLabel(0) == "报验单";
-            var startSheet = isFbgXs ? 1 : 0;
+            var firstSheetIsBaoYan = cell.GetSheetLabel(0) == "报验单";
+            var startSheet = firstSheetIsBaoYan ? 1 : 0;
 
             var capationJianList = new List<CapationXiangJianItem>();
 
