@@ -722,8 +722,7 @@ namespace BraroRia.Handlers
                 // Stores a fraction, not a percent. For example, "95%" and "85%" give
                 // (95+85)/100/2 = 0.9. Only cells that parse are counted, so blanks never
                 // lower the average.
-                var average = sum / 100 / count;
-                cell.SetCellDouble(pzhglCellPosition.Col, pzhglCellPosition.Row, pzhglCellPosition.Sheet, average);
+                cell.SetCellDouble(pzhglCellPosition.Col, pzhglCellPosition.Row, pzhglCellPosition.Sheet, sum / 100 / count);
             }
         }
         #endregion

@@ -320,8 +320,7 @@ namespace BraroRia.Handlers
                                             totalValue += partAmount;
                                             break;
                                         case AmountSettingType.Tally:
-                                            int partTallyAmount = GetTallyAmount(capacityAmounts[partAmountSetting.Key]);
-                                            totalValue += partTallyAmount;
+                                            totalValue += GetTallyAmount(capacityAmounts[partAmountSetting.Key]);
                                             break;
                                         default:
                                             throw new ArgumentOutOfRangeException(nameof(AmountSetting.Type));

@@ -348,7 +348,6 @@ namespace BraroRia.Handlers
             foreach (var areaVarModel in areaVarModels)
             {
                 var areaVarName = areaVarModel.Key;
-                var areaRange = areaVarModel.Value;
                 cell.DeleteVar(cell.GetIndex(areaVarName));
             }
 

@@ -199,8 +199,7 @@ namespace BraroRia.Handlers
                     continue;
                 }
 
-                var jianContent = jianModel.GetCellContentFunc();
-                CellUtils.SetContent(cell, jianContent);
+                CellUtils.SetContent(cell, jianModel.GetCellContentFunc());
 
                 if (!JianUtils.IsJian(cell))
                 {

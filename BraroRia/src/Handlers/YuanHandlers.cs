@@ -1260,8 +1260,7 @@ namespace BraroRia.Handlers
                 }
                 var firstP = rs[0];
                 var unresultArea = cell.UnMergeCells(firstP);
-                var lst = cell.GetCellPositions(unresultArea);
-                return lst.Count;
+                return cell.GetCellPositions(unresultArea).Count;
             }
 
           
@@ -1820,8 +1819,7 @@ namespace BraroRia.Handlers
                 }
 
                 WriteInfo(new WriteInfoEnvironment {Cell = cell, PageCount = pageCount});
-                var content = cell.GetContent();
-                return content;
+                return cell.GetContent();
             }
             #region models
 
