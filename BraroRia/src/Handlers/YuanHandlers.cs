@@ -2346,7 +2346,7 @@ namespace BraroRia.Handlers
                 var varType = 0;
                 // Only area variables (type 3) named for result or part cells are cleared. An area
                 // whose bounds come back as zero is skipped.
-                if (cell.EnumVar(i, ref varName, ref varType) && varType == 3 &&
+                if (cell.EnumVar(i, ref varName, ref varType) && varType == (int)VarType.Area &&
                     (varName.IndexOf("验收情况记录") != -1 || varName == "检查部位及验收情况[]" || varName.IndexOf("验收部位") != -1))
                 {
                     int startCol = 0;
