@@ -60,8 +60,6 @@ namespace BraroRia.Handlers
             var capacityPositions = CellUtils.GetCellPositions(cell,
                 CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_JYPRL));
             var partPositions = CellUtils.GetCellPositions(cell, CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_PART));
-            var results1 = CellUtils.GetCellPositions(cell, CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_CHECK_RESULT1));
-            var results2 = CellUtils.GetCellPositions(cell, CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_CHECK_RESULT2));
 
             var jianCount = xhPositions.Count;
 
