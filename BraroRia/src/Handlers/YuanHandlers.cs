@@ -2353,21 +2353,21 @@ namespace BraroRia.Handlers
                     int startRow = 0;
                     int endCol = 0;
                     int endRow = 0;
-                    int areaAmount = 0;
+                    int areaSheet = 0;
                     cell.GetAreaVar(varName, ref startCol, ref startRow, ref endCol, ref endRow,
-                                    ref areaAmount);
+                                    ref areaSheet);
                     if (startCol!=0&&startRow!=0&&endCol!=0&&endRow!=0)
                     {
-                        for (int sheetCount = cell.GetTotalSheets(), j = 0; j < sheetCount; j++)
+                        for (int sheetCount = cell.GetTotalSheets(), sheet = 0; sheet < sheetCount; sheet++)
                         {
-                            for (int k = startRow; k <= endRow; k++)
+                            for (int row = startRow; row <= endRow; row++)
                             {
-                                for (int l = startCol; l <= endCol; l++)
+                                for (int col = startCol; col <= endCol; col++)
                                 {
-                                    cell.SetCellString(l, k, j,"");
+                                    cell.SetCellString(col, row, sheet,"");
                                     // The image on each cell is also removed, along with the text,
                                     // on every sheet.
-                                    cell.SetCellImage(l, k, j,-1,2,2,2);
+                                    cell.SetCellImage(col, row, sheet,-1,2,2,2);
                                 }
                             }
                         }
