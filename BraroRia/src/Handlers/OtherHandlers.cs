@@ -60,8 +60,6 @@ namespace BraroRia.Handlers
             var capacityPositions = CellUtils.GetCellPositions(cell,
                 CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_JYPRL));
             var partPositions = CellUtils.GetCellPositions(cell, CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_PART));
-            var results1 = CellUtils.GetCellPositions(cell, CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_CHECK_RESULT1));
-            var results2 = CellUtils.GetCellPositions(cell, CellUtils.GetAreaVarArea(cell, XiangCollectionVars.AREAVAR_CHECK_RESULT2));
 
             var jianCount = xhPositions.Count;
 
@@ -104,8 +102,8 @@ namespace BraroRia.Handlers
 
             // When the first sheet is labelled 报验单 it is skipped, and summary rows are read from
             // sheet 1 onward.
-            var isFbgXs = cell.GetSheetLabel(0) == "报验单";
-            var startSheet = isFbgXs ? 1 : 0;
+            var firstSheetIsBaoYan = cell.GetSheetLabel(0) == "报验单";
+            var startSheet = firstSheetIsBaoYan ? 1 : 0;
 
             var capationJianList = new List<CapationXiangJianItem>();
 
@@ -156,7 +154,7 @@ namespace BraroRia.Handlers
 
             // The continue check is polled before any batch is written and again before each
             // batch.
-            var isContinue = command.CheckContinuteFunc();
+            var isContinue = command.CheckContinueFunc();
             if (!isContinue)
             {
                 return;
@@ -184,7 +182,7 @@ namespace BraroRia.Handlers
 
             for (var i = 0; i < jianModels.Count; i++)
             {
-                isContinue = command.CheckContinuteFunc();
+                isContinue = command.CheckContinueFunc();
                 if (!isContinue)
                 {
                     return;
@@ -199,8 +197,7 @@ namespace BraroRia.Handlers
                     continue;
                 }
 
-                var jianContent = jianModel.GetCellContentFunc();
-                CellUtils.SetContent(cell, jianContent);
+                CellUtils.SetContent(cell, jianModel.GetCellContentFunc());
 
                 if (!JianUtils.IsJian(cell))
                 {
