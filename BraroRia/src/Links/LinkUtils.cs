@@ -410,8 +410,8 @@ namespace BraroRia.Links {
         /// copied in, or the copied sheet-0 links would be moved too.
         /// </summary>
         public static void InsertASheetAndVarToFirst(AxCell cell, byte[] fromCellContent) {
-            string templatePath = ComputerUtils.GetTempPath();
-            string tempFile = Path.Combine(templatePath, string.Format("{0}.tmp", Guid.NewGuid()));
+            string tempPath = ComputerUtils.GetTempPath();
+            string tempFile = Path.Combine(tempPath, string.Format("{0}.tmp", Guid.NewGuid()));
 
             using (AxCell fromCell = CellUtils.CreateCell(fromCellContent)) {
                 int totalSheet = fromCell.GetTotalSheets();
