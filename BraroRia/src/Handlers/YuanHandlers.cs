@@ -91,8 +91,7 @@ namespace BraroRia.Handlers
             cell.MergeCells(beginPosition, endPosition);
         }
 
-        public        void         Handle(BuildYuanCommand command)
-
+        public void Handle(BuildYuanCommand command)
         {
 
 
