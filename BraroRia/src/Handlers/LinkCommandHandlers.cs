@@ -182,13 +182,6 @@ namespace BraroRia.Handlers
             }
         }
 
-        private class SpecialSNotes
-        {
-            public const string E1 = "e1";
-            public const string E3 = "e3";
-            public const string E13 = "e13";
-        }
-
         public void Handle(SetLinkToCellCommand command)
         {
             // A single cell is handled as a one-by-one area so it follows the same rules as a
